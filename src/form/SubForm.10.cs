@@ -6,15 +6,11 @@ using bririlin.unity.surface;
 using UnityEngine;
 using java.io;
 using java.util;
-using StreamIO = bririlin.unity.io.StreamIO;
 using Vector2 = UnityEngine.Vector2;
-using KRect = bririlin.unity.util.Rect;
-using Object = java.lang.Object;
 using JString = java.lang.JString;
 using Graphics = bririlin.unity.ui.Graphics;
 
 using data_kasa;
-using form_kasa.common;
 using game_kasa;
 using main;
 

@@ -4,14 +4,11 @@ using bririlin.unity.ui;
 using bririlin.unity.util;
 using bririlin.unity.surface;
 using main;
-using template;
 using surface;
 using data_kasa;
 using java;
-using bririlin.application;
-using log;
-using data_server;
 using MyModel.Enum;
+using GameView = surface.GameView;
 
 namespace form
 {		

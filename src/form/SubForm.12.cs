@@ -5,11 +5,7 @@ using System;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using bririlin.unity.surface;
-using MyModel.Common;
-using MySerialize1.Common;
 using System.IO;
-using ProtoBuf;
-using MyModel.Constant;
 using data_kasa;
 using main;
 

@@ -1,3 +1,4 @@
+using main;
 namespace form
 {
     public partial class SubForm : MyFormBase
@@ -325,7 +326,7 @@ namespace form
                     {
                         if (bririlin.common.cfg.Config.TRIAL_VERSION)
                         {
-                            return Push(MakeTalkForm(-1, "ハイスコアは<br>正式版でご利用頂けます!!"));
+                            return Push(MakeTalkForm(-1, "ハイスコアは<br>正式版でご利用頂けます!!", null));
                         }
                         else
                         {

@@ -1,3 +1,4 @@
+using main;
 using bririlin.unity.form;
 using bririlin.unity.util;
 using bririlin.common.cfg;
@@ -86,7 +87,7 @@ namespace form
 							//アプリデータ.システムセーブ値陣[１６]で共存情報取得の確認判定を行う
 							if(apdat_.sysSave_.ints[16]==0){
 								//共存情報相談ﾌｫｰﾑ
-								return Push (this.MakeShareWindow (1));
+								return Push (MakeShareWindow (1));
 							}else{
 								// The event form is pushed before the model leaves the list. When
 								// the list empties, talk 10 is queued and this menu closes.
@@ -94,7 +95,7 @@ namespace form
 								Push (sub);
 								model_v.RemoveElement (model2);
 								if (model_v.Size () == 0) {
-									Push (this.MakeTalkForm (10, (string)null));
+									Push (MakeTalkForm (10, (string)null));
 									return Pop ();
 								}
 							}
@@ -107,11 +108,11 @@ namespace form
 								p_data.SubHeart (model2.buy_price_);
 								model_v.RemoveElement (model2);
 								if (model_v.Size () == 0) {
-									Push (this.MakeTalkForm (10, (string)null));
+									Push (MakeTalkForm (10, (string)null));
 									return Pop ();
 								}
 							} else {
-								return Push (this.MakeDialog ("ハートが足りません"));
+								return Push (MakeDialog ("ハートが足りません"));
 							}
 						}
 					}
@@ -122,7 +123,7 @@ namespace form
 					if (!BitUtil.Check (p_data.flg_eventAct, 256)) {
 						p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 256);
 
-						Push (this.MakeTalkForm (TYPE_AREA_TOP, (string)null));
+						Push (MakeTalkForm (TYPE_AREA_TOP, (string)null));
 
 						//マークON
 						p_data.flg_newMark = BitUtil.On (p_data.flg_newMark, FormBase.NEWICON_LINE_2);
@@ -143,7 +144,7 @@ namespace form
 					int dialogResult = dialog_.result_;
 					if (dialogResult == FormBase.DIALOG_YES) {
 						p_data.flg_newMark = BitUtil.On (p_data.flg_newMark, TYPE_TENANT_ALL);
-						Push (this.MakeTalkForm (7, (string)null));
+						Push (MakeTalkForm (7, (string)null));
 						return Pop ();
 					}
 					dialog_ = null;
@@ -192,10 +193,10 @@ namespace form
 							string msg = StringUtil.Replace(MyFormBase.LT("<0>を購入しました!"),java.lang.JString.ValueOf(service2.name_));
 							// Pushed in this order; reordering changes the sequence the player
 							// sees.
-							Push (this.MakeDialog (msg));
-							Push (this.MakeTalkForm (92, service2.name_ ));
+							Push (MakeDialog (msg));
+							Push (MakeTalkForm (92, service2.name_ ));
 							Push (new SubForm (TYPE_SPFLOOR_DICTIONARY_TBUY, service2.id_));
-							Push (this.MakeTalkForm (93, (string)null));
+							Push (MakeTalkForm (93, (string)null));
 
 							// Counts purchases during this visit; the second purchase ends the
 							// visit below.
@@ -210,24 +211,24 @@ namespace form
 							//在庫切れ判定
 							service_v.RemoveElement (service2);
 							if (service_v.Size () == 0) {
-								Push (this.MakeTalkForm (10, (string)null));
+								Push (MakeTalkForm (10, (string)null));
 								return Pop ();
 							}
 
 							//購入発言処理
 							if (value1_ >= 2) {
-								Push (this.MakeTalkForm (8, (string)null));
-								Push (this.MakeTalkForm (7, (string)null));
+								Push (MakeTalkForm (8, (string)null));
+								Push (MakeTalkForm (7, (string)null));
 								return Pop ();
 							}
 
 						} else {
-							return Push(this.MakeDialog("お金が足りません"));
+							return Push(MakeDialog("お金が足りません"));
 						}
 					}
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					//確認
-					dialog_ = this.MakeDialog ("取引を終了しますか", BUTTONSTR_HAI_IIE);
+					dialog_ = MakeDialog ("取引を終了しますか", BUTTONSTR_HAI_IIE);
 					return Push (dialog_);
 				}
 			} else if (type_ == TYPE_SKILL_SELL) {
@@ -285,7 +286,7 @@ namespace form
 						Service service2 = (Service)service_v.ElementAt (select_);
 
 						string msg = StringUtil.Replace(MyFormBase.LT("<0>を売却しました"),java.lang.JString.ValueOf(service2.name_));
-						Push (this.MakeDialog (msg));
+						Push (MakeDialog (msg));
 
 						// One sell removes one unit. The entry leaves the list only at zero or
 						// below, so a stack of N needs N sells.
@@ -293,7 +294,7 @@ namespace form
 						if (p_data.item_numHave[service2.id_] <= 0) {
 							service_v.RemoveElement (service2);
 							if (service_v.Size () == 0) {
-								Push (this.MakeDialog ("所持ｽｷﾙがありません"));
+								Push (MakeDialog ("所持ｽｷﾙがありません"));
 								return Pop ();
 							}
 						}
@@ -301,7 +302,7 @@ namespace form
 				} else if (apdat_.IsPushSoftLabel (TYPE_CUSTOMER_APART_LIST)) {
 					if (select_ < service_v.Size()){
 					  Service service2 = (Service)service_v.ElementAt (select_);
-					  return formMng.Push (this.MakeDialog (service2.explain_));
+					  return formMng.Push (MakeDialog (service2.explain_));
 				    }
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					formMng.Pop ();
@@ -348,7 +349,7 @@ namespace form
 								p_data.SubHeart (cost);
 								return Push (new SubForm (TYPE_SERVICE_DEVELOP, serviceId));
 							} else {
-								return Push (this.MakeDialog ("ﾊｰﾄが足りません"));
+								return Push (MakeDialog ("ﾊｰﾄが足りません"));
 							}
 						} else {
 							formMng.Pop ();
@@ -516,7 +517,7 @@ namespace form
 							//初回デモ
 							if (!BitUtil.Check (p_data.flg_eventAct, 16777216)) {
 								p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 16777216);
-								Push (this.MakeTalkForm (TYPE_EVENT_EXPAND, (string)null));
+								Push (MakeTalkForm (TYPE_EVENT_EXPAND, (string)null));
 							}
 							return true;
 						} else {
@@ -524,7 +525,7 @@ namespace form
 							//失敗デモ初回
 							if (!BitUtil.Check (p_data.flg_eventAct2, 2)) {
 								p_data.flg_eventAct2 = BitUtil.On (p_data.flg_eventAct2, 2);
-								Push (this.MakeTalkForm (TYPE_MONTH_RANKUP, (string)null));//失敗説明
+								Push (MakeTalkForm (TYPE_MONTH_RANKUP, (string)null));//失敗説明
 							}
 						}
 					}
@@ -722,7 +723,7 @@ namespace form
 					} else {
 						int commentId = customer_select.regular_commentId [GameUtil.Random (customer_select.regular_commentId.Length)];
 						string comment = this.apdat_.customer_comment [commentId].comment_;
-						Push (this.MakeTalkForm (customer_select.id_, comment, (string)null));
+						Push (MakeTalkForm (customer_select.id_, comment, (string)null));
 					}
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					result_ = -1;
@@ -764,7 +765,7 @@ namespace form
 						p_data.AddReportMonthMinus(proj2.cost_, FormBase.AP_COST_DEVELOP, false);
 						//画面戻って
 						Pop ();
-						Push (this.MakeTalkForm (48, proj2.name_));
+						Push (MakeTalkForm (48, proj2.name_));
 
 						apdat_.apart_area [page_].task_state = 1;
 						// Maps develop_term_ from the 0..100 range onto a 0..43200 countdown.
@@ -836,11 +837,11 @@ namespace form
 								//開発中
 								ApartProject2 proj = (ApartProject2)apdat_.apart_area [task_prog].task_data.ElementAt (apdat_.apart_area [task_prog].task_index);
 								if (task_prog == page_) {
-									return Push (this.MakeTalkForm (TYPE_SERVICE_ONOFF, proj.name_));
+									return Push (MakeTalkForm (TYPE_SERVICE_ONOFF, proj.name_));
 								} else {
 								// The tab separates the two values substituted into the talk text,
 								// as in the "<0>…<1>" string below.
-								return Push (this.MakeTalkForm (TYPE_SERVICE_INTRODUCE2, apdat_.apart_area [task_prog].name_ + "\t" + proj.name_));
+								return Push (MakeTalkForm (TYPE_SERVICE_INTRODUCE2, apdat_.apart_area [task_prog].name_ + "\t" + proj.name_));
 								}
 							} else {
 								//資金あり
@@ -968,7 +969,7 @@ namespace form
 					} else {
 						//数外側を押した場合
 						p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 524288);
-						Push (this.MakeTalkForm (TYPE_CLERK_INFO, (string)null));
+						Push (MakeTalkForm (TYPE_CLERK_INFO, (string)null));
 					}						
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					formMng.Pop ();
@@ -986,7 +987,7 @@ namespace form
 						if (!BitUtil.Check (p_data.flg_eventAct, 4194304)) {
 							p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 4194304);
 
-							apdat_.frmTest_.Push (this.MakeTalkForm (TYPE_SALE_RESULT_RANKUP, (string)null));
+							apdat_.frmTest_.Push (MakeTalkForm (TYPE_SALE_RESULT_RANKUP, (string)null));
 						}
 					}
 				}
@@ -1019,9 +1020,9 @@ namespace form
 						// price, tab-separated.
 						if (!BitUtil.Check (p_data.flg_eventAct2, 65536)) {
 							p_data.flg_eventAct2 = BitUtil.On (p_data.flg_eventAct2, 65536);
-							Push (this.MakeTalkForm (115, p_data.now_departRank + "\t" + price));
+							Push (MakeTalkForm (115, p_data.now_departRank + "\t" + price));
 						} else {
-							Push (this.MakeTalkForm (114, p_data.now_departRank + "\t" + price));
+							Push (MakeTalkForm (114, p_data.now_departRank + "\t" + price));
 						}
 
 						int eva = p_data.ranking_step;
@@ -1178,22 +1179,22 @@ namespace form
 						formMng.Pop ();
 
 						string AA = StringUtil.Replace(MyFormBase.LT("<0>さんを<br>雇用しました!"),java.lang.JString.ValueOf(c.name_));
-						Push (this.MakeDialog (AA));
+						Push (MakeDialog (AA));
 
 						if (c.talkId_employ_ != -1) {
-							Push (this.MakeTalkForm (c.talkId_employ_, (string)null));//雇用ｲﾍﾞﾝﾄ
+							Push (MakeTalkForm (c.talkId_employ_, (string)null));//雇用ｲﾍﾞﾝﾄ
 						} else {
 							int num = 0;
 							num = GameUtil.Random (5);
 							// The talk id is 26 offset by GameUtil.Random(5).
-							SubForm s = this.MakeTalkForm (26 + num, (string)null);//ノーマル雇用ｾﾘﾌ
+							SubForm s = MakeTalkForm (26 + num, (string)null);//ノーマル雇用ｾﾘﾌ
 							Push (s);
 							// SubForm is a class, so setting the field after Push still reaches
 							// the pushed form.
 							s.humanCharaIndex_ = (c.id_ + FormBase.CHARA_CLERK);
 						}
 					} else {
-						return Push (this.MakeDialog ("お金が足りません"));
+						return Push (MakeDialog ("お金が足りません"));
 					}
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					formMng.Pop ();
@@ -1209,11 +1210,11 @@ namespace form
 					formMng.Pop ();
 
 					if (c.talkId_employ_ != -1) {
-						Push (this.MakeTalkForm (c.talkId_sack_, (string)null));//解雇ｲﾍﾞﾝﾄ
+						Push (MakeTalkForm (c.talkId_sack_, (string)null));//解雇ｲﾍﾞﾝﾄ
 					} else {
 						int num = 0;
 						num = GameUtil.Random (5);
-						SubForm s = this.MakeTalkForm (TYPE_SKILL_ALL + num, (string)null);//ノーマル解雇ｾﾘﾌ
+						SubForm s = MakeTalkForm (TYPE_SKILL_ALL + num, (string)null);//ノーマル解雇ｾﾘﾌ
 						Push (s);
 						s.humanCharaIndex_ = (c.id_ + FormBase.CHARA_CLERK);
 					}
@@ -1265,7 +1266,7 @@ namespace form
 								apdat_.frmTest_.Regist_topHelp ("ﾒﾆｭｰ｢店員変更｣が追加されました", 60);
 								p_data.flg_newMark = BitUtil.On (p_data.flg_newMark, FormBase.NEWICON_LINE_4);
 
-								Push (this.MakeTalkForm (125, (string)null));
+								Push (MakeTalkForm (125, (string)null));
 							}
 						} else if (value1_ == 1) {
 							PlayerData.now_BFNum += 3;
@@ -1275,7 +1276,7 @@ namespace form
 							if (!BitUtil.Check (p_data.flg_eventAct, 16777216)) {
 								p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 16777216);
 
-								Push (this.MakeTalkForm (TYPE_EVENT_NEWCUSTOMER, (string)null));
+								Push (MakeTalkForm (TYPE_EVENT_NEWCUSTOMER, (string)null));
 							}
 
 						} else if (value1_ == 2) {
@@ -1353,7 +1354,7 @@ namespace form
 							if (customer_select.regularBonus_id_ == 1) {
 								if (!BitUtil.Check (p_data.flg_eventAct2, 2097152)) {
 									p_data.flg_eventAct2 = BitUtil.On (p_data.flg_eventAct2, 2097152);
-									SubForm sub = this.MakeTalkForm (123, (string)null);
+									SubForm sub = MakeTalkForm (123, (string)null);
 									Push (sub);
 									sub.humanCharaIndex_ = customer_select.id_;
 								}
@@ -1363,7 +1364,7 @@ namespace form
 
 									//デモ
 									if(value2_>=0 && value2_<apdat_.chipModels_K_.Length){
-										SubForm sub = this.MakeTalkForm (120, apdat_.save_.strs [0]);
+										SubForm sub = MakeTalkForm (120, apdat_.save_.strs [0]);
 										Push (sub);
 										sub.humanCharaIndex_ = customer_select.id_;
 									}
@@ -1373,7 +1374,7 @@ namespace form
 									p_data.flg_eventAct2 = BitUtil.On (p_data.flg_eventAct2, 1048576);
 
 									//デモ
-									SubForm sub = this.MakeTalkForm (122, (string)null);
+									SubForm sub = MakeTalkForm (122, (string)null);
 									Push (sub);
 									sub.humanCharaIndex_ = customer_select.id_;
 								}
@@ -1382,7 +1383,7 @@ namespace form
 							} else if (customer_select.regularBonus_id_ == 6) {
 								if (!BitUtil.Check (p_data.flg_eventAct2, 524288)) {
 									p_data.flg_eventAct2 = BitUtil.On (p_data.flg_eventAct2, 524288);
-									SubForm sub = this.MakeTalkForm (121, (string)null);
+									SubForm sub = MakeTalkForm (121, (string)null);
 									Push (sub);
 									sub.humanCharaIndex_ = customer_select.id_;
 								}
@@ -1433,15 +1434,15 @@ namespace form
 						//１回目
 						if (!BitUtil.Check (p_data.flg_eventAct, 16384)) {
 							p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 16384);
-							Push (this.MakeTalkForm (TYPE_AREA_INVEST_SALE, (string)null));
+							Push (MakeTalkForm (TYPE_AREA_INVEST_SALE, (string)null));
 						}
 
 						//顧客紐づき案内
 						if (customer_select.regularBonus_id_ == 2) {
 							if (customer_select.regularBonus_param_ == Customer.ID_TINPANG) {
-								Push (this.MakeTalkForm (113, (string)null));
+								Push (MakeTalkForm (113, (string)null));
 							} else if (customer_select.regularBonus_param_ == Customer.ID_SOFUKO) {
-								Push (this.MakeTalkForm (112, (string)null));
+								Push (MakeTalkForm (112, (string)null));
 							}
 						}
 					}
@@ -1500,12 +1501,12 @@ namespace form
 						if (chFlg) {
 							p_data.DepartRankUp(this);
 						} else if(ptn_cnt==3){
-							Push (this.MakeTalkForm (124, (string)null));
+							Push (MakeTalkForm (124, (string)null));
 						}else{
-							Push (this.MakeTalkForm (101, (string)null));
+							Push (MakeTalkForm (101, (string)null));
 						}
 					} else if (value1_ == 1) {
-						return Push (this.MakeTalkForm (105, (string)null));
+						return Push (MakeTalkForm (105, (string)null));
 					} else if (value1_ == 2) {
 					}
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {

@@ -1,3 +1,4 @@
+using main;
 using game_kasa;
 using java.lang;
 using java.util;
@@ -383,13 +384,13 @@ namespace form
                     surface.GameView.AddTouch(g, 2, rect[0], rect[1], rect[2], rect[3], 0, TouchOption.Create(2));
                     g.DrawImage(this.apdat_.resHuman_.img[this.apdat_.customer[projApart.c_id].imgId_], 190f, (float)(posY - 7), 0, 0, 14, 23);
                 }
-                if (this.nextCustomer_v.Size() > 0)
+                if (nextCustomer_v.Size() > 0)
                 {
                     posY = 191;
                     g.ClipRect(0f, (float)posY, 240f, 17f, true);
-                    for (int idx = 0; idx < this.nextCustomer_v.Size(); idx++)
+                    for (int idx = 0; idx < nextCustomer_v.Size(); idx++)
                     {
-                        Customer customer = (Customer)this.nextCustomer_v.ElementAt(idx);
+                        Customer customer = (Customer)nextCustomer_v.ElementAt(idx);
                         g.DrawImage(this.apdat_.resHuman_.img[customer.imgId_], (float)(SubForm.TYPE_TENANT_INFO_2 + idx * 14), (float)posY, 0, 23, 14, 17);
                     }
                     g.PopClip();
@@ -500,11 +501,11 @@ namespace form
 
         private void Init_tenantBonusInfo()
         {
-            if (this.tBonusInfo_v.Size() > 0)
+            if (tBonusInfo_v.Size() > 0)
             {
-                this.tBonusInfo_v.RemoveAllElements();
+                tBonusInfo_v.RemoveAllElements();
             }
-            TenantData tenantData = this.tenant.tenantData;
+            TenantData tenantData = tenant.tenantData;
             tenantData.SetParamData();
             for (int i = 0; i < this.apdat_.spFloor.Length; i++)
             {
@@ -530,13 +531,13 @@ namespace form
                         bonus[bonusCount][1] = this.apdat_.spFloor[i].income_;
                         bonusCount++;
                     }
-                    this.tBonusInfo_v.AddElement(new int[]{0, i, bonus[0][0], bonus[0][1], bonus[1][0], bonus[1][1]});
+                    tBonusInfo_v.AddElement(new int[]{0, i, bonus[0][0], bonus[0][1], bonus[1][0], bonus[1][1]});
                 }
             }
-            int clerkId = this.p_data.GetClerkIdFromFloor(this.tenant.floor);
-            if (clerkId != -1 && this.tenant.chip_tenant.kind_ == this.apdat_.clerk[clerkId].bonus_tenantKind_)
+            int clerkId = this.p_data.GetClerkIdFromFloor(tenant.floor);
+            if (clerkId != -1 && tenant.chip_tenant.kind_ == this.apdat_.clerk[clerkId].bonus_tenantKind_)
             {
-                this.tBonusInfo_v.AddElement(new int[]
+                tBonusInfo_v.AddElement(new int[]
                 {
                     1,
                     0,
@@ -567,7 +568,7 @@ namespace form
                                 }
                             }
                         }
-                        this.tBonusInfo_v.AddElement(new int[]
+                        tBonusInfo_v.AddElement(new int[]
                         {
                             3,
                             chipModel.id_,
@@ -578,49 +579,49 @@ namespace form
                     }
                 }
             }
-            for (int i = 0; i < this.tenant.chip_tenant.like_floor.Length; i++)
+            for (int i = 0; i < tenant.chip_tenant.like_floor.Length; i++)
             {
-                if (this.tenant.floor == this.tenant.chip_tenant.like_floor[i])
+                if (tenant.floor == tenant.chip_tenant.like_floor[i])
                 {
-                    this.tBonusInfo_v.AddElement(new int[]
+                    tBonusInfo_v.AddElement(new int[]
                     {
                         4,
-                        this.tenant.floor,
+                        tenant.floor,
                         0,
-                        TenantData.FLOOR_BOUNUS_LIKE[this.tenant.floor][0],
+                        TenantData.FLOOR_BOUNUS_LIKE[tenant.floor][0],
                         1,
-                        TenantData.FLOOR_BOUNUS_LIKE[this.tenant.floor][1]
+                        TenantData.FLOOR_BOUNUS_LIKE[tenant.floor][1]
                     });
                 }
             }
-            if (this.tenant.chip_tenant.kind_ != 5)
+            if (tenant.chip_tenant.kind_ != 5)
             {
-                if (this.tenant.floor >= 14)
+                if (tenant.floor >= 14)
                 {
-                    this.tBonusInfo_v.AddElement(new int[]
+                    tBonusInfo_v.AddElement(new int[]
                     {
                         5,
-                        this.tenant.floor,
+                        tenant.floor,
                         1,
                         TenantData.FLOOR_BOUNUS_FLOOR[0]
                     });
                 }
-                else if (this.tenant.floor >= 9)
+                else if (tenant.floor >= 9)
                 {
-                    this.tBonusInfo_v.AddElement(new int[]
+                    tBonusInfo_v.AddElement(new int[]
                     {
                         5,
-                        this.tenant.floor,
+                        tenant.floor,
                         1,
                         TenantData.FLOOR_BOUNUS_FLOOR[1]
                     });
                 }
-                else if (this.tenant.floor < 5)
+                else if (tenant.floor < 5)
                 {
-                    this.tBonusInfo_v.AddElement(new int[]
+                    tBonusInfo_v.AddElement(new int[]
                     {
                         5,
-                        this.tenant.floor,
+                        tenant.floor,
                         1,
                         TenantData.FLOOR_BOUNUS_FLOOR[2]
                     });
@@ -637,11 +638,11 @@ namespace form
             for (int i = 0; i < 6; i++)
             {
                 pos = 0;
-                if (start + i >= this.tBonusInfo_v.Size())
+                if (start + i >= tBonusInfo_v.Size())
                 {
                     break;
                 }
-                int[] info = (int[])this.tBonusInfo_v.ElementAt(start + i);
+                int[] info = (int[])tBonusInfo_v.ElementAt(start + i);
                 int kind = info[pos++];
                 if (kind == 2)
                 {
@@ -675,7 +676,7 @@ namespace form
                     g.SetColor(MyFormBase.SC_WINDOW_BLACK);
                     if (Jp())
                     {
-                        if (this.tenant.floor >= 5)
+                        if (tenant.floor >= 5)
                         {
                             floorLabel = floor - 5 + 1 + "F";
                         }
@@ -684,7 +685,7 @@ namespace form
                             floorLabel = "B" + -(floor - 5) + "F";
                         }
                     }
-                    else if (this.tenant.floor >= 5)
+                    else if (tenant.floor >= 5)
                     {
                         floorLabel = LT("<0>階", (long)(floor - 5 + 1));
                     }

@@ -1,21 +1,15 @@
 using UnityEngine;
 using System.Threading;
-using bririlin.common.util;
 using bririlin.unity.graph;
 using bririlin.unity.io;
-using bririlin.unity.net.http;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using Common;
-using Common.CommonComponent;
 using game_kasa;
 using data_kasa;
 using cfg = bririlin.common.cfg;
 using java;
 using main;
-using Component;
-using UI;
 using Object = System.Object;
 using Random = System.Random;
 using Graphics = bririlin.unity.ui.Graphics;
@@ -23,7 +17,7 @@ using Font = bririlin.unity.ui.Font;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		#region *** ﾃﾅﾝﾄ情報補正値の閲覧 ***
 

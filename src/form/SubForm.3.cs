@@ -13,7 +13,7 @@ using main;
 
 namespace form
 {
-    public class SubForm : MyFormBase
+    public partial class SubForm : MyFormBase
     {
         /// <summary>
         /// Builds this window's content for type_. Every path returns true except three: when the
@@ -34,8 +34,8 @@ namespace form
             java.util.Vector v = new java.util.Vector();
             // softLabels_ holds one pair of label indices per window type, so type_ must index a
             // row that has two entries.
-            int n1 = this.softLabels_[type_][0];
-            int n2 = this.softLabels_[type_][1];
+            int n1 = softLabels_[type_][0];
+            int n2 = softLabels_[type_][1];
 
             // In the trial build, menu windows swap the first label index for 19 and keep the
             // second one from the table.
@@ -233,13 +233,13 @@ namespace form
             {
                 // The list is cleared before it is refilled, so reopening the window does not
                 // duplicate entries.
-                if (this.spFloor_v.Size() > 0)
-                    this.spFloor_v.RemoveAllElements();
+                if (spFloor_v.Size() > 0)
+                    spFloor_v.RemoveAllElements();
                 for (int i = 0; i < p_data.spFloor_numFind.Length; i++)
                 {
                     if (!p_data.spFloor_numFind[i])
                         continue;
-                    this.spFloor_v.AddElement(apdat_.spFloor[i]);
+                    spFloor_v.AddElement(apdat_.spFloor[i]);
                 }
                 SpFloor.SetDepartSpFloorBuild();
 
@@ -251,7 +251,7 @@ namespace form
                     (!BitUtil.Check(p_data.flg_eventAct2, TYPE_AREA_BATTLE)))
                 {
                     p_data.flg_eventAct2 = BitUtil.On(p_data.flg_eventAct2, TYPE_AREA_BATTLE);
-                    this.Push(this.MakeTalkForm(87));
+                    this.Push(MakeTalkForm(87));
                 }
             }
             else if (type_ == TYPE_TENANT_INFO)
@@ -265,12 +265,12 @@ namespace form
             }
             else if (type_ == TYPE_TENANT_INFO_BUILD)
             {
-                this.temp_model = apdat_.chipModels_K_[this.value1_];
+                temp_model = apdat_.chipModels_K_[this.value1_];
             }
             else if (type_ == TYPE_TENANT_ALL)
             {
-                if (this.tenant_v.Size() > 0)
-                    this.tenant_v.RemoveAllElements();
+                if (tenant_v.Size() > 0)
+                    tenant_v.RemoveAllElements();
                 data_kasa.TenantData temp = null;
                 // Tenants are gathered floor by floor from 0 to 19. A tenant whose parent floor is
                 // outside that range is not listed.
@@ -300,7 +300,7 @@ namespace form
             else if (type_ == TYPE_TENANT_LVUP)
             {
                 tempAnime_cnt = 0;
-                this.temp_model = apdat_.chipModels_K_[this.value1_];
+                temp_model = apdat_.chipModels_K_[this.value1_];
                 // The third argument is half the span between the first two equip-change animation
                 // times. With times 0 and 20, it is 10.
                 this.tempAnime_jampObj = new game_kasa.JampObj(0, 120000, (equipChange_animeTime[1] - equipChange_animeTime[0]) / 2, 0);
@@ -310,18 +310,18 @@ namespace form
                 temp_paramArray = new int[6];
                 for (int i = 0; i < temp_paramArray.Length; i++)
                     temp_paramArray[i] = 0;
-                this.temp_model = apdat_.chipModels_K_[this.value1_];
+                temp_model = apdat_.chipModels_K_[this.value1_];
                 // Only bonus parameter 5 is copied from the tenant; the other five start at zero.
-                this.temp_paramArray[5] = this.tenant.tenantData.tenant_bonusParam[5];
+                this.temp_paramArray[5] = tenant.tenantData.tenant_bonusParam[5];
             }
             else if (type_ == TYPE_SKILL_ALL)
             {
-                if (this.service_v.Size() > 0)
-                    this.service_v.RemoveAllElements();
+                if (service_v.Size() > 0)
+                    service_v.RemoveAllElements();
                 for (int i = 0; i < p_data.item_numFind.Length; i++)
                 {
                     if (p_data.item_numFind[i])
-                        this.service_v.AddElement(this.apdat_.service[i]);
+                        service_v.AddElement(this.apdat_.service[i]);
                 }
             }
             else if (type_ == TYPE_SKILL_EQUIP)
@@ -337,17 +337,17 @@ namespace form
             }
             else if (type_ == 40)
             {
-                if (this.service_v.Size() > 0)
-                    this.service_v.RemoveAllElements();
+                if (service_v.Size() > 0)
+                    service_v.RemoveAllElements();
                 for (int i = 0; i < p_data.item_store.Length; i++)
                 {
                     if (p_data.item_store[i])
-                        this.service_v.AddElement(this.apdat_.service[i]);
+                        service_v.AddElement(this.apdat_.service[i]);
                 }
 
-                if (this.service_v.Size() == 0)
+                if (service_v.Size() == 0)
                 {
-                    this.Push(this.MakeDialog("販売できるものがありません"));
+                    this.Push(MakeDialog("販売できるものがありません"));
                     this.Pop();
                 }
             }
@@ -355,28 +355,28 @@ namespace form
             {
                 p_data.flg_newMark = BitUtil.Off(p_data.flg_newMark, 2);
 
-                if (this.model_v.Size() > 0)
-                    this.model_v.RemoveAllElements();
+                if (model_v.Size() > 0)
+                    model_v.RemoveAllElements();
                 for (int i = 0; i < p_data.chipModel_store.Length; i++)
                 {
                     // A model is offered if it is stocked and not yet found, or if its store_lv_
                     // is reached and is not -1. Found models are never offered.
                     if ((p_data.chipModel_store[i]) && (!p_data.chipModel_find[i]))
-                        this.model_v.AddElement(this.apdat_.chipModels_K_[i]);
+                        model_v.AddElement(this.apdat_.chipModels_K_[i]);
                     else if ((apdat_.chipModels_K_[i].store_lv_ <= p_data.depart_lv) && (apdat_.chipModels_K_[i].store_lv_ != -1) && (!p_data.chipModel_find[i]))
-                        this.model_v.AddElement(this.apdat_.chipModels_K_[i]);
+                        model_v.AddElement(this.apdat_.chipModels_K_[i]);
                 }
 
                 // An empty list at depart_lv 5 closes the window with talk 116. At other levels it
                 // shows talk 11. value1_ == 1 skips the intro talk.
-                if ((this.model_v.Size() == 0) && (p_data.depart_lv == 5))
+                if ((model_v.Size() == 0) && (p_data.depart_lv == 5))
                 {
                     Pop();
                     return Push(MakeTalkForm(116));
                 }
-                else if (this.model_v.Size() == 0)
+                else if (model_v.Size() == 0)
                 {
-                    this.Push(this.MakeTalkForm(11));
+                    this.Push(MakeTalkForm(11));
                     this.Pop();
                 }
                 else if (this.value1_ == 1)
@@ -389,47 +389,47 @@ namespace form
                     if (!BitUtil.Check(p_data.flg_eventAct, 67108864))
                     {
                         p_data.flg_eventAct = BitUtil.On(p_data.flg_eventAct, 67108864);
-                        this.Push(this.MakeTalkForm(TYPE_EVENT_NEWREGULAR_BONUS));
+                        this.Push(MakeTalkForm(TYPE_EVENT_NEWREGULAR_BONUS));
                     }
                     else
-                        this.Push(this.MakeTalkForm(9));
+                        this.Push(MakeTalkForm(9));
                 }
             }
             else if (type_ == TYPE_SKILL_BUY_SECRET)
             {
-                if (this.service_v.Size() > 0)
-                    this.service_v.RemoveAllElements();
+                if (service_v.Size() > 0)
+                    service_v.RemoveAllElements();
                 for (int i = 0; i < this.apdat_.spFloor.Length; i++)
                 {
                     // Secret floors use the same stocked-or-level rule as tenant models, checked
                     // against spFloor_numFind.
                     if (p_data.spFloor_store[i] && (!p_data.spFloor_numFind[i]))
-                        this.service_v.AddElement(this.apdat_.spFloor[i]);
+                        service_v.AddElement(this.apdat_.spFloor[i]);
                     else if ((apdat_.spFloor[i].store_lv_ <= p_data.depart_lv) && (apdat_.spFloor[i].store_lv_ != -1) && (!p_data.spFloor_numFind[i]))
-                        this.service_v.AddElement(this.apdat_.spFloor[i]);
+                        service_v.AddElement(this.apdat_.spFloor[i]);
 
                 }
 
                 // With nothing to list, the window pops without a talk.
-                if (this.service_v.Size() == 0)
+                if (service_v.Size() == 0)
                     this.Pop();
                 else
-                    this.Push(this.MakeTalkForm(6));
+                    this.Push(MakeTalkForm(6));
             }
             else if (type_ == TYPE_SKILL_SELL)
             {
-                if (this.service_v.Size() > 0)
-                    this.service_v.RemoveAllElements();
+                if (service_v.Size() > 0)
+                    service_v.RemoveAllElements();
                 for (int i = 0; i < p_data.item_numHave.Length; i++)
                 {
                     if (p_data.item_numHave[i] > 0)
-                        this.service_v.AddElement(this.apdat_.service[i]);
+                        service_v.AddElement(this.apdat_.service[i]);
                 }
 
-                if (this.service_v.Size() == 0)
+                if (service_v.Size() == 0)
                 {
                     this.Pop();
-                    this.Push(this.MakeDialog("所持ｽｷﾙがありません"));
+                    this.Push(MakeDialog("所持ｽｷﾙがありません"));
                 }
             }
             else if (type_ == TYPE_SKILL_GET)
@@ -446,12 +446,12 @@ namespace form
             {
                 tempAnime_cnt = 0;
                 this.tempAnime_jampObj = new game_kasa.JampObj(0, 120000, (equipChange_animeTime[1] - equipChange_animeTime[0]) / 2, 0);
-                this.service_change = apdat_.service[value1_];
+                service_change = apdat_.service[value1_];
             }
             else if (type_ == TYPE_SERVICE_DEVELOP)
             {
                 tempAnime_cnt = 0;
-                this.service_change = apdat_.service[value1_];
+                service_change = apdat_.service[value1_];
                 // The result is cleared first, so an earlier success never carries over.
                 p_data.flg_serviceDevelopSccess = false;
                 int x = this.GetRateServiceIntroduce(service_change, tenant.tenantData);
@@ -465,13 +465,13 @@ namespace form
             }
             else if (type_ == TYPE_CUSTOMER_LIST)
             {
-                this.CreateCustomerList(0);
+                CreateCustomerList(0);
             }
             else if (type_ == TYPE_CUSTOMER_APART_LIST)
             {
-                this.apart_area = apdat_.apart_area[value1_];
-                if (this.customer_v.Size() > 0)
-                    this.customer_v.RemoveAllElements();
+                apart_area = apdat_.apart_area[value1_];
+                if (customer_v.Size() > 0)
+                    customer_v.RemoveAllElements();
                 for (int i = 0; i < apdat_.customer.Length; i++)
                 {
                     // Only customers of this area who have already been found are listed.
@@ -479,7 +479,7 @@ namespace form
                         continue;
                     if (!p_data.customer_find[i])
                         continue;
-                    this.customer_v.AddElement(apdat_.customer[i]);
+                    customer_v.AddElement(apdat_.customer[i]);
                 }
             }
             else if (type_ == TYPE_CUSTOMER_REGULAR_INFO)
@@ -581,8 +581,8 @@ namespace form
                 // The current clerk assignment is copied before any slot is changed.
                 for (int i = 0; i < p_data.temp_oldClerkId.Length; i++)
                     p_data.temp_oldClerkId[i] = p_data.clerk_id[i];
-                for (int i = 0; i < this.temp_flgSetClerk.Length; i++)
-                    this.temp_flgSetClerk[i] = false;
+                for (int i = 0; i < temp_flgSetClerk.Length; i++)
+                    temp_flgSetClerk[i] = false;
                 // Slot 0 opens at now_FNum 9 or more, slot 1 at 5 or more, and slot 3 when
                 // now_BFNum is at least 1. Slot 2 is always open.
                 if (PlayerData.now_FNum >= 9)
@@ -604,8 +604,8 @@ namespace form
             }
             else if (type_ == TYPE_CLERK_SELECT_INFO)
             {
-                if (this.clerk_v.Size() > 0)
-                    this.clerk_v.RemoveAllElements();
+                if (clerk_v.Size() > 0)
+                    clerk_v.RemoveAllElements();
                 for (int i = 0; i < this.apdat_.clerk.Length; i++)
                 {
                     Clerk clerk = apdat_.clerk[i];
@@ -626,7 +626,7 @@ namespace form
                     // clerks are left out.
                     if (j != p_data.clerk_id.Length)
                         continue;
-                    this.clerk_v.AddElement(apdat_.clerk[i]);
+                    clerk_v.AddElement(apdat_.clerk[i]);
                 }
 
                 if (clerk_v.Size() == 0)
@@ -649,11 +649,11 @@ namespace form
                 int month_plus_all = 0;
 
                 for (int i = 0; i < 12; i++)
-                    month_plus_all += this.tenant_data.report_month_plus[0][i];
+                    month_plus_all += tenant_data.report_month_plus[0][i];
                 // The previous rank must be saved before the new ranking overwrites
                 // now_departRank.
                 this.p_data.pri_departRank = this.p_data.now_departRank;
-                this.p_data.now_departRank = this.p_data.GetDepartRanking(this.tenant_data);
+                this.p_data.now_departRank = this.p_data.GetDepartRanking(tenant_data);
             }
             else if (type_ == TYPE_SALE_RESULT_RANKUP)
             {
@@ -678,7 +678,7 @@ namespace form
             }
             else if (type_ == TYPE_EVENT_NEWCUSTOMER)
             {
-                this.apart_area = apdat_.apart_area[value1_];
+                apart_area = apdat_.apart_area[value1_];
             }
             else if (type_ == TYPE_EVENT_NEWREGULAR)
             {
@@ -729,11 +729,11 @@ namespace form
                 {
                     string str = MyFormBase.LT("画面を撮影してシェアでお店を\n入手できます。撮影しますか");
 
-                    this.dialog_ = this.MakeDialog(str, BUTTONSTR_HAI_IIE, 1);
+                    this.dialog_ = MakeDialog(str, BUTTONSTR_HAI_IIE, 1);
                 }
                 else if (bririlin.unity.util.Language.Japanese())
                 {
-                    this.dialog_ = this.MakeDialog("あなたのデパートを\n友達に自慢しよう!", BUTTONSTR_HAI_IIE, 1);
+                    this.dialog_ = MakeDialog("あなたのデパートを\n友達に自慢しよう!", BUTTONSTR_HAI_IIE, 1);
                 }
                 else
                 {

@@ -1,3 +1,4 @@
+using main;
 using System;
 using data_kasa;
 using game_kasa;

@@ -1,3 +1,4 @@
+using main;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using java.util;

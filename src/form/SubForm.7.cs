@@ -7,7 +7,6 @@ namespace form {
 	using bririlin.unity.util;
 	using main;
 	using surface;
-	using EquipSelectMgr = form.SubForm.EquipSelectMgr;
 	using GameView = bririlin.unity.surface.GameView;
 	using Graphics = bririlin.unity.ui.Graphics;
 	using StringBuffer = java.lang.StringBuffer;

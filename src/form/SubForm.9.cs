@@ -69,7 +69,7 @@ namespace form
 					g.SetFont(floorFont);
 					offsetY = 3;
 				}
-				g.DrawString(MyFormBase.LF(",-7,"), floorText, 29, posY + offsetY);
+				g.DrawString(LF(",-7,"), floorText, 29, posY + offsetY);
 				if (Language.GetLanguageCode() == "zh-CN")
 				{
 					floorFont.SetSize(defaultSize, true);
@@ -80,7 +80,7 @@ namespace form
 				g.DrawImage(apdat_.resCom2_.img[17], 143, posY - 1);
 				// Level and shop number are stored 0-based and shown 1-based.
 				apdat_.DrawNumImage(g, 6, (tenantData.tenant_lv + 1), 160, posY, 0, 17);
-				g.DrawString(MyFormBase.LF(",+8"), StringUtil.Replace(MyFormBase.LT("<0>号店"), java.lang.JString.ValueOf(tenant.tenantData.number_shop + 1)), 215, posY, 4);
+				g.DrawString(LF(",+8"), StringUtil.Replace(MyFormBase.LT("<0>号店"), java.lang.JString.ValueOf(tenant.tenantData.number_shop + 1)), 215, posY, 4);
 				posY = 101;
 
 				g.SetColor(SC_WINDOW_BLACK);
@@ -399,7 +399,7 @@ namespace form
 					g.SetFont(floorFont);
 					offsetY = 3;
 				}
-				g.DrawString(MyFormBase.LF(",-7,"), floorText, 29, posY + offsetY);
+				g.DrawString(LF(",-7,"), floorText, 29, posY + offsetY);
 				if (Language.GetLanguageCode() == "zh-CN")
 				{
 					floorFont.SetSize(defaultSize, true);
@@ -409,7 +409,7 @@ namespace form
 				g.DrawString(string.Empty + tenant.chip_tenant.name_, 53, posY);
 				g.DrawImage(apdat_.resCom2_.img[17], 143, posY - 1);
 				apdat_.DrawNumImage(g, 6, (tenant.tenantData.tenant_lv + 1), 160, posY, 0, 17);
-				g.DrawString(MyFormBase.LF(",+8"), StringUtil.Replace(MyFormBase.LT("<0>号店"), java.lang.JString.ValueOf(tenant.tenantData.number_shop + 1)), 215, posY, 4);
+				g.DrawString(LF(",+8"), StringUtil.Replace(MyFormBase.LT("<0>号店"), java.lang.JString.ValueOf(tenant.tenantData.number_shop + 1)), 215, posY, 4);
 
 				posY = 86;
 
@@ -685,15 +685,15 @@ namespace form
 				g.SetColor(SC_WINDOW_BLUE);
 				if (page_ == 0)
 				{
-					g.DrawString(MyFormBase.LF(",-30"), "滞在人数", 62, posY);
+					g.DrawString(LF(",-30"), "滞在人数", 62, posY);
 				}
 				else if (page_ == 1)
 				{
-					g.DrawString(MyFormBase.LF(",-30"), "全地域お客数", 62, posY);
+					g.DrawString(LF(",-30"), "全地域お客数", 62, posY);
 				}
 				else if (page_ == 2)
 				{
-					g.DrawString(MyFormBase.LF(",-30"), "常連数 ", 62, posY);
+					g.DrawString(LF(",-30"), "常連数 ", 62, posY);
 				}
 				// Subtracting and adding 1 leaves the plain list size.
 				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>人"), java.lang.JString.ValueOf( customer_v.Size() - 1 + 1)), 172, posY, 4);
@@ -859,7 +859,7 @@ namespace form
 				posY = 198;
 
 				g.SetColor(SC_WINDOW_BLUE);
-				g.DrawString(MyFormBase.LF(",-80"), "常連数 ", 138, posY);
+				g.DrawString(LF(",-80"), "常連数 ", 138, posY);
 				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>人"), java.lang.JString.ValueOf(apart_area.num_regular)), 209, posY, 4);
 
 			}
@@ -890,14 +890,14 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				// apartArea_id_ must index apdat_.apart_area.
 				ApartArea area = apdat_.apart_area[customer_select.apartArea_id_];
-				g.DrawString(MyFormBase.LF("11,-20"), " " + area.name_, 122, posY + 7);
+				g.DrawString(LF("11,-20"), " " + area.name_, 122, posY + 7);
 
 				g.SetColor(SC_WINDOW_BLACK);
 
 				// hobby_ needs at least three entries, each a valid index into KIND_NAME.
 				g.DrawString(TenantData.KIND_NAME[customer_select.hobby_[0]], 51, posY);
 
-				g.DrawString(MyFormBase.LF("11,+5"), "在住", 212, posY + 7, 4);
+				g.DrawString(LF("11,+5"), "在住", 212, posY + 7, 4);
 
 				posY += 16;
 				g.SetColor(SC_WINDOW_BLUE);
@@ -987,13 +987,13 @@ namespace form
 				int posX = 120 - textWidth / 2;
 
 				g.SetColor(SC_WINDOW_GRAY);
-				g.DrawString(MyFormBase.LF("11,+3"), customer_select.toRegular_hintParam, posX, posY - 1);
+				g.DrawString(LF("11,+3"), customer_select.toRegular_hintParam, posX, posY - 1);
 
 				posX += GetStringLength(g, customer_select.toRegular_hintParam) + 7;
 				apdat_.DrawNumImage(g, 6, numCome, posX, posY, 0, 17);
 
 				posX += java.lang.StringEx.Length(java.lang.JString.ValueOf(numCome)) * 8 + 7;
-				g.DrawString(MyFormBase.LF("11,-3"), "で常連に変化", posX, posY - 1);
+				g.DrawString(LF("11,-3"), "で常連に変化", posX, posY - 1);
 
 				textLay_.Draw(g, 32, 101);
 
@@ -1024,7 +1024,7 @@ namespace form
 			}
 			else if (type_ == TYPE_AREA_TOP)
 			{
-				Draw_areaTop(g);
+				Draw_areaTop2(g);
 			}
 			else if (type_ == TYPE_AREA_TOP2)
 			{

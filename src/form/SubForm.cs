@@ -165,9 +165,7 @@ namespace form
 		private static readonly int SC_BUILD_PRICE_BRACK = Graphics.GetColorOfRGB(99, 101, 112);
 		private static readonly int SC_BUILD_PRICE_RED = Graphics.GetColorOfRGB(210, 0, 0);
 		public static readonly int SC_WINDOW_TITLE = Graphics.GetColorOfRGB(245, 245, 245);
-		public static readonly int SC_WINDOW_BLACK = Graphics.GetColorOfRGB(54, 65, 81);
 		public static readonly int SC_WINDOW_RED = Graphics.GetColorOfRGB(255, 100, 25);
-		public static readonly int SC_WINDOW_BLUE = Graphics.GetColorOfRGB(0, 100, 255);
 		public static readonly int SC_WINDOW_SELECT = Graphics.GetColorOfRGB(248, 193, 108);
 		public static readonly int SC_WINDOW_GRAY = Graphics.GetColorOfRGB(156, 155, 155);
 		/// <summary>
@@ -202,7 +200,6 @@ namespace form
 		/// Eight entries, as many as the CLEARPOINT_MODE_* values from INIT to END.
 		/// </summary>
 		public static readonly int[] CLEARPOINT_ANIMETIME = new int[]{75, 75, 45, 45, 65, 45, 65, 9999};
-		public static readonly int[][] MANUAL_PERSON_POS = new int[][]{new int[]{80, 600, 18, 1}, new int[]{115, 600, 53, 1}, new int[]{205, 600, 55, 1}, new int[]{217, 600, 16, 1}, new int[]{330, 700, 21, 1}, new int[]{455, 600, 83, 1}, new int[]{470, 600, 70, 1}, new int[]{580, 700, 29, 1}, new int[]{705, 600, 30, 1}, new int[]{720, 600, 51, 1}, new int[]{830, 600, 32, 1}, new int[]{845, 600, 36, 1}, new int[]{860, 600, 23, 1}, new int[]{955, 600, 62, 1}, new int[]{970, 600, 41, 1}, new int[]{1080, 600, 18, 1}, new int[]{1095, 600, 6, 1}, new int[]{1205, 600, 76, 1}, new int[]{1220, 600, 71, 1}, new int[]{1320, 600, 38, 1}};
 		public static int    touchHowaLightFrame_ = 0;
 
 		/// <summary>
@@ -326,7 +323,6 @@ namespace form
 
 		public const int MANUAL_PANEL_NUM = 26;
 
-		public const int MANUAL_DIS = 25700;
 
 		public const int MANUAL_TIME = 1200;
 

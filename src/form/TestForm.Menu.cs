@@ -1,0 +1,10 @@
+namespace form
+{
+    public partial class TestForm
+    {
+        partial void OpenMainMenu()
+        {
+            Push(new SubForm(3));
+        }
+    }
+}

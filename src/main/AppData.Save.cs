@@ -1,0 +1,123 @@
+using data_kasa;
+using bririlin.unity.util;
+using java.io;
+
+namespace main{
+/// <summary>
+/// New game and the save files: game.sav (the game) and system.sav (settings, high score), in the
+/// folder named by GAME_SAVE_DIR (default ~/.dept_store_game).
+/// </summary>
+public partial class AppData{
+
+	const string GAME_FILE = "game.sav";
+	const string SYSTEM_FILE = "system.sav";
+
+	// Read on every call, so the folder can be set after start.
+	static string SavePath(string file){
+		string dir = System.Environment.GetEnvironmentVariable("GAME_SAVE_DIR");
+		if(string.IsNullOrEmpty(dir)){
+			dir = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), ".dept_store_game");
+		}
+		return System.IO.Path.Combine(dir, file);
+	}
+
+	/// <summary>
+	/// Year 0, month 0, the starting funds and the default store name; then the player and areas.
+	/// </summary>
+	public void NewGame(){
+		save_ = new Property(32, 4, 4);
+		save_.ints[1] = 0;
+		save_.ints[2] = 0;
+		save_.lngs[0] = START_MONEY;
+		save_.strs[0] = "ﾃﾞﾊﾟｰﾄ";
+		PlayerData.GetInstance().NewGame();
+		NewGameAreas();
+	}
+
+	/// <summary>
+	/// Writes the save record, the player and each area. It may throw; the callers catch.
+	/// </summary>
+	public void SaveGame(){
+		string path = SavePath(GAME_FILE);
+		System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+		using(System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create)){
+			OutputStream os = new OutputStream(fs);
+			save_.Serialize(os);
+			PlayerData.GetInstance().Serialize(os);
+			SerializeAreas(os);
+			os.Close();
+		}
+	}
+
+	/// <summary>
+	/// The code does not say what the flag means; here true also saves the system record.
+	/// </summary>
+	public void SaveGame(bool withSystem){
+		SaveGame();
+		if(withSystem){
+			SaveSystem();
+		}
+	}
+
+	public void SaveSystem(){
+		string path = SavePath(SYSTEM_FILE);
+		System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+		using(System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create)){
+			OutputStream os = new OutputStream(fs);
+			sysSave_.Serialize(os);
+			os.Close();
+		}
+	}
+
+	public bool HasGameSave(){
+		return System.IO.File.Exists(SavePath(GAME_FILE));
+	}
+
+	/// <summary>
+	/// Reads game.sav in the order SaveGame wrote it. False when there is no save.
+	/// </summary>
+	public bool LoadGame(){
+		if(!HasGameSave()){
+			return false;
+		}
+		using(System.IO.FileStream fs = new System.IO.FileStream(SavePath(GAME_FILE), System.IO.FileMode.Open, System.IO.FileAccess.Read)){
+			InputStream stream = new InputStream(fs);
+			save_.Deserialize(stream);
+			PlayerData.GetInstance().Deserialize(stream);
+			DeserializeAreas(stream);
+			stream.Close();
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Reads system.sav if there is one; otherwise the defaults stay.
+	/// </summary>
+	public void LoadSystem(){
+		string path = SavePath(SYSTEM_FILE);
+		if(!System.IO.File.Exists(path)){
+			return;
+		}
+		using(System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read)){
+			InputStream stream = new InputStream(fs);
+			sysSave_.Deserialize(stream);
+			stream.Close();
+		}
+	}
+
+	/// <summary>
+	/// Deletes the game save only; the system record stays.
+	/// </summary>
+	public void DeleteGame(){
+		string path = SavePath(GAME_FILE);
+		if(System.IO.File.Exists(path)){
+			System.IO.File.Delete(path);
+		}
+	}
+
+	// The areas' part of a new game, save and load (AppData.Area.cs).
+	partial void NewGameAreas();
+	partial void SerializeAreas(OutputStream os);
+	partial void DeserializeAreas(InputStream stream);
+}
+}

@@ -1,0 +1,91 @@
+// Stand-in for the Unity player: starts main.Main (Start once, Update every frame) and drives it from standard input.
+using System;
+using System.Linq;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using form;
+
+main.Main game = new main.Main();
+Canvas canvas = Canvas.GetInstance();
+game.Start();
+if (Frame(0))
+	return;
+string line;
+while ((line = Console.ReadLine()) != null) {
+	string[] w = line.Split((char[]) null, StringSplitOptions.RemoveEmptyEntries);
+	if (w.Length == 0) {
+		continue;
+	}
+	int n = 0;
+	bool num = w.Length > 1 && int.TryParse(w[1], out n);
+	int mask = KeyMask(w.Length > 1 ? w[1] : "");
+	bool end = false;
+	switch (w[0]) {
+	case "quit":
+		return;
+	case "key":
+		if (mask == 0) {
+			goto default;
+		}
+		// Released in between, so each key command is a fresh press.
+		canvas.SetKeyState(0);
+		end = Frame(mask);
+		break;
+	case "touch":
+		if (!num) {
+			goto default;
+		}
+		canvas.SetKeyState(0);
+		GameView.GetInstance().Tap(n, FormManager.GetInstance().GetTopForm());
+		end = Frame(0);
+		break;
+	case "frames":
+		if (!num) {
+			goto default;
+		}
+		for (int i = 0; i < n && !end; i++) {
+			end = Frame(0);
+		}
+		break;
+	case "screen":
+		foreach (DrawnText t in game.g_.texts.OrderBy(t => t.y).ThenBy(t => t.x)) {
+			Console.WriteLine(t.x + "," + t.y + " " + t.text);
+		}
+		var touches = GameView.GetInstance().touches;
+		for (int i = 0; i < touches.Count; i++) {
+			TouchComponent c = touches[i];
+			Console.WriteLine("[" + i + "] id=" + c.id + " value=0x" + c.value.ToString("X") + " " + c.x + "," + c.y + "," + c.w + "," + c.h);
+		}
+		break;
+	default:
+		Console.WriteLine("unknown command: " + line);
+		break;
+	}
+	if (end) {
+		return;
+	}
+}
+
+// One frame with these keys held; true once no form is left.
+bool Frame(int keys) {
+	canvas.SetKeyState(keys);
+	game.Update();
+	if (!game.IsEnd()) {
+		return false;
+	}
+	Console.WriteLine("GAME END");
+	return true;
+}
+
+static int KeyMask(string name) {
+	switch (name) {
+	case "LEFT": return Canvas.KEY_LEFT;
+	case "RIGHT": return Canvas.KEY_RIGHT;
+	case "UP": return Canvas.KEY_UP;
+	case "DOWN": return Canvas.KEY_DOWN;
+	case "SELECT": return Canvas.KEY_SELECT;
+	case "SOFT1": return Canvas.KEY_SOFT1;
+	case "SOFT2": return Canvas.KEY_SOFT2;
+	}
+	return 0;
+}

@@ -1,0 +1,21 @@
+// Stand-in for the engine's PlayerPrefs: kept in memory for the run.
+using System.Collections.Generic;
+
+namespace UnityEngine{
+	public static class PlayerPrefs{
+		// Read and written from the click-report thread, hence the lock.
+		private static Dictionary<string, int> ints_ = new Dictionary<string, int>();
+
+		public static bool HasKey(string key){
+			lock(ints_){
+				return ints_.ContainsKey(key);
+			}
+		}
+
+		public static void SetInt(string key, int value){
+			lock(ints_){
+				ints_[key] = value;
+			}
+		}
+	}
+}
