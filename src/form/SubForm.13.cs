@@ -1066,7 +1066,7 @@ namespace form
                 frame_ = (frame_ + 1) % int.MaxValue;
                 // The TBUY variant pins the page to the entry whose id equals value1_, and falls
                 // back to page 0 if none matches. This is recomputed every frame.
-                if (type_ == TYPE_SPFLOOR_DICTIONARY)
+                if (type_ == TYPE_SPFLOOR_DICTIONARY && spFloor_v.Size() > 0)
                 {
                     if (canvas_.CheckKeyRepeat(262144))
                     {

@@ -691,7 +691,7 @@ namespace form
                     // The clip keeps icons of any size inside the 64x32 cell. ClearClip below must
                     // run before names and prices are drawn.
                     g.SetClip(instX, instY, 64, 32);
-                    int mId = buildList_[buildCategory_][bIdx][1];
+                    int mId = (j == -1 || j == -2) ? -1 : buildList_[buildCategory_][bIdx][1];
 
                     if (j == -1) {
                         g.DrawImage(apdat_.resCom_.img[19], instX + 10, instY + 3); // 「撤去」画像

@@ -497,6 +497,8 @@ namespace form
                     this.apdat_.DrawBox(g, 0x11, 0x4a, 0xe0, 0xb8);
                     GameView.AddTouch(2);
                 }
+                if (spFloor_v.Size() == 0)
+                    return;
                 SpFloor floor = (SpFloor) spFloor_v.ElementAt(this.page_);
                 int y = 0x3b;
                 g.SetColor(SC_WINDOW_BLACK);

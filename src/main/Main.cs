@@ -20,6 +20,8 @@ public class Main : MonoBehaviour{
 
 	// The app's screen orientation: 0 is portrait, the host's only one.
 	private int orientation_;
+	// The start's save menu (type 18) while it is open.
+	private SubForm saveMenu_;
 
 	public void Start(){
 		instance_ = this;
@@ -34,20 +36,53 @@ public class Main : MonoBehaviour{
 		apdat.NewGame();
 		apdat.frmTest_ = new form.TestForm();
 		fm.Push(apdat.frmTest_);
+		// With a game save, the save menu asks first; Update acts on its choice once it has closed.
+		if(apdat.HasGameSave()){
+			saveMenu_ = new SubForm(18);
+			fm.Push(saveMenu_);
+		}
 	}
 
 	/// <summary>
 	/// One frame: the top form updates, then every form draws, bottom to top, into g_.
 	/// </summary>
 	public void Update(){
-		g_.Reset();
-		view_.ClearTouchComponent();
 		FormManager fm = FormManager.GetInstance();
 		FormBase top = fm.GetTopForm();
 		if(top != null){
 			top.Update();
 		}
+		if(saveMenu_ != null && !IsOpen(saveMenu_)){
+			SaveMenuClosed();
+		}
+		// Cleared after Update, since some windows draw all forms inside their Update.
+		g_.Reset();
+		view_.ClearTouchComponent();
 		fm.DrawAllForms();
+	}
+
+	/// <summary>
+	/// Once the save menu has left the stack: 0 continue (load), 1 new game, 2 delete the save and
+	/// start new; a cancel opens it again.
+	/// </summary>
+	private void SaveMenuClosed(){
+		AppData apdat = AppData.GetInstance();
+		int result = saveMenu_.result_;
+		saveMenu_ = null;
+		if(result == 0){
+			apdat.LoadGame();
+		}
+		else if(result == 1){
+			apdat.NewGame();
+		}
+		else if(result == 2){
+			apdat.DeleteGame();
+			apdat.NewGame();
+		}
+		else{
+			saveMenu_ = new SubForm(18);
+			FormManager.GetInstance().Push(saveMenu_);
+		}
 	}
 
 	/// <summary>
@@ -55,6 +90,17 @@ public class Main : MonoBehaviour{
 	/// </summary>
 	public bool IsEnd(){
 		return FormManager.GetInstance().Count() == 0;
+	}
+
+	// True while f is on the form stack.
+	private static bool IsOpen(FormBase f){
+		FormManager fm = FormManager.GetInstance();
+		for(int i = 0; i < fm.Count(); i++){
+			if(fm.GetForm(i) == f){
+				return true;
+			}
+		}
+		return false;
 	}
 
 	public int GetOrientation(){

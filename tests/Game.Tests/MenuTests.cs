@@ -1,0 +1,210 @@
+using bririlin.unity.ui;
+using form;
+using main;
+using Xunit;
+
+// The menus, a talk, a dialog and the start's save menu, driven as the host drives the game.
+public class MenuTests
+{
+    const int LEFT = Canvas.KEY_LEFT, UP = Canvas.KEY_UP, DOWN = Canvas.KEY_DOWN;
+    const int SELECT = Canvas.KEY_SELECT, SOFT1 = Canvas.KEY_SOFT1, SOFT2 = Canvas.KEY_SOFT2;
+
+    static int TopType()
+    {
+        SubForm top = GameRunner.TopForm as SubForm;
+        return top == null ? -1 : top.type_;
+    }
+
+    // Opens the main-menu row (0 建築 .. 4 撮影 with no 投資) from the field.
+    static void OpenMainMenuItem(int row)
+    {
+        GameRunner.Frame(SOFT1);
+        for (int i = 0; i < row; i++)
+            GameRunner.Frame(DOWN);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+    }
+
+    [Fact]
+    public void TheMainMenuOpensFromTheFieldAndItsChildMenusOpenFromIt()
+    {
+        GameRunner.Start();
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+
+        GameRunner.Frame(SOFT1);
+        GameRunner.Frame(0);
+        Assert.Equal(3, TopType());
+        Assert.Contains("建築", GameRunner.Texts());
+        Assert.Contains("ｼｽﾃﾑ", GameRunner.Texts());
+
+        int[] children = { 5, 7, 8 };
+        string[] firstItems = { "ﾗﾝｸｱｯﾌﾟ", "全体情報", "セーブ" };
+        for (int i = 0; i < children.Length; i++)
+        {
+            GameRunner.Frame(DOWN);
+            GameRunner.Frame(SELECT);
+            GameRunner.Frame(0);
+            Assert.Equal(children[i], TopType());
+            Assert.Contains(firstItems[i], GameRunner.Texts());
+            GameRunner.Frame(SOFT2);
+            Assert.Equal(3, TopType());
+        }
+        GameRunner.Frame(SOFT2);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+    }
+
+    [Fact]
+    public void EachInfoWindowOpensDrawsAndClosesWithSoft2()
+    {
+        GameRunner.Start();
+        int[] windows = { 22, 1, 50, 33, 27 };    // 施設一覧 with no tenant says so in a dialog
+        for (int i = 0; i < windows.Length; i++)
+        {
+            OpenMainMenuItem(2);
+            for (int j = 0; j < i; j++)
+                GameRunner.Frame(DOWN);
+            GameRunner.Frame(SELECT);
+            GameRunner.Frame(0);
+            // The floor dictionary's first opening shows a talk above it.
+            for (int n = 0; n < 10 && TopType() == 0; n++)
+                GameRunner.Frame(SELECT);
+            GameRunner.Frame(0);
+            Assert.Equal(windows[i], TopType());
+            Assert.NotEmpty(GameRunner.Texts());
+            GameRunner.Frame(LEFT);
+            GameRunner.Frame(SOFT2);
+            Assert.IsType<TestForm>(GameRunner.TopForm);
+        }
+    }
+
+    [Fact]
+    public void TheBuildListOpensDrawsOnceAndClosesToItsFirstTimeTalk()
+    {
+        GameRunner.Start();
+        OpenMainMenuItem(0);
+        Assert.Equal(19, TopType());
+        // The list draws all forms inside its Update too; a frame still records each text once.
+        Assert.Single(GameRunner.Texts(), "撤去");
+        GameRunner.Frame(SOFT2);
+        Assert.Equal(0, TopType());
+        for (int i = 0; i < 20 && TopType() == 0; i++)
+            GameRunner.Frame(SELECT);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+    }
+
+    [Fact]
+    public void QuitRemovesEveryFormAndTheGameEnds()
+    {
+        Main game = GameRunner.Start();
+        OpenMainMenuItem(3);
+        GameRunner.Frame(UP);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.Contains("ゲームを終了します", GameRunner.Texts());
+        GameRunner.Frame(LEFT);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);                       // the system menu reads the answer
+        Assert.True(game.IsEnd());
+    }
+
+    [Fact]
+    public void ATalkPagesThroughItsTextsAndCloses()
+    {
+        GameRunner.Start();
+        // Talk 3: "スコアは<0>ptsでした。", then a second page.
+        SubForm talk = SubForm.MakeTalkForm(3, "1234");
+        FormManager.GetInstance().Push(talk);
+        string seen = "";
+        for (int i = 0; i < 20 && GameRunner.TopForm == talk; i++)
+        {
+            GameRunner.Frame(SELECT);
+            seen += string.Join("", GameRunner.Texts());
+        }
+        Assert.Contains("スコアは1234ptsでした。", seen);
+        Assert.Contains("次はハイスコアを目指しましょう!", seen);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+    }
+
+    [Fact]
+    public void AYesNoDialogReturnsItsChoiceInResult()
+    {
+        GameRunner.Start();
+        SubForm no = SubForm.MakeDialog("はいかいいえ", SubForm.BUTTONSTR_HAI_IIE, 1);
+        FormManager.GetInstance().Push(no);
+        GameRunner.Frame(0);
+        Assert.Contains("はいかいいえ", GameRunner.Texts());
+        GameRunner.Frame(SELECT);
+        Assert.Equal(1, no.result_);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+
+        SubForm yes = SubForm.MakeDialog("はいかいいえ", SubForm.BUTTONSTR_HAI_IIE, 1);
+        FormManager.GetInstance().Push(yes);
+        GameRunner.Frame(LEFT);
+        GameRunner.Frame(SELECT);
+        Assert.Equal(0, yes.result_);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+    }
+
+    // A start over a game save named "保存店"; the save menu is on top.
+    static string StartOverASave()
+    {
+        string dir = System.IO.Directory.CreateTempSubdirectory("game-test").FullName;
+        GameRunner.Start(dir);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+        AppData.GetInstance().save_.strs[0] = "保存店";
+        AppData.GetInstance().SaveGame();
+        GameRunner.Start(dir);
+        Assert.Equal(18, TopType());
+        Assert.Contains("続きから", GameRunner.Texts());
+        return dir;
+    }
+
+    [Fact]
+    public void ContinueLoadsTheGameSave()
+    {
+        StartOverASave();
+        Assert.NotEqual("保存店", AppData.GetInstance().save_.strs[0]);
+        GameRunner.Frame(SELECT);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+        Assert.Equal("保存店", AppData.GetInstance().save_.strs[0]);
+    }
+
+    [Fact]
+    public void NewGameAfterAYesStartsNewAndKeepsTheFileUntilTheNextSave()
+    {
+        StartOverASave();
+        AppData.GetInstance().save_.strs[0] = "保存店";
+        GameRunner.Frame(DOWN);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.Contains("上書きされます", GameRunner.Texts());
+        GameRunner.Frame(LEFT);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+        Assert.NotEqual("保存店", AppData.GetInstance().save_.strs[0]);
+        Assert.True(AppData.GetInstance().HasGameSave());
+    }
+
+    [Fact]
+    public void DeleteAfterAYesRemovesTheSaveAndANoOrCancelKeepsIt()
+    {
+        StartOverASave();
+        GameRunner.Frame(UP);                      // wraps to 削除する
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(SELECT);                  // いいえ
+        GameRunner.Frame(SOFT2);                   // cancel: the save menu opens again
+        GameRunner.Frame(0);
+        Assert.Equal(18, TopType());
+        Assert.True(AppData.GetInstance().HasGameSave());
+
+        GameRunner.Frame(UP);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(LEFT);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
+        Assert.False(AppData.GetInstance().HasGameSave());
+        Assert.NotEqual("保存店", AppData.GetInstance().save_.strs[0]);
+    }
+}
