@@ -1270,11 +1270,8 @@ namespace form
 							}
 						} else if (value1_ == 1) {
 							PlayerData.now_BFNum += 3;
-							// This flag is the same one the first-success demo in
-							// TYPE_SERVICE_DEVELOP sets, so whichever of the two runs first stops
-							// the other from ever showing.
-							if (!BitUtil.Check (p_data.flg_eventAct, 16777216)) {
-								p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 16777216);
+							if (!BitUtil.Check (p_data.flg_eventAct, 8388608)) {
+								p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 8388608);
 
 								Push (MakeTalkForm (TYPE_EVENT_NEWCUSTOMER, (string)null));
 							}

@@ -715,7 +715,7 @@ namespace form
                         }
                         else
                         {
-                            floorText = bririlin.unity.util.StringUtil.Replace(LT(""), floorNum.ToString());
+                            floorText = bririlin.unity.util.StringUtil.Replace(LT("B<0>F"), floorNum.ToString());
                         }
                         Font myFont = new Font();
                         int size = myFont.GetSize();

@@ -1025,7 +1025,7 @@ namespace form
 				return flag1;
 			}
 
-			if (type_ == 39 || type_ == 40)
+			if (type_ == TYPE_CUSTOMER_LIST)
 			{
 				bool flag2 = true;
 				switch (component.id)

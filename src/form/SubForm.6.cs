@@ -52,7 +52,7 @@ namespace form
 					}
 					else
 					{
-						text = StringUtil.Replace((!MyFormBase.Jp()) ? MyFormBase.LT("") : "B<0>F", java.lang.JString.ValueOf(5 - SubForm.tenant.floor));
+						text = StringUtil.Replace((!MyFormBase.Jp()) ? MyFormBase.LT("B<0>F") : "B<0>F", java.lang.JString.ValueOf(5 - SubForm.tenant.floor));
 					}
 					int size = 0;
 					int num5 = 0;
