@@ -207,4 +207,40 @@ public class MenuTests
         Assert.False(AppData.GetInstance().HasGameSave());
         Assert.NotEqual("保存店", AppData.GetInstance().save_.strs[0]);
     }
+    [Fact]
+    public void SelectTurnsTheManualsPageAndOnlyBackClosesIt()
+    {
+        GameRunner.Start();
+        OpenMainMenuItem(3);
+        GameRunner.Frame(DOWN);
+        GameRunner.Frame(DOWN);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.Equal(11, TopType());
+        Assert.Contains(GameRunner.Texts(), t => t.StartsWith("遊び方 1/"));
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.Equal(11, TopType());
+        Assert.Contains(GameRunner.Texts(), t => t.StartsWith("遊び方 2/"));
+        GameRunner.Frame(SOFT2);
+        Assert.NotEqual(11, TopType());
+    }
+
+    [Fact]
+    public void TappingTheCustomerListsArrowTurnsItsPage()
+    {
+        GameRunner.Start();
+        OpenMainMenuItem(2);
+        GameRunner.Frame(DOWN);
+        GameRunner.Frame(DOWN);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.Equal(50, TopType());
+        Assert.Contains(GameRunner.Texts(), t => t == "お客リスト 1/3");
+        var view = bririlin.unity.surface.GameView.GetInstance();
+        int right = view.touches.FindIndex(c => c.id == 1 && c.value == 18);
+        view.Tap(right, GameRunner.TopForm);
+        GameRunner.Frame(0);
+        Assert.Contains(GameRunner.Texts(), t => t == "お客リスト 2/3");
+    }
 }
