@@ -325,7 +325,6 @@ public class PlayerData{
 	/// Recomputes every tenant, the special floors and the store-wide totals.
 	/// </summary>
 	public void SetDapartData(){
-		AppData apdat = AppData.GetInstance();
 		for(int i=0; i<tenantData_v.Size(); ++i){
 			((TenantData)tenantData_v.ElementAt(i)).SetParamData();
 		}
@@ -356,12 +355,7 @@ public class PlayerData{
 			depart_kindParsent[k] = shops > 0 ? kinds[k] * 100 / shops : 0;
 		}
 
-		depart_numRegular = 0;
-		for(int i=0; i<apdat.customer.Length; ++i){
-			if(apdat.customer[i].regular_info == 1){
-				depart_numRegular++;
-			}
-		}
+		depart_numRegular = CountRegulars();
 
 		depart_topMonthIncome = 0;
 		for(int y=0; y<INCOME_YEARS; ++y){
@@ -374,6 +368,17 @@ public class PlayerData{
 		}
 	}
 
+	int CountRegulars(){
+		Customer[] customers = AppData.GetInstance().customer;
+		int n = 0;
+		for(int i=0; i<customers.Length; ++i){
+			if(customers[i].regular_info == 1){
+				n++;
+			}
+		}
+		return n;
+	}
+
 	/// <summary>
 	/// Share in the house, office and park districts: 100 without a rival, otherwise the store's
 	/// reputation plus 100 per regular from that district against 1000 per rival star (+1).
@@ -381,8 +386,7 @@ public class PlayerData{
 	public void SetDepartSharePoint(){
 		AppData apdat = AppData.GetInstance();
 		Rival rival = Rival.GetInstance();
-		// The apart_area ids of the three districts.
-		int[] area_id = new int[]{0, 2, 3};
+		int[] area_id = new int[]{ApartArea.AREA_ID_HOUSE, ApartArea.AREA_ID_OFFICE, ApartArea.AREA_ID_PARK};
 		for(int d=0; d<depart_share.Length; ++d){
 			if(!rival.ChExistNow()){
 				depart_share[d] = 100;
@@ -519,13 +523,7 @@ public class PlayerData{
 		}
 		flg_rup[1] = shops >= eva.monthRankUp_term_tenantRootNum;
 
-		int regulars = 0;
-		for(int i=0; i<apdat.customer.Length; ++i){
-			if(apdat.customer[i].regular_info == 1){
-				regulars++;
-			}
-		}
-		flg_rup[2] = regulars >= eva.monthRankUp_term_regularNum;
+		flg_rup[2] = CountRegulars() >= eva.monthRankUp_term_regularNum;
 
 		flg_rup[3] = ChTenantExistDepart(eva.monthRankUp_term_tenantId);
 	}
@@ -547,12 +545,9 @@ public class PlayerData{
 	public void SetClearPoint(){
 		AppData apdat = AppData.GetInstance();
 		long money = apdat.save_.lngs[0];
-		long regulars = 0;
+		long regulars = CountRegulars();
 		long visitors = 0;
 		for(int i=0; i<apdat.customer.Length; ++i){
-			if(apdat.customer[i].regular_info == 1){
-				regulars++;
-			}
 			visitors += apdat.customer[i].num_comeDepart;
 		}
 		long shops = 0;
@@ -621,13 +616,7 @@ public class PlayerData{
 	/// every kind counts the same.
 	/// </summary>
 	public void Cal_departSalePoint(int kind, int amount){
-		depart_popularPoint += amount;
-		if(depart_popularPoint > GetFeverPoint()){
-			depart_popularPoint = GetFeverPoint();
-		}
-		if(depart_popularPoint < 0){
-			depart_popularPoint = 0;
-		}
+		depart_popularPoint = AppData.ClampMax(AppData.ClampMin(depart_popularPoint + amount, 0), GetFeverPoint());
 	}
 
 	/// <summary>
@@ -732,7 +721,6 @@ public class PlayerData{
 		StreamUtil.WriteInt(os, num_heartTotal);
 		StreamUtil.WriteInt(os, now_weather);
 
-		StreamUtil.WriteInt(os, apdat.customer.Length);
 		for(int i=0; i<apdat.customer.Length; ++i){
 			StreamUtil.WriteInt(os, apdat.customer[i].regular_info);
 			StreamUtil.WriteInt(os, apdat.customer[i].num_comeDepart);
@@ -828,14 +816,9 @@ public class PlayerData{
 		num_heartTotal = StreamUtil.ReadInt(stream);
 		now_weather = StreamUtil.ReadInt(stream);
 
-		n = StreamUtil.ReadInt(stream);
-		for(int i=0; i<n; ++i){
-			int regular = StreamUtil.ReadInt(stream);
-			int come = StreamUtil.ReadInt(stream);
-			if(i < apdat.customer.Length){
-				apdat.customer[i].regular_info = regular;
-				apdat.customer[i].num_comeDepart = come;
-			}
+		for(int i=0; i<apdat.customer.Length; ++i){
+			apdat.customer[i].regular_info = StreamUtil.ReadInt(stream);
+			apdat.customer[i].num_comeDepart = StreamUtil.ReadInt(stream);
 		}
 
 		Rival rival = Rival.GetInstance();
@@ -881,38 +864,28 @@ public class PlayerData{
 		}
 	}
 
-	// An array as its length and then its values; reading keeps what fits the current array.
+	// The arrays are sized from the tables before reading, so only the values are written.
 	static void WriteInts(OutputStream os, int[] a){
-		StreamUtil.WriteInt(os, a.Length);
 		for(int i=0; i<a.Length; ++i){
 			StreamUtil.WriteInt(os, a[i]);
 		}
 	}
 
 	static void ReadInts(InputStream stream, int[] a){
-		int n = StreamUtil.ReadInt(stream);
-		for(int i=0; i<n; ++i){
-			int v = StreamUtil.ReadInt(stream);
-			if(i < a.Length){
-				a[i] = v;
-			}
+		for(int i=0; i<a.Length; ++i){
+			a[i] = StreamUtil.ReadInt(stream);
 		}
 	}
 
 	static void WriteBools(OutputStream os, bool[] a){
-		StreamUtil.WriteInt(os, a.Length);
 		for(int i=0; i<a.Length; ++i){
 			StreamUtil.WriteInt(os, a[i] ? 1 : 0);
 		}
 	}
 
 	static void ReadBools(InputStream stream, bool[] a){
-		int n = StreamUtil.ReadInt(stream);
-		for(int i=0; i<n; ++i){
-			bool v = StreamUtil.ReadInt(stream) != 0;
-			if(i < a.Length){
-				a[i] = v;
-			}
+		for(int i=0; i<a.Length; ++i){
+			a[i] = StreamUtil.ReadInt(stream) != 0;
 		}
 	}
 }

@@ -69,7 +69,7 @@ namespace form
             {
                 if (canvas.CheckKeyPulse(Canvas.KEY_SOFT1))
                 {
-                    OpenMainMenu();
+                    Push(new SubForm(3));
                     return true;
                 }
                 if (canvas.CheckKeyPulse(Canvas.KEY_SELECT))
@@ -95,9 +95,6 @@ namespace form
                 UpdateClock();
             return true;
         }
-
-        // TestForm.Menu.cs pushes the main menu (type 3).
-        partial void OpenMainMenu();
 
         private void MoveCursor(Canvas canvas)
         {

@@ -12,9 +12,6 @@ public class Human_K{
 	public Customer c_data;
 	public int c_data_id = -1;
 
-	public Human_K(){
-	}
-
 	/// <summary>
 	/// Called once c_data is set: the person appears and the customer counts as inside the store,
 	/// so the same customer is not generated twice.

@@ -10,12 +10,6 @@ public class Map{
 
 	static Map instance_;
 
-	/// <summary>
-	/// The store's width in cells and the house number of the 1F entrance, its middle.
-	/// </summary>
-	public int depart_width;
-	public int entrance_houseNumber;
-
 	public static Map GetInstance(){
 		if(instance_ == null){
 			instance_ = new Map();
@@ -30,16 +24,14 @@ public class Map{
 	public Vector3D GetScreenPosFromAdress(int houseNumber, int floor, Vector3D tmp){
 		tmp.x = houseNumber * CHIP_W;
 		tmp.y = (FLOOR_MAX - 1 - floor) * CHIP_H;
-		tmp.z = 0;
 		return tmp;
 	}
 
 	/// <summary>
-	/// Called after the store grows wider; the entrance moves to the new middle.
+	/// Called after the store grows wider. The text field draws no entrance, so there is nothing
+	/// to move.
 	/// </summary>
 	public void SetInitDepartEntrance(int width){
-		depart_width = width;
-		entrance_houseNumber = width / 2;
 	}
 }
 }

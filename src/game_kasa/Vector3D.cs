@@ -1,13 +1,9 @@
 namespace game_kasa{
 /// <summary>
-/// A position; the map and camera use x and y in pixels.
+/// A position on the map, in pixels.
 /// </summary>
 public class Vector3D{
 	public float x;
 	public float y;
-	public float z;
-
-	public Vector3D(){
-	}
 }
 }

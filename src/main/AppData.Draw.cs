@@ -39,18 +39,18 @@ public partial class AppData{
 	/// An inner panel; the arguments are its edges, not its size.
 	/// </summary>
 	public void DrawBox(Graphics g, int left, int top, int right, int bottom){
-		g.SetColor(COLOR_BOX);
-		g.FillRect(left, top, right - left, bottom - top);
-		g.SetColor(COLOR_FRAME);
-		g.DrawRect(left, top, right - left, bottom - top);
-		g.SetColor(COLOR_BLACK);
+		DrawPanel(g, COLOR_BOX, left, top, right, bottom);
 	}
 
 	/// <summary>
 	/// A second panel style, edges as DrawBox. style is always 0.
 	/// </summary>
 	public void DrawBox2(Graphics g, int left, int top, int right, int bottom, int style){
-		g.SetColor(COLOR_BOX2);
+		DrawPanel(g, COLOR_BOX2, left, top, right, bottom);
+	}
+
+	void DrawPanel(Graphics g, int color, int left, int top, int right, int bottom){
+		g.SetColor(color);
 		g.FillRect(left, top, right - left, bottom - top);
 		g.SetColor(COLOR_FRAME);
 		g.DrawRect(left, top, right - left, bottom - top);

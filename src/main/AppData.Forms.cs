@@ -21,27 +21,25 @@ public partial class AppData{
 	/// Closes every SubForm, from the top down.
 	/// </summary>
 	public void PopAllSubForms(){
-		FormManager fm = FormManager.GetInstance();
-		for(int i=fm.Count()-1; i>=0; --i){
-			SubForm f = fm.GetForm(i) as SubForm;
-			if(f != null){
-				f.Pop();
-			}
-		}
+		PopSubForms(false);
 	}
 
 	/// <summary>
 	/// Closes the menu windows only; a window pushed above them stays open. Always true.
 	/// </summary>
 	public bool RemoveAllMenuForms(){
+		PopSubForms(true);
+		return true;
+	}
+
+	void PopSubForms(bool menusOnly){
 		FormManager fm = FormManager.GetInstance();
 		for(int i=fm.Count()-1; i>=0; --i){
 			SubForm f = fm.GetForm(i) as SubForm;
-			if(f != null && f.IsMenu()){
+			if(f != null && (!menusOnly || f.IsMenu())){
 				f.Pop();
 			}
 		}
-		return true;
 	}
 }
 }

@@ -26,27 +26,25 @@ public partial class AppData{
 	/// </summary>
 	public void NewGame(){
 		save_ = new Property(32, 4, 4);
-		save_.ints[1] = 0;
-		save_.ints[2] = 0;
 		save_.lngs[0] = START_MONEY;
 		save_.strs[0] = "ﾃﾞﾊﾟｰﾄ";
 		PlayerData.GetInstance().NewGame();
-		NewGameAreas();
+		for(int i=0; i<apart_area.Length; ++i){
+			apart_area[i].NewGame();
+		}
 	}
 
 	/// <summary>
 	/// Writes the save record, the player and each area. It may throw; the callers catch.
 	/// </summary>
 	public void SaveGame(){
-		string path = SavePath(GAME_FILE);
-		System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
-		using(System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create)){
-			OutputStream os = new OutputStream(fs);
-			save_.Serialize(os);
-			PlayerData.GetInstance().Serialize(os);
-			SerializeAreas(os);
-			os.Close();
+		OutputStream os = OpenWrite(GAME_FILE);
+		save_.Serialize(os);
+		PlayerData.GetInstance().Serialize(os);
+		for(int i=0; i<apart_area.Length; ++i){
+			apart_area[i].Serialize(os);
 		}
+		os.Close();
 	}
 
 	/// <summary>
@@ -60,13 +58,9 @@ public partial class AppData{
 	}
 
 	public void SaveSystem(){
-		string path = SavePath(SYSTEM_FILE);
-		System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
-		using(System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create)){
-			OutputStream os = new OutputStream(fs);
-			sysSave_.Serialize(os);
-			os.Close();
-		}
+		OutputStream os = OpenWrite(SYSTEM_FILE);
+		sysSave_.Serialize(os);
+		os.Close();
 	}
 
 	public bool HasGameSave(){
@@ -80,13 +74,13 @@ public partial class AppData{
 		if(!HasGameSave()){
 			return false;
 		}
-		using(System.IO.FileStream fs = new System.IO.FileStream(SavePath(GAME_FILE), System.IO.FileMode.Open, System.IO.FileAccess.Read)){
-			InputStream stream = new InputStream(fs);
-			save_.Deserialize(stream);
-			PlayerData.GetInstance().Deserialize(stream);
-			DeserializeAreas(stream);
-			stream.Close();
+		InputStream stream = OpenRead(GAME_FILE);
+		save_.Deserialize(stream);
+		PlayerData.GetInstance().Deserialize(stream);
+		for(int i=0; i<apart_area.Length; ++i){
+			apart_area[i].Deserialize(stream);
 		}
+		stream.Close();
 		return true;
 	}
 
@@ -94,15 +88,12 @@ public partial class AppData{
 	/// Reads system.sav if there is one; otherwise the defaults stay.
 	/// </summary>
 	public void LoadSystem(){
-		string path = SavePath(SYSTEM_FILE);
-		if(!System.IO.File.Exists(path)){
+		if(!System.IO.File.Exists(SavePath(SYSTEM_FILE))){
 			return;
 		}
-		using(System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read)){
-			InputStream stream = new InputStream(fs);
-			sysSave_.Deserialize(stream);
-			stream.Close();
-		}
+		InputStream stream = OpenRead(SYSTEM_FILE);
+		sysSave_.Deserialize(stream);
+		stream.Close();
 	}
 
 	/// <summary>
@@ -115,9 +106,15 @@ public partial class AppData{
 		}
 	}
 
-	// The areas' part of a new game, save and load (AppData.Area.cs).
-	partial void NewGameAreas();
-	partial void SerializeAreas(OutputStream os);
-	partial void DeserializeAreas(InputStream stream);
+	// Creates the save folder if needed.
+	static OutputStream OpenWrite(string file){
+		string path = SavePath(file);
+		System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+		return new OutputStream(new System.IO.FileStream(path, System.IO.FileMode.Create));
+	}
+
+	static InputStream OpenRead(string file){
+		return new InputStream(new System.IO.FileStream(SavePath(file), System.IO.FileMode.Open, System.IO.FileAccess.Read));
+	}
 }
 }

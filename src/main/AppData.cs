@@ -6,7 +6,6 @@ using bririlin.unity.util;
 using data_kasa;
 using form;
 using java.lang;
-using java.util;
 
 namespace main{
 /// <summary>
@@ -16,11 +15,6 @@ namespace main{
 public partial class AppData{
 
 	private static AppData instance_;
-
-	/// <summary>
-	/// Folder of the tables; by default res/ beside the program.
-	/// </summary>
-	public static string ResDir = System.IO.Path.Combine(System.AppContext.BaseDirectory, "res");
 
 	// Talk rows "humanIdx TAB nextIdx TAB page1 [TAB page2 ...]", by talk id.
 	public static string[] talks_;
@@ -50,8 +44,7 @@ public partial class AppData{
 	public Service[] service;
 	public SpFloor[] spFloor;
 	public RankingEva[] ranking_eva;
-	// ApartProject2 rows in table order, for ApartArea.SetTaskData.
-	public Vector apart_project;
+	public ApartArea[] apart_area;
 
 	public ResourceManager resCom_;
 	public ResourceManager resCom2_;
@@ -86,10 +79,10 @@ public partial class AppData{
 	}
 
 	/// <summary>
-	/// Reads one table: a text per line, empty lines dropped.
+	/// Reads one table from res/ beside the program: a text per line, empty lines dropped.
 	/// </summary>
 	public static string[] LoadTable(string name){
-		string path = System.IO.Path.Combine(ResDir, name + ".txt");
+		string path = System.IO.Path.Combine(System.AppContext.BaseDirectory, "res", name + ".txt");
 		List<string> rows = new List<string>();
 		foreach(string line in System.IO.File.ReadAllLines(path, System.Text.Encoding.UTF8)){
 			string row = line.Replace("\r", "");
@@ -119,11 +112,6 @@ public partial class AppData{
 		spFloor = LoadRows("sp_floor", (no, src) => new SpFloor(no, src));
 		ranking_eva = LoadRows("ranking_eva", (no, src) => new RankingEva(no, src));
 
-		apart_project = new Vector();
-		foreach(ApartProject2 p in LoadRows("apart_project", (no, src) => new ApartProject2(no, src))){
-			apart_project.AddElement(p);
-		}
-
 		talks_ = LoadTable("talk");
 		newsTexts_ = LoadTable("news");
 		newsTitles_ = LoadTable("news_title");
@@ -132,11 +120,9 @@ public partial class AppData{
 		eventTexts_ = LoadTable("event");
 
 		// Last: an area row caches PlayerData, which may size itself from the tables above.
-		LoadAreas();
+		apart_area = LoadRows("apart_area", (no, src) => new ApartArea(no, src));
+		ApartArea.SetTaskData(apart_area, LoadRows("apart_project", (no, src) => new ApartProject2(no, src)));
 	}
-
-	// The area table and its projects (AppData.Area.cs).
-	partial void LoadAreas();
 
 	public static int ClampMin(int v, int min){
 		return v < min ? min : v;

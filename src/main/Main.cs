@@ -1,7 +1,6 @@
 using UnityEngine;
 using bririlin.unity.form;
 using bririlin.unity.ui;
-using data_kasa;
 using form;
 
 namespace main{
@@ -28,7 +27,6 @@ public class Main : MonoBehaviour{
 		AppData apdat = AppData.GetInstance();
 		apdat.LoadData();
 		apdat.LoadSystem();
-		PlayerData.GetInstance();
 		FormManager fm = FormManager.GetInstance();
 		// Becomes the framework view's instance, which MyFormBase.view_ returns.
 		view_ = new global::surface.GameView();

@@ -9,7 +9,8 @@ namespace bririlin.unity.surface
 	{
 		private static GameView instance_;
 
-		private int width_ = 240, height_ = 240;
+		// The screen is 240 x 240.
+		private const int SIZE = 240;
 
 		// Touch areas registered in the current frame, in order.
 		public List<TouchComponent> touches = new List<TouchComponent>();
@@ -28,20 +29,14 @@ namespace bririlin.unity.surface
 			return instance_;
 		}
 
-		public void SetGameSize(int w, int h)
-		{
-			width_ = w;
-			height_ = h;
-		}
-
 		public int GetGameWidth()
 		{
-			return width_;
+			return SIZE;
 		}
 
 		public int GetGameHeight()
 		{
-			return height_;
+			return SIZE;
 		}
 
 		public int GetSideSoftWidth()
@@ -84,7 +79,7 @@ namespace bririlin.unity.surface
 
 		public static void AddTouch(int id, int value, TouchOption opt)
 		{
-			Add(id, value, 0, 0, 240, 240, -1, opt);
+			Add(id, value, 0, 0, SIZE, SIZE, -1, opt);
 		}
 
 		// Rectangles, relative to the Graphics origin.
