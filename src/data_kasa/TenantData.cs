@@ -23,7 +23,7 @@ public class TenantData{
 	/// </summary>
 	public static readonly string[] KIND_NAME = new string[]{
 		"ファッション",
-		"食品",
+		"グルメ",
 		"雑貨",
 		"ホビー",
 		"くらし",
@@ -213,9 +213,28 @@ public class TenantData{
 	}
 
 	/// <summary>
-	/// Recomputes the parameters: the model's value at this level ([0] + [1] * tenant_lv, as
-	/// SubForm.GetTenantBaseParam), the level-up points, the bonuses of the tenant's floor, and the
-	/// services in use. Stock is cut to the new maximum.
+	/// {quality, topic, income, upkeep, stock} of model m at level lv (0-based). Each column pair
+	/// of the model is {value at level 1, value at LV_MAX}, the levels between on a straight line
+	/// (like ApartArea.base_appearRate_); lv -1 gives one step below level 1.
+	/// </summary>
+	public static int[] GetBaseParam(ChipModel m, int lv){
+		return new int[]{
+			LvValue(m.quality_, lv),
+			LvValue(m.topic_, lv),
+			LvValue(m.income_, lv),
+			LvValue(m.upkeep_, lv),
+			LvValue(m.stock_, lv),
+		};
+	}
+
+	static int LvValue(int[] pair, int lv){
+		return game_kasa.GameUtil.RateConvert(lv, 0, LV_MAX - 1, pair[0], pair[1]);
+	}
+
+	/// <summary>
+	/// Recomputes the parameters: the model's value at this level (GetBaseParam), the level-up
+	/// points, the bonuses of the tenant's floor, and the services in use. Stock is cut to the new
+	/// maximum.
 	/// </summary>
 	public void SetParamData(){
 		AppData apdat = AppData.GetInstance();
@@ -231,11 +250,10 @@ public class TenantData{
 			num_serviceEquip = 0;
 		}
 
-		param_[P_QUALITY] = m.quality_[0] + m.quality_[1] * tenant_lv + tenant_bonusParam[0];
-		param_[P_TOPIC]   = m.topic_[0] + m.topic_[1] * tenant_lv + tenant_bonusParam[1];
-		param_[P_INCOME]  = m.income_[0] + m.income_[1] * tenant_lv;
-		param_[P_UPKEEP]  = m.upkeep_[0] + m.upkeep_[1] * tenant_lv;
-		param_[P_STOCK]   = m.stock_[0] + m.stock_[1] * tenant_lv + tenant_bonusParam[4];
+		param_ = GetBaseParam(m, tenant_lv);
+		param_[P_QUALITY] += tenant_bonusParam[0];
+		param_[P_TOPIC]   += tenant_bonusParam[1];
+		param_[P_STOCK]   += tenant_bonusParam[4];
 		bonus_num = 0;
 
 		// Special floors made by this floor's tenants.
