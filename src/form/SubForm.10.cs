@@ -402,7 +402,7 @@ if( tempAnime_cnt < saleResult_animeTime[ 2 ] )
 }
 else
 {
-	var rk = p_data.depart_lv ;
+	var rk = p_data.ranking_step ;
 	int a_stage = apdat_.ranking_eva.Length - 1;		//Aランク (今後ランクがあがる可能性がたまにある。その時配列がマジックナンバーをして死ぬため現存するランクは主に配列番号を長さとしてカウントするように調整)
 	// Levels past the last entry of ranking_eva reuse the last entry, which keeps the index inside
 	// the array.

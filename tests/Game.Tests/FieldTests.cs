@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using bririlin.unity.form;
 using bririlin.unity.ui;
+using bririlin.unity.util;
 using data_kasa;
 using form;
 using game_kasa;
@@ -296,6 +297,24 @@ public class FieldTests
         Assert.Equal(proj.event_param_, area.step_business);
         Assert.Contains(SubForm.TYPE_EVENT_PROJECT_BUSINESS, WindowTypes());
         Assert.Contains(SubForm.TYPE_EVENT_NEWCUSTOMER, WindowTypes());
+    }
+
+    [Fact]
+    public void TheFirstBasementExpansionTalksEvenAfterTheFirstDevelopmentSuccess()
+    {
+        Start();
+        P.flg_eventAct = BitUtil.On(P.flg_eventAct, 16777216);    // talk 73 already shown
+        int basements = PlayerData.now_BFNum;
+        Field.Push(new SubForm(SubForm.TYPE_EVENT_EXPAND, 1));
+        for (int i = 0; i < 41; i++)
+            Frame(0);
+        Frame(Canvas.KEY_SELECT);
+        Assert.Equal(basements + 3, PlayerData.now_BFNum);
+        Assert.Equal(0, Window.type_);
+        string page = AppData.talks_[SubForm.TYPE_EVENT_NEWCUSTOMER].Split('\t')[2];
+        for (int i = 0; i < 10; i++)
+            Frame(0);
+        Assert.Contains(Texts(), t => t.Length >= 3 && page.StartsWith(t));
     }
 
     [Fact]
