@@ -5,13 +5,17 @@ namespace form
 {
     /// <summary>
     /// The form stack, the game field at the bottom. The top form is the current one: it gets
-    /// Update each frame, and every form gets Draw from the bottom up.
+    /// Update each frame, and every form that has shown gets Draw from the bottom up. A form
+    /// gets Init when it first becomes the top form.
     /// </summary>
     public class FormManager
     {
         private static FormManager instance_;
 
         private List<FormBase> forms_ = new List<FormBase>();
+        // Who pushed each open form, and the forms whose Init has run.
+        private Dictionary<FormBase, FormBase> pushers_ = new Dictionary<FormBase, FormBase>();
+        private HashSet<FormBase> started_ = new HashSet<FormBase>();
 
         public static FormManager GetInstance()
         {
@@ -20,11 +24,31 @@ namespace form
             return instance_;
         }
 
-        // The form is on the stack before its Init runs, so Init may push above it or pop it.
         public bool Push(FormBase f)
         {
-            forms_.Add(f);
-            f.Init();
+            return Push(f, null);
+        }
+
+        /// <summary>
+        /// f goes directly above pusher, so beneath the forms that pusher pushed before and that
+        /// are still open: forms pushed in one frame show in push order. A pusher that has left
+        /// the stack puts f beneath the first of those, else on top.
+        /// </summary>
+        public bool Push(FormBase f, FormBase pusher)
+        {
+            int at = pusher == null ? -1 : forms_.IndexOf(pusher) + 1;
+            if (at <= 0)
+            {
+                at = forms_.Count;
+                for (int i = forms_.Count - 1; i >= 0 && pusher != null; i--)
+                {
+                    if (pushers_[forms_[i]] == pusher)
+                        at = i;
+                }
+            }
+            forms_.Insert(at, f);
+            pushers_[f] = pusher;
+            StartTop();
             return true;
         }
 
@@ -35,16 +59,29 @@ namespace form
             return Remove(forms_[forms_.Count - 1]);
         }
 
-        // Removes f wherever it stands; if it was on top, the new top resumes.
+        // Removes f wherever it stands (a form that has shown finishes); if it was on top, the
+        // new top resumes (or starts).
         public bool Remove(FormBase f)
         {
             int i = forms_.IndexOf(f);
             if (i < 0)
                 return false;
             forms_.RemoveAt(i);
-            f.Finish();
-            if (i == forms_.Count && forms_.Count > 0)
+            pushers_.Remove(f);
+            if (started_.Remove(f))
+                f.Finish();
+            if (i == forms_.Count && forms_.Count > 0 && !StartTop())
                 forms_[forms_.Count - 1].Resume();
+            return true;
+        }
+
+        // Runs Init of a top form that has not shown yet; false when the top has started already.
+        private bool StartTop()
+        {
+            FormBase top = GetTopForm();
+            if (top == null || !started_.Add(top))
+                return false;
+            top.Init();
             return true;
         }
 
@@ -77,7 +114,8 @@ namespace form
             {
                 forms_.RemoveAt(i);
                 forms_.Add(f);
-                f.Resume();
+                if (!StartTop())
+                    f.Resume();
             }
             return true;
         }
@@ -86,15 +124,23 @@ namespace form
         {
             List<FormBase> all = new List<FormBase>(forms_);
             forms_.Clear();
+            pushers_.Clear();
             for (int i = all.Count - 1; i >= 0; i--)
-                all[i].Finish();
+            {
+                if (started_.Remove(all[i]))
+                    all[i].Finish();
+            }
             return true;
         }
 
+        // Forms that have not shown yet are not drawn.
         public void DrawAllForms()
         {
             for (int i = 0; i < forms_.Count; i++)
-                forms_[i].Draw(main.Main.instance_.g_);
+            {
+                if (started_.Contains(forms_[i]))
+                    forms_[i].Draw(main.Main.instance_.g_);
+            }
         }
     }
 }

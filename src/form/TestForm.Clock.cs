@@ -210,7 +210,7 @@ namespace form
 
         // The month's results: upkeep, salaries and advertising are paid, stock is refilled, the
         // sale and a fever end; then the news, the rank-up check, the rival, the year end and the
-        // merchant. Windows are stacked, so the last pushed shows first.
+        // merchant, shown in that order.
         private void EndMonth()
         {
             AppData apdat = AppData.GetInstance();
@@ -287,8 +287,8 @@ namespace form
                 rival.exist_month++;
                 if (rival.exist_month > RIVAL_MONTHS)
                 {
-                    Push(new SubForm(SubForm.TYPE_EVENT_RIVALESCAPE));
                     Push(SubForm.MakeTalkForm(-1, "<0>が撤退していきました!", rival.name_));
+                    Push(new SubForm(SubForm.TYPE_EVENT_RIVALESCAPE));
                     rival.exist_month = 0;
                 }
             }
@@ -297,8 +297,8 @@ namespace form
                 rival.exist_month = 1;
                 rival.rival_departLv = PlayerData.GetInstance().depart_lv;
                 rival.rival_income = new int[12];
-                Push(new SubForm(SubForm.TYPE_EVENT_RIVALAPPEAR));
                 Push(SubForm.MakeTalkForm(-1, "近くに<0>が出店してきました!", rival.name_));
+                Push(new SubForm(SubForm.TYPE_EVENT_RIVALAPPEAR));
             }
         }
 
@@ -326,8 +326,8 @@ namespace form
             if (best != null)
             {
                 SubForm.tenant_data = best;
-                Push(new SubForm(SubForm.TYPE_SALE_RESULT));
                 Push(SubForm.MakeTalkForm(91, YEN("万円", bestSales) + "\t" + best.parent.chip_tenant.name_));
+                Push(new SubForm(SubForm.TYPE_SALE_RESULT));
             }
 
             int[][][][] income = p_data.player_income;

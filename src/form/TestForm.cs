@@ -54,11 +54,7 @@ namespace form
         {
             if (topHelpFrames_ > 0)
                 topHelpFrames_--;
-            // A window left under the field when a mode took the keys (talk 50 under the build
-            // list) comes back on top.
             FormManager fm = FormManager.GetInstance();
-            if (fm.GetForm(0) != this)
-                return fm.ChangeCurrentForm(fm.GetForm(fm.Count() - 2), false);
             if (destructForm_ != null)
                 EndDestructWindow();
             if (UpdateGameEnd())

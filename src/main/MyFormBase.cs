@@ -100,8 +100,9 @@ public class MyFormBase : FormBase{
 		return f;
 	}
 
+	// f shows once this form's earlier pushes that are still open have closed.
 	public bool Push(FormBase f){
-		FormManager.GetInstance().Push(f);
+		FormManager.GetInstance().Push(f, this);
 		return true;
 	}
 

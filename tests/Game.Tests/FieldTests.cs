@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using bririlin.unity.form;
@@ -95,15 +96,14 @@ public class FieldTests
     {
         Start();
         Frame(Canvas.KEY_SOFT1);
-        Frame(Canvas.KEY_SELECT);                       // 建築
+        Frame(Canvas.KEY_SELECT);                       // 建築: talk 50 first
+        while (Window.type_ == 0)
+            Frame(Canvas.KEY_SELECT);
         Assert.Equal(19, Window.type_);
         Frame(0);
         Frame(Canvas.KEY_RIGHT);                        // 店舗 tab: 婦人服店 first
         Frame(Canvas.KEY_SELECT);
         Assert.Same(Field, Top);
-        Frame(0);                                       // talk 50 comes back over the field
-        Assert.Equal(0, Window.type_);
-        CloseWindows();
         long money = Apdat.save_.lngs[0];
         Frame(Canvas.KEY_SELECT);
         ChipModel m = Apdat.chipModels_K_[11];
@@ -366,17 +366,64 @@ public class FieldTests
         Assert.Contains("SALE開催", Texts());
     }
 
+    // SELECT on each window as it comes on top, until the field or a window of type stop is on
+    // top: the windows seen, each as its type and the texts it drew.
+    List<string> SelectThrough(int stop)
+    {
+        List<string> seen = new List<string>();
+        FormBase last = null;
+        for (int i = 0; i < 80 && Top != Field && Window.type_ != stop; i++)
+        {
+            if (Top != last)
+                seen.Add(Window.type_ + ":");
+            last = Top;
+            Frame(0);
+            seen[seen.Count - 1] += string.Join("/", Texts());
+            Frame(Canvas.KEY_SELECT);
+        }
+        return seen;
+    }
+
+    // The merchant comes at the month's start; 秘密の設計図, and the list after its greeting.
+    void OpenSecretBlueprints(int month)
+    {
+        CloseWindows();
+        Apdat.save_.ints[2] = month - 1;
+        EndMonthNextFrame();
+        Assert.Equal(SubForm.TYPE_SKILL_BUY_TOP, Window.type_);
+        Frame(Canvas.KEY_DOWN);
+        Frame(Canvas.KEY_DOWN);
+        Frame(Canvas.KEY_SELECT);
+        SelectThrough(SubForm.TYPE_SKILL_BUY_SECRET);
+        Assert.Equal(SubForm.TYPE_SKILL_BUY_SECRET, Window.type_);
+    }
+
     [Fact]
-    public void TheMerchantVisitsEveryThirdMonth()
+    public void TheMerchantSellsABlueprintShowingTheDialogTalk92TheFloorThenTalk93()
     {
         Start();
         Apdat.save_.ints[2] = 1;
         EndMonthNextFrame();
         Assert.DoesNotContain(SubForm.TYPE_SKILL_BUY_TOP, WindowTypes());
-        CloseWindows();
-        EndMonthNextFrame();
-        Assert.Equal(3, Apdat.save_.ints[2]);
-        Assert.Contains(SubForm.TYPE_SKILL_BUY_TOP, WindowTypes());
+        OpenSecretBlueprints(3);
+        long money = Apdat.save_.lngs[0];
+        Frame(Canvas.KEY_SELECT);                       // スイーツ横丁, 200万
+        Assert.Equal(money - 200, Apdat.save_.lngs[0]);
+        Assert.True(P.spFloor_numFind[0]);
+        List<string> seen = SelectThrough(-1);
+        Assert.StartsWith("1:", seen[0]);
+        Assert.Contains("スイーツ横丁を購入しました!", seen[0]);
+        Assert.Contains("スイーツ横丁の設計図ですね。", seen[1]);
+        Assert.StartsWith("28:", seen[2]);
+        Assert.Contains("スイーツ横丁/建設不可", seen[2]);
+        Assert.Contains("お買い上げありがとうございます。", seen[2]);
+        Assert.Contains("設計図はフロア図鑑で確認でき", seen[3]);
+
+        P.depart_lv = 1;                                // グルメ街 is offered from the next visit
+        OpenSecretBlueprints(9);
+        Frame(Canvas.KEY_SELECT);
+        seen = SelectThrough(-1);
+        Assert.Contains("グルメ街/建設不可", seen[2]);
     }
 
     [Fact]

@@ -78,17 +78,23 @@ public class MenuTests
     }
 
     [Fact]
-    public void TheBuildListOpensDrawsOnceAndClosesToItsFirstTimeTalk()
+    public void TheBuildListFirstShowsItsTalkThenDrawsOnceAndCloses()
     {
         GameRunner.Start();
         OpenMainMenuItem(0);
+        Assert.Equal(0, TopType());
+        string seen = "";
+        for (int i = 0; i < 20 && TopType() == 0; i++)
+        {
+            GameRunner.Frame(SELECT);
+            seen += string.Join("", GameRunner.Texts());
+        }
+        Assert.Contains("ここでは設備やお店を建てられます。", seen);
         Assert.Equal(19, TopType());
+        GameRunner.Frame(0);
         // The list draws all forms inside its Update too; a frame still records each text once.
         Assert.Single(GameRunner.Texts(), "撤去");
         GameRunner.Frame(SOFT2);
-        Assert.Equal(0, TopType());
-        for (int i = 0; i < 20 && TopType() == 0; i++)
-            GameRunner.Frame(SELECT);
         Assert.IsType<TestForm>(GameRunner.TopForm);
     }
 
