@@ -5,7 +5,7 @@ using main;
 namespace data_kasa{
 /// <summary>
 /// One customer row, plus the customer's state in the running game (regular_info down to
-/// flg_inRivalDepart), which PlayerData resets and saves.
+/// flg_inRivalDepart), which PlayerData resets; the saves keep regular_info and num_comeDepart.
 /// </summary>
 public class Customer : BaseData{
 	// The named requesters; they never walk in as visitors.

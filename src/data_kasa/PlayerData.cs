@@ -40,9 +40,8 @@ public class PlayerData{
 	public static int depart_popularPoint;
 
 	/// <summary>
-	/// One row per advertisement, sorted by column 6: monthly effect on popularity (0) and topic
-	/// (1), bustle added in the house, office and park districts (2-4), monthly cost in 万 (5) and the
-	/// depart_lv that unlocks it (6).
+	/// One row per advertisement, sorted by column 6: popularity added each month it runs (0), its
+	/// monthly cost in 万 (5) and the depart_lv that unlocks it (6). Columns 1-4 are not read.
 	/// </summary>
 	public static readonly int[][] ADVER_VALUE = new int[][]{
 		new int[]{ 10,  20,  5,  0,  0,  1, 0},
@@ -151,7 +150,7 @@ public class PlayerData{
 	public int numCustomer_year;
 	public int[] depart_month_numCostomer = new int[12];
 	/// <summary>
-	/// Bustle, 0 to 100.
+	/// Bustle (the economy), 0 to 100; the clock moves it each week.
 	/// </summary>
 	public int business_value;
 	/// <summary>
@@ -178,7 +177,7 @@ public class PlayerData{
 	/// </summary>
 	public Vector equipBuild_v = new Vector();
 	/// <summary>
-	/// 0 none, 1 to 3 worsening.
+	/// 0 none, 1 to 3 worsening; the clock sets it each day.
 	/// </summary>
 	public int now_weather;
 
@@ -284,7 +283,7 @@ public class PlayerData{
 		player_income = JTool.MakeArray<int[][][][]>(new int[]{INCOME_YEARS, 6, 12, 2});
 		numCustomer_year = 0;
 		depart_month_numCostomer = new int[12];
-		business_value = 0;
+		business_value = 50;
 		depart_topic = 0;
 		depart_averageIncome = 0;
 		depart_upkeep = 0;
@@ -380,13 +379,18 @@ public class PlayerData{
 	}
 
 	/// <summary>
+	/// The areas of the house, office and park districts, in the order of depart_share.
+	/// </summary>
+	public static readonly int[] SHARE_AREA_ID = new int[]{ApartArea.AREA_ID_HOUSE, ApartArea.AREA_ID_OFFICE, ApartArea.AREA_ID_PARK};
+
+	/// <summary>
 	/// Share in the house, office and park districts: 100 without a rival, otherwise the store's
 	/// reputation plus 100 per regular from that district against 1000 per rival star (+1).
 	/// </summary>
 	public void SetDepartSharePoint(){
 		AppData apdat = AppData.GetInstance();
 		Rival rival = Rival.GetInstance();
-		int[] area_id = new int[]{ApartArea.AREA_ID_HOUSE, ApartArea.AREA_ID_OFFICE, ApartArea.AREA_ID_PARK};
+		int[] area_id = SHARE_AREA_ID;
 		for(int d=0; d<depart_share.Length; ++d){
 			if(!rival.ChExistNow()){
 				depart_share[d] = 100;
@@ -453,9 +457,11 @@ public class PlayerData{
 	}
 
 	/// <summary>
-	/// The national rank of the year's best tenant td, from its 12-month sales: the ranking_eva
-	/// rows are points (monthRankUp_term_income, goal_older), joined by straight lines from
-	/// (0, 9999); sales past the last row give its rank.
+	/// The national rank of the year's best tenant td. Its sales over the year, as a monthly
+	/// average, are raised by up to half each for the store's reputation (depart_topic) and its
+	/// shops' average quality (talk 115). The ranking_eva rows are points (monthRankUp_term_income,
+	/// goal_older) on that monthly scale, joined by straight lines from (0, 9999); a score past
+	/// the last row gives its rank.
 	/// </summary>
 	public int GetDepartRanking(TenantData td){
 		RankingEva[] eva = AppData.GetInstance().ranking_eva;
@@ -463,11 +469,23 @@ public class PlayerData{
 		for(int m=0; m<12; ++m){
 			sales += td.report_month_plus[0][m];
 		}
+		int quality = 0;
+		int shops = 0;
+		for(int i=0; i<tenantData_v.Size(); ++i){
+			TenantData t = (TenantData)tenantData_v.ElementAt(i);
+			if(t.parent.chip_tenant.category_ == ChipModel.CATEGORY_WORKSHOP){
+				quality += t.GetQuality();
+				shops++;
+			}
+		}
+		quality = shops > 0 ? quality / shops : 0;
+		int raise = GameUtil.RateConvert(depart_topic, 0, 10000, 0, 50, true) + GameUtil.RateConvert(quality, 0, 999, 0, 50, true);
+		int score = sales / 12 * (100 + raise) / 100;
 		int prev_income = 0;
 		int prev_rank = RANK_MAX;
 		for(int k=0; k<eva.Length; ++k){
-			if(sales < eva[k].monthRankUp_term_income){
-				return AppData.ClampMin(GameUtil.RateConvert(sales, prev_income, eva[k].monthRankUp_term_income, prev_rank, eva[k].goal_older, true), 1);
+			if(score < eva[k].monthRankUp_term_income){
+				return AppData.ClampMin(GameUtil.RateConvert(score, prev_income, eva[k].monthRankUp_term_income, prev_rank, eva[k].goal_older, true), 1);
 			}
 			prev_income = eva[k].monthRankUp_term_income;
 			prev_rank = eva[k].goal_older;
@@ -503,7 +521,7 @@ public class PlayerData{
 	/// <summary>
 	/// Checks the targets of ranking_eva[depart_lv] for month (0-11) of this year: shop sales,
 	/// number of shops, regulars and the required building. The first argument is 0 at the only
-	/// call (the report window) and changes nothing.
+	/// call (the rank-up window 82 as it opens) and changes nothing.
 	/// </summary>
 	public void Ch_monthRankUp(int mode, int month){
 		AppData apdat = AppData.GetInstance();
@@ -529,11 +547,17 @@ public class PlayerData{
 	}
 
 	/// <summary>
-	/// One more star, then the rank-up window (71), which announces what the new rank unlocks.
+	/// One more star, then the rank-up window (71), which announces what the new rank unlocks; an
+	/// advertisement it unlocks marks 宣伝する new.
 	/// </summary>
 	public void DepartRankUp(SubForm caller){
 		if(depart_lv < DEPART_LV_MAX){
 			depart_lv++;
+		}
+		for(int i=0; i<ADVER_VALUE.Length; ++i){
+			if(ADVER_VALUE[i][6] == depart_lv){
+				flg_newMark = BitUtil.On(flg_newMark, 8);
+			}
 		}
 		caller.Push(new SubForm(SubForm.TYPE_SALE_RESULT_RANKUP));
 	}

@@ -1207,6 +1207,7 @@ namespace form
 					Clerk c = apdat_.clerk [p_data.clerk_id [value1_]];
 					p_data.clerk_id [value1_] = -1;
 					HumanManager.GetInstance ().human_k [value1_].flg_exist = 0;
+					p_data.SetDapartData ();
 					formMng.Pop ();
 
 					if (c.talkId_employ_ != -1) {

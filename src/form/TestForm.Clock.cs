@@ -30,18 +30,20 @@ namespace form
         private const int COST_SHOP = 1;
         private const int COST_CLERK = 2;
         private const int COST_OTHER = 4;
-        // flg_eventAct3 bits: news 8 (monthly sales 500万) and 9 (5000万) shown.
+        // flg_eventAct3 bits: news 8 (monthly sales 500万), 9 (5000万) and 17 (a purchase over
+        // 100万) shown.
         private const int EVENT3_NEWS_500 = 1;
         private const int EVENT3_NEWS_5000 = 2;
+        private const int EVENT3_NEWS_BIGBUY = 8;
 
         // The tenant holding this month's sale, or null.
         private TenantData saleTenant_;
         // Ticks each visitor (HumanManager slot) has been in the store.
         private int[] stay_;
-        // The game's end: the clear window waits until the year-end windows have closed, and the
-        // system save until the clear window has.
-        private bool clearPending_;
+        // The game's end: the system save waits until the clear window has closed.
         private SubForm clearForm_;
+        // The year's results are open; the new year begins once they have closed.
+        private bool newYearPending_;
 
         private void UpdateClock()
         {
@@ -59,18 +61,23 @@ namespace form
             {
                 apdat.apart_area[i].Update(TICK_TIME);
                 // A customer who appears is in the store (Human_K.SetBaseData); UpdateCustomers
-                // takes it from there.
-                if (fever)
-                    apdat.apart_area[i].Proc_appearCntFeverVer();
-                else
-                    apdat.apart_area[i].Proc_appearCnt();
+                // takes it from there, unless the customer goes to the rival.
+                Human_K h = fever ? apdat.apart_area[i].Proc_appearCntFeverVer() : apdat.apart_area[i].Proc_appearCnt();
+                if (h != null)
+                    ToRival(h, i);
             }
             UpdateCustomers();
             int before = apdat.save_.ints[3];
             int after = before + TICK_TIME;
             apdat.save_.ints[3] = after;
+            // Each day has its weather, 0 fair (most days) to 3 the worst.
+            if (after / DAY_TIME > before / DAY_TIME)
+                p_data.now_weather = AppData.ClampMin(GameUtil.Random(7) - 3, 0);
+            // Each week the economy moves by up to 10, drawn back toward the middle.
             if (after / WEEK_TIME > before / WEEK_TIME && after / WEEK_TIME <= 4)
             {
+                int bv = p_data.business_value;
+                p_data.business_value = AppData.ClampMax(AppData.ClampMin(bv + GameUtil.Random(21) - 10 + (50 - bv) / 5, 0), 100);
                 for (int i = 0; i < apdat.apart_area.Length; i++)
                     apdat.apart_area[i].Update_week();
             }
@@ -102,12 +109,32 @@ namespace form
                     return;
                 stay_[i] = 0;
                 Customer c = h.c_data;
-                h.flg_exist = 0;
-                h.c_data = null;
-                h.c_data_id = -1;
-                c.flg_inDepart = false;
+                Leave(h);
                 Visit(c);
             }
+        }
+
+        private static void Leave(Human_K h)
+        {
+            h.c_data.flg_inDepart = false;
+            h.flg_exist = 0;
+            h.c_data = null;
+            h.c_data_id = -1;
+        }
+
+        // While the rival is open, a customer of the house, office or park area goes to it in the
+        // rival's share that the rival window shows, and stays there until the month ends.
+        private static void ToRival(Human_K h, int area)
+        {
+            PlayerData p_data = PlayerData.GetInstance();
+            int d = System.Array.IndexOf(PlayerData.SHARE_AREA_ID, area);
+            if (d < 0 || !Rival.GetInstance().ChExistNow())
+                return;
+            p_data.SetDepartSharePoint();
+            if (GameUtil.Random(100) < p_data.depart_share[d])
+                return;
+            h.c_data.flg_inRivalDepart = true;
+            Leave(h);
         }
 
         // The visit counts; at a tenant the customer buys for its price (double during its sale).
@@ -127,6 +154,11 @@ namespace form
             int price = td.GetIncome();
             if (td == saleTenant_)
                 price *= 2;
+            if (price > 100 && !BitUtil.Check(p_data.flg_eventAct3, EVENT3_NEWS_BIGBUY))
+            {
+                p_data.flg_eventAct3 = BitUtil.On(p_data.flg_eventAct3, EVENT3_NEWS_BIGBUY);
+                Push(SubForm.MakeNews(17, apdat.save_.strs[0] + "\t" + td.parent.chip_tenant.name_));
+            }
             td.stock--;
             td.report_month_plus[0][month] += price;
             p_data.AddReportMonthPlus(price, COST_SHOP, false);
@@ -262,26 +294,35 @@ namespace form
 
             // The rank-up review (82, from the action menu) is open from the first month end on:
             // talk 107 says there is no review yet, talk 105 that it is monthly.
-            p_data.Ch_monthRankUp(0, month);
             p_data.flg_nextRankWatch = true;
 
             UpdateRival(month == 11 ? 0 : month + 1);
             if (month == 11)
+            {
                 EndYear();
-            else
-                apdat.save_.ints[2] = month + 1;
-            // The merchant (ﾊﾟﾝﾌﾟｷﾝ商会) visits at the start of every third month.
-            if (apdat.save_.ints[2] % 3 == 0)
+                return;
+            }
+            apdat.save_.ints[2] = month + 1;
+            VisitMerchant();
+        }
+
+        // The merchant (ﾊﾟﾝﾌﾟｷﾝ商会) visits at the start of every third month.
+        private void VisitMerchant()
+        {
+            if (AppData.GetInstance().save_.ints[2] % 3 == 0)
                 Push(new SubForm(SubForm.TYPE_SKILL_BUY_TOP));
         }
 
         // The rival opens at the start of month RIVAL_OPEN_MONTH and leaves RIVAL_MONTHS months
-        // later; while it exists it books a monthly profit.
+        // later; while it exists it books a monthly profit, and its customers come back.
         private void UpdateRival(int nextMonth)
         {
             Rival rival = Rival.GetInstance();
             if (rival.ChExistNow())
             {
+                Customer[] customers = AppData.GetInstance().customer;
+                for (int i = 0; i < customers.Length; i++)
+                    customers[i].flg_inRivalDepart = false;
                 System.Array.Copy(rival.rival_income, 0, rival.rival_income, 1, rival.rival_income.Length - 1);
                 rival.rival_income[0] = GameUtil.Random(200 * (rival.rival_departLv + 1)) - 50;
                 rival.exist_month++;
@@ -302,9 +343,8 @@ namespace form
             }
         }
 
-        // Talk 91 and window 70 for the year's best-selling tenant, then the reports move back a
-        // year. The sale menu opens after the first year's results (talk 67: a sale shows in the
-        // national rank). The end year's results end the game.
+        // Talk 91 and window 70 for the year's best-selling tenant, which reads the year's reports
+        // as it opens; the new year begins once they have closed.
         private void EndYear()
         {
             AppData apdat = AppData.GetInstance();
@@ -329,7 +369,15 @@ namespace form
                 Push(SubForm.MakeTalkForm(91, YEN("万円", bestSales) + "\t" + best.parent.chip_tenant.name_));
                 Push(new SubForm(SubForm.TYPE_SALE_RESULT));
             }
+            newYearPending_ = true;
+        }
 
+        // The reports move back a year. The sale menu opens after the first year's results (talk
+        // 67: a sale shows in the national rank). The end year's results end the game.
+        private void NewYear()
+        {
+            AppData apdat = AppData.GetInstance();
+            PlayerData p_data = PlayerData.GetInstance();
             int[][][][] income = p_data.player_income;
             for (int y = income.Length - 1; y > 0; y--)
                 income[y] = income[y - 1];
@@ -356,12 +404,11 @@ namespace form
                 p_data.flg_newMark = BitUtil.On(p_data.flg_newMark, 16);
                 Regist_topHelp("ﾒﾆｭｰ｢SALE開催｣が追加されました", 60);
             }
-            if (apdat.save_.ints[1] == END_YEAR)
-                clearPending_ = true;
         }
 
-        // After the end year's windows: the clear points (15) with the clear flag set, and once
-        // they have closed, the system save with the high score. True while it opens a window.
+        // Once the year's windows have closed: the new year, after the end year's with the clear
+        // points (15) and the clear flag set, then the merchant's visit; once those have closed,
+        // the system save with the high score. True while it opens the new year.
         private bool UpdateGameEnd()
         {
             AppData apdat = AppData.GetInstance();
@@ -370,12 +417,17 @@ namespace form
                 clearForm_ = null;
                 apdat.SaveSystem();
             }
-            if (!clearPending_)
+            if (!newYearPending_)
                 return false;
-            clearPending_ = false;
-            apdat.sysSave_.ints[11] = 1;
-            clearForm_ = new SubForm(SubForm.TYPE_CLEARPOINT);
-            Push(clearForm_);
+            newYearPending_ = false;
+            NewYear();
+            if (apdat.save_.ints[1] == END_YEAR)
+            {
+                apdat.sysSave_.ints[11] = 1;
+                clearForm_ = new SubForm(SubForm.TYPE_CLEARPOINT);
+                Push(clearForm_);
+            }
+            VisitMerchant();
             return true;
         }
     }

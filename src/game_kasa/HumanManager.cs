@@ -57,14 +57,15 @@ public class HumanManager{
 	}
 
 	/// <summary>
-	/// Hires clerk c into floor slot slot: records it in clerk_id and puts the clerk on the map.
-	/// Dismissal undoes both (14:1206-1208).
+	/// Hires clerk c into floor slot slot: records it in clerk_id, puts the clerk on the map and
+	/// gives the tenants the clerk's bonus. Dismissal undoes all three (14:1206-1210).
 	/// </summary>
 	public void SetClerkData(int slot, Clerk c){
 		PlayerData.GetInstance().clerk_id[slot] = c.id_;
 		human_k[slot].c_data = null;
 		human_k[slot].c_data_id = -1;
 		human_k[slot].flg_exist = 1;
+		PlayerData.GetInstance().SetDapartData();
 	}
 }
 }

@@ -340,21 +340,27 @@ public class FieldTests
     }
 
     [Fact]
-    public void AYearEndOpens70ForTheBestTenantAndTheSaleMenu()
+    public void AYearEndOpens70ForTheBestTenantThenTheNewYearAndTheSaleMenu()
     {
         Start();
         TenantData a = Place(11, 5, 0).tenantData;
         TenantData b = Place(25, 5, 1).tenantData;
-        a.report_month_plus[0][3] = 100;
+        a.report_month_plus[0][3] = 1200;
         b.report_month_plus[0][3] = 50;
         Apdat.save_.ints[2] = 11;
         EndMonthNextFrame();
-        int[] types = WindowTypes();
-        Assert.Equal(SubForm.TYPE_TALK, types[Array.IndexOf(types, SubForm.TYPE_SALE_RESULT) + 1]);
+        Assert.Equal(SubForm.TYPE_TALK, Window.type_);  // talk 91, then 70 ranks the year's sales
         Assert.Same(a, SubForm.tenant_data);
+        Window.Pop();
+        Assert.Equal(SubForm.TYPE_SALE_RESULT, Window.type_);
+        Assert.True(P.now_departRank < 9999);
+        Assert.Equal(0, Apdat.save_.ints[1]);
+        CloseWindows();
+        Frame(0);
+        Assert.Equal(SubForm.TYPE_SKILL_BUY_TOP, Window.type_);
         Assert.Equal(1, Apdat.save_.ints[1]);
         Assert.Equal(0, Apdat.save_.ints[2]);
-        Assert.Equal(100, a.report_month_plus[1][3]);
+        Assert.Equal(1200, a.report_month_plus[1][3]);
         Assert.Equal(0, a.report_month_plus[0][3]);
         Assert.True((P.flg_game & 4) != 0);
         CloseWindows();

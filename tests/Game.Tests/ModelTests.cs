@@ -55,18 +55,34 @@ public class ModelTests
     }
 
     [Fact]
-    public void RankingFollowsSales()
+    public void RankingFollowsTheYearsSalesReputationAndQuality()
     {
         NewGame();
         PlayerData p = PlayerData.GetInstance();
         TenantData low = Place(12, 5, 0);
         TenantData high = Place(13, 5, 1);
-        low.report_month_plus[0][0] = 50;
-        high.report_month_plus[0][0] = 2000;
+        p.SetDapartData();
+        low.report_month_plus[0][0] = 600;
+        high.report_month_plus[0][0] = 24000;
         int lowRank = p.GetDepartRanking(low);
         int highRank = p.GetDepartRanking(high);
         Assert.True(highRank < lowRank);
         Assert.InRange(highRank, 1, 9999);
+        // The year's sales on the rows' monthly scale: a year at one row's monthly target does not
+        // pass the next row.
+        RankingEva[] eva = AppData.GetInstance().ranking_eva;
+        high.report_month_plus[0][0] = 12 * eva[2].monthRankUp_term_income;
+        p.depart_topic = 0;
+        Assert.True(p.GetDepartRanking(high) > eva[3].goal_older);
+        int plain = p.GetDepartRanking(low);
+        p.depart_topic = 10000;
+        int reputed = p.GetDepartRanking(low);
+        Assert.True(reputed < plain);
+        low.tenant_bonusParam[0] = 999;
+        high.tenant_bonusParam[0] = 999;
+        p.SetDapartData();
+        p.depart_topic = 10000;
+        Assert.True(p.GetDepartRanking(low) < reputed);
         Assert.True(p.GetDepartRankingPrice(1) > p.GetDepartRankingPrice(highRank < 500 ? 500 : highRank));
         Assert.Equal(0, p.GetDepartRankingPrice(9999));
     }
