@@ -385,7 +385,7 @@ public class PlayerData{
 
 	/// <summary>
 	/// Share in the house, office and park districts: 100 without a rival, otherwise the store's
-	/// reputation plus 100 per regular from that district against 1000 per rival star (+1).
+	/// reputation plus 100 per regular from that district against 100 per rival star (+1).
 	/// </summary>
 	public void SetDepartSharePoint(){
 		AppData apdat = AppData.GetInstance();
@@ -402,7 +402,7 @@ public class PlayerData{
 					ours += 100;
 				}
 			}
-			int theirs = 1000 * (rival.rival_departLv + 1);
+			int theirs = 100 * (rival.rival_departLv + 1);
 			depart_share[d] = (int)(100L * ours / (ours + theirs));
 		}
 	}
