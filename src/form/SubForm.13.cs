@@ -92,6 +92,7 @@ namespace form
             }
             else if (type_ == 3)
             {
+                frame_ = (frame_ + 1) % int.MaxValue;
                 frame2_ = (frame2_ + 1) % int.MaxValue;
                 if (dialog_ != null)
                 {
