@@ -30,6 +30,8 @@ namespace form
         private int putTenantModel_ = -1;
         private string topHelp_;
         private int topHelpFrames_;
+        // Messages registered while the line is busy, each shown in turn.
+        private System.Collections.Generic.Queue<(string, int)> topHelpQueue_ = new System.Collections.Generic.Queue<(string, int)>();
         // The cursor: floor index (5 is 1F) and house number.
         private int cursorFloor_ = 5;
         private int cursorHouse_;
@@ -54,6 +56,8 @@ namespace form
         {
             if (topHelpFrames_ > 0)
                 topHelpFrames_--;
+            if (topHelpFrames_ == 0 && topHelpQueue_.Count > 0)
+                (topHelp_, topHelpFrames_) = topHelpQueue_.Dequeue();
             FormManager fm = FormManager.GetInstance();
             if (destructForm_ != null)
                 EndDestructWindow();
@@ -429,9 +433,15 @@ namespace form
             Regist_topHelp(text, 60);
         }
 
-        // Shows text in the top-help line for the given number of frames.
+        // Shows text in the top-help line for the given number of frames, after the messages
+        // registered before it.
         public void Regist_topHelp(string text, int frames)
         {
+            if (topHelpFrames_ > 0)
+            {
+                topHelpQueue_.Enqueue((text, frames));
+                return;
+            }
             topHelp_ = text;
             topHelpFrames_ = frames;
         }

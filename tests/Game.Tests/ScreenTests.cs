@@ -27,4 +27,30 @@ public class ScreenTests
         Assert.Contains("公園の遊具を新しくを開発中", Texts());
         Assert.Contains("50%", Texts());
     }
+
+    [Fact]
+    public void MessagesRegisteredInOneTickShowInTurn()
+    {
+        GameRunner.Start();
+        Apdat.save_.ints[2] = 5;                        // a week's end in the sixth month
+        Apdat.save_.ints[3] = 10080 - 12;
+        GameRunner.Frame(0);
+        Assert.Contains("住宅街に投資計画を追加", Texts());
+        for (int i = 0; i < 60; i++)
+            GameRunner.Frame(0);
+        Assert.Contains("ﾒﾆｭｰ｢投資｣が追加されました", Texts());
+    }
+
+    [Fact]
+    public void AProjectOfArea1NamesTheArea()
+    {
+        GameRunner.Start();
+        ApartArea area = Apdat.apart_area[1];
+        area.task_state = ApartArea.TASK_STATE_ACTING;
+        area.task_restCnt = 12;
+        GameRunner.Frame(0);
+        for (int i = 0; i < 30; i++)
+            GameRunner.Frame(0);
+        Assert.Contains(Texts(), t => t.StartsWith("デパート前の"));
+    }
 }
