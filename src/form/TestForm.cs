@@ -379,12 +379,27 @@ namespace form
             SetSoftLabel(null, "終了", null, null);
         }
 
-        // Records the capture; a type-1 capture (share to get a shop) marks the share as done.
+        // Records the capture; a type-1 capture (share to get a shop) marks the share as done
+        // and keeps the mark in the system save.
         public void CaptureMode(int type)
         {
-            System.Console.WriteLine("CAPTURE " + type);
+            bririlin.unity.util.Log.Info("CAPTURE " + type);
             if (type == 1)
+            {
                 AppData.GetInstance().sysSave_.ints[16] = 1;
+                AppData.GetInstance().SaveSystem();
+            }
+        }
+
+        // The sale's tenant for the game save: its place in tenantData_v plus one, 0 for none.
+        public int GetSaleTenant()
+        {
+            return PlayerData.GetInstance().tenantData_v.IndexOf(saleTenant_) + 1;
+        }
+
+        public void SetSaleTenant(int n)
+        {
+            saleTenant_ = n > 0 ? (TenantData)PlayerData.GetInstance().tenantData_v.ElementAt(n - 1) : null;
         }
 
         public void ChangeState(int state)

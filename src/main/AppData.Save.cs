@@ -11,6 +11,8 @@ public partial class AppData{
 
 	const string GAME_FILE = "game.sav";
 	const string SYSTEM_FILE = "system.sav";
+	// save_.ints slot of the month's sale (TestForm.GetSaleTenant); none without a field.
+	const int SALE_SLOT = 4;
 
 	// Read on every call, so the folder can be set after start.
 	static string SavePath(string file){
@@ -35,10 +37,12 @@ public partial class AppData{
 	}
 
 	/// <summary>
-	/// Writes the save record, the player and each area. It may throw; the callers catch.
+	/// Writes the save record (with the field's sale), the player and each area. It may throw;
+	/// the callers catch.
 	/// </summary>
 	public void SaveGame(){
 		OutputStream os = OpenWrite(GAME_FILE);
+		save_.ints[SALE_SLOT] = frmTest_?.GetSaleTenant() ?? 0;
 		save_.Serialize(os);
 		PlayerData.GetInstance().Serialize(os);
 		for(int i=0; i<apart_area.Length; ++i){
@@ -81,6 +85,7 @@ public partial class AppData{
 			apart_area[i].Deserialize(stream);
 		}
 		stream.Close();
+		frmTest_?.SetSaleTenant(save_.ints[SALE_SLOT]);
 		return true;
 	}
 

@@ -4,7 +4,7 @@ using data_kasa;
 using main;
 using Xunit;
 
-// What the player sees: the main menu's project box, the field's message line and the area names.
+// What the player sees and keeps: the main menu's project box, the message line, area names, saves.
 public class ScreenTests
 {
     static AppData Apdat => AppData.GetInstance();
@@ -52,5 +52,28 @@ public class ScreenTests
         for (int i = 0; i < 30; i++)
             GameRunner.Frame(0);
         Assert.Contains(Texts(), t => t.StartsWith("デパート前の"));
+    }
+
+    [Fact]
+    public void TheSaleAndTheShareFlagSurviveARestart()
+    {
+        string dir = System.IO.Directory.CreateTempSubdirectory("screen-test").FullName;
+        GameRunner.Start(dir);
+        PlayerData.GetInstance().tenantData_v.AddElement(new Tenant(Apdat.chipModels_K_[11], 5, 0).tenantData);
+        PlayerData.GetInstance().SetDapartData();
+        Apdat.frmTest_.ChangeState(5);
+        GameRunner.Frame(Canvas.KEY_SELECT);           // the sale at 1F
+        Apdat.frmTest_.Push(form.SubForm.MakeShareWindow(1));
+        GameRunner.Frame(0);
+        GameRunner.Frame(0);
+        GameRunner.Frame(Canvas.KEY_LEFT);
+        GameRunner.Frame(Canvas.KEY_SELECT);           // はい: saves, then marks the share
+        GameRunner.Frame(0);
+        Apdat.sysSave_.ints[16] = 0;
+        GameRunner.Start(dir);
+        GameRunner.Frame(Canvas.KEY_SELECT);           // 続きから
+        GameRunner.Frame(0);
+        Assert.Equal(1, Apdat.sysSave_.ints[16]);
+        Assert.Contains(Texts(), t => t.Contains("婦人服店(SALE)"));
     }
 }

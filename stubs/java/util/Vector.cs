@@ -13,6 +13,11 @@ namespace java.util{
 			return list_[index];
 		}
 
+		// -1 when o is not in the list.
+		public int IndexOf(object o){
+			return list_.IndexOf(o);
+		}
+
 		public void AddElement(object o){
 			list_.Add(o);
 		}
