@@ -132,9 +132,10 @@ namespace bririlin.unity.surface
 			return c;
 		}
 
-		// Taps area `index` of this frame for the form on top. Where the form leaves the tap to the
-		// view (OnTouchEvent returns true), each value is applied with SetTouchValue and a value
-		// naming a key presses it for the next frame; id 2 is the confirm area and presses SELECT.
+		// Taps area `index` of this frame for the form on top: a press, a release and the tap, as a
+		// finger gives them. Where the form leaves the tap itself to the view (OnTouchEvent returns
+		// true), each value is applied with SetTouchValue and a value naming a key presses it for
+		// the next frame; id 2 is the confirm area and presses SELECT.
 		public bool Tap(int index, FormBase top)
 		{
 			if (index < 0 || index >= touches.Count)
@@ -142,10 +143,15 @@ namespace bririlin.unity.surface
 				return false;
 			}
 			TouchComponent c = touches[index];
-			TouchEvent e = new TouchEvent();
-			e.component = c;
-			e.type = 0;
-			if (top.OnTouchEvent(e))
+			bool leftToView = false;
+			foreach (int type in new int[] { TouchEvent.PRESS, TouchEvent.RELEASE, TouchEvent.TAP })
+			{
+				TouchEvent e = new TouchEvent();
+				e.component = c;
+				e.type = type;
+				leftToView = top.OnTouchEvent(e);
+			}
+			if (leftToView)
 			{
 				Apply(top, c.value);
 				foreach (int v in c.values)
@@ -160,13 +166,13 @@ namespace bririlin.unity.surface
 			return true;
 		}
 
-		// Low bits 16..20 name a key (16 left .. 20 select) when the high word is 0 or 1;
+		// Low bits 16..22 name a key (16 left .. 20 select, 22 SOFT2) when the high word is 0 or 1;
 		// higher words carry a row or setting there instead.
 		private static void Apply(FormBase top, int value)
 		{
 			top.SetTouchValue(value, value & 0xFFFF);
 			int k = value & 0xFFFF;
-			if ((value >>> 16) <= 1 && k >= 16 && k <= 20)
+			if ((value >>> 16) <= 1 && k >= 16 && k <= 22)
 			{
 				Canvas.GetInstance().PressKey(1 << k);
 			}
