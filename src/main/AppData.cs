@@ -221,8 +221,9 @@ public partial class AppData{
 		save_.lngs[0] += value;
 	}
 
+	// At the configured SE volume.
 	public void PlaySe(int id){
-		Sound.PlaySe(id);
+		Sound.PlaySe(id, sysSave_.ints[MyFormBase.CONFIG_SLOTS[3]]);
 	}
 
 	public void PlayJingle(int id){
@@ -234,7 +235,7 @@ public partial class AppData{
 	/// </summary>
 	public void PriPlaySe_downBgmVolume(int id){
 		Sound.SetBgmVolume(sysSave_.ints[MyFormBase.CONFIG_SLOTS[2]] / 2);
-		Sound.PlaySe(id);
+		PlaySe(id);
 	}
 
 	/// <summary>

@@ -27,6 +27,7 @@ public class Main : MonoBehaviour{
 		AppData apdat = AppData.GetInstance();
 		apdat.LoadData();
 		apdat.LoadSystem();
+		apdat.SetBgmVolume();
 		FormManager fm = FormManager.GetInstance();
 		// Becomes the framework view's instance, which MyFormBase.view_ returns.
 		view_ = new global::surface.GameView();

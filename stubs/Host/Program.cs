@@ -1,6 +1,8 @@
 // Stand-in for the Unity player: starts main.Main (Start once, Update every frame) and drives it from standard input.
 using System;
 using System.Linq;
+using bririlin.unity.form;
+using bririlin.unity.sound;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using form;
@@ -48,6 +50,10 @@ while ((line = Console.ReadLine()) != null) {
 		}
 		break;
 	case "screen":
+		if (Sound.played.Count > 0) {
+			Console.WriteLine("SOUND " + string.Join(", ", Sound.played));
+			Sound.played.Clear();
+		}
 		foreach (DrawnText t in game.g_.texts.OrderBy(t => t.y).ThenBy(t => t.x)) {
 			Console.WriteLine(t.x + "," + t.y + " " + t.text);
 		}
@@ -71,6 +77,14 @@ bool Frame(int keys) {
 	canvas.SetKeyState(keys);
 	game.Update();
 	if (!game.IsEnd()) {
+		// The framework draws the top form's soft labels under the screen: SOFT1 left, SOFT2 right.
+		FormBase top = FormManager.GetInstance().GetTopForm();
+		if (top.GetLeftSoftLabel() != null) {
+			game.g_.DrawString(top.GetLeftSoftLabel(), 0, 240);
+		}
+		if (top.GetRightSoftLabel() != null) {
+			game.g_.DrawString(top.GetRightSoftLabel(), 240, 240, Graphics.RIGHT);
+		}
 		return false;
 	}
 	Console.WriteLine("GAME END");

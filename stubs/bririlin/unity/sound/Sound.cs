@@ -3,11 +3,11 @@ using System.Collections.Generic;
 
 namespace bririlin.unity.sound{
 	public static class Sound{
-		// One entry per request, e.g. "SE 3", "JINGLE 1", "BGM VOLUME 5".
+		// One entry per request, e.g. "SE 3 VOLUME 4", "JINGLE 1", "BGM VOLUME 5".
 		public static List<string> played = new List<string>();
 
-		public static void PlaySe(int id){
-			played.Add("SE " + id);
+		public static void PlaySe(int id, int volume){
+			played.Add("SE " + id + " VOLUME " + volume);
 		}
 
 		public static void PlayJingle(int id){
