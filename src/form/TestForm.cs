@@ -449,10 +449,10 @@ namespace form
         }
 
         // Shows text in the top-help line for the given number of frames, after the messages
-        // registered before it.
+        // registered before it; the message showing now, registered again, starts over.
         public void Regist_topHelp(string text, int frames)
         {
-            if (topHelpFrames_ > 0)
+            if (topHelpFrames_ > 0 && text != topHelp_)
             {
                 topHelpQueue_.Enqueue((text, frames));
                 return;
