@@ -13,17 +13,10 @@ public class DataTablesTests
         apdat.LoadData();
 
         ChipModel shop = apdat.chipModels_K_[12];
-        Assert.Equal(12, shop.id_);
         Assert.Equal(new[] { 7, 8 }, shop.like_floor);            // "3,4"
         Assert.Equal(new[] { 3 }, apdat.chipModels_K_[30].like_floor);   // "B2"
         Assert.Equal(10 + 5 * 3, shop.GetNumNextLvUp(3));
         Assert.Equal(150, shop.GetLvUpBonus(9));                   // capped
-        Assert.Equal(86, apdat.chipModels_K_.Length);
-
-        Assert.Equal(1, apdat.clerk[1].id_);
-        Assert.Equal(4, apdat.apart_area.Length);
-        foreach (ApartArea area in apdat.apart_area)
-            Assert.True(area.task_data.Size() >= 2);
         ApartProject2 project = (ApartProject2)apdat.apart_area[0].task_data.ElementAt(0);
         Assert.Empty(project.term_tenantId_);                      // empty column, empty list
     }

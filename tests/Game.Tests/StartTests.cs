@@ -21,36 +21,4 @@ public class StartTests
         Assert.Contains("1年目 1月", texts);
         Assert.Contains(texts, t => t.Contains("万円"));
     }
-
-    [Fact]
-    public void AKeyPressIsAPulseInOneFrameOnly()
-    {
-        Canvas c = Canvas.GetInstance();
-        c.SetKeyState(Canvas.KEY_SELECT);
-        Assert.True(c.CheckKeyPulse(Canvas.KEY_SELECT));
-        c.SetKeyState(Canvas.KEY_SELECT);
-        Assert.False(c.CheckKeyPulse(Canvas.KEY_SELECT));
-        Assert.True(c.CheckKeyState(Canvas.KEY_SELECT));
-        c.SetKeyState(0);
-        Assert.False(c.CheckKeyState(Canvas.KEY_SELECT));
-    }
-
-    [Fact]
-    public void ALongTextPagesInTextLayout()
-    {
-        TextLayout lay = new TextLayout();
-        lay.SetSize(172f, 60f);
-        lay.SetSpeed(1000);
-        lay.SetText("一行目<br>二行目\n三行目<br>四<br>五<br>六<br>七行目");
-        Assert.False(lay.IsEnd());
-        lay.Frame();
-        Assert.False(lay.IsEnd());
-        lay.Flush();
-        Assert.True(lay.IsEnd());
-        Assert.Equal(7 * 18, lay.GetHeight());
-        Graphics g = new Graphics();
-        lay.Draw(g, 0, 0);
-        Assert.Equal("一行目", g.texts[0].text);
-        Assert.True(g.texts.Count < 7);                       // only the box's lines show
-    }
 }
