@@ -75,7 +75,7 @@ public class FieldTests
         Frame(0);
     }
 
-    static Tenant Place(int modelId, int floor, int house)
+    internal static Tenant Place(int modelId, int floor, int house)
     {
         Tenant t = new Tenant(Apdat.chipModels_K_[modelId], floor, house);
         P.tenantData_v.AddElement(t.tenantData);
@@ -122,6 +122,25 @@ public class FieldTests
         Assert.DoesNotContain(Texts(), s => s.StartsWith("建築"));
     }
 
+    // The main menu's row menuRow, then row of the window it opens: the field takes the mode that
+    // row picks (its first-time talks read).
+    void MenuRow(int menuRow, int row)
+    {
+        Frame(Canvas.KEY_SOFT1);
+        for (int i = 0; i < menuRow; i++)
+            Frame(Canvas.KEY_DOWN);
+        Frame(Canvas.KEY_SELECT);
+        while (Window != null && Window.type_ == 0)
+            Frame(Canvas.KEY_SELECT);
+        Frame(0);
+        for (int i = 0; i < row; i++)
+            Frame(Canvas.KEY_DOWN);
+        Frame(Canvas.KEY_SELECT);
+        while (Window != null && Window.type_ == 0)
+            Frame(Canvas.KEY_SELECT);
+        Assert.Same(Field, Top);
+    }
+
     [Fact]
     public void DemolishingACellWithAShopAndStairsAsksWhichThenRemovesIt()
     {
@@ -129,7 +148,7 @@ public class FieldTests
         Tenant shop = Place(11, 5, 0);
         shop.chip_step = Apdat.chipModels_K_[0];
         Place(25, 5, 1);
-        Field.DestructMode();
+        MenuRow(0, 1);                                  // 建築 > 撤去
         Frame(Canvas.KEY_SELECT);
         Assert.Equal(SubForm.TYPE_DESTRUCT, Window.type_);
         Frame(Canvas.KEY_SELECT);                       // 21 starts on the step
@@ -149,7 +168,7 @@ public class FieldTests
         Start();
         Tenant shop = Place(11, 5, 0);
         Tenant stairs = Place(0, 5, 3);
-        Field.TenantMoveMode();
+        MenuRow(0, 2);                                  // 建築 > 配置替え
         long money = Apdat.save_.lngs[0];
         Frame(Canvas.KEY_SELECT);                       // pick
         Frame(Canvas.KEY_RIGHT);
@@ -163,17 +182,6 @@ public class FieldTests
         Frame(Canvas.KEY_SELECT);
         Assert.Equal(3, stairs.house_number);
         Assert.Equal(money - 50, Apdat.save_.lngs[0]);
-    }
-
-    [Fact]
-    public void TenantInfoOpensOnATenantAndLeadsToTheServices()
-    {
-        Start();
-        Place(11, 5, 0);
-        Frame(Canvas.KEY_SELECT);
-        Assert.Equal(SubForm.TYPE_TENANT_INFO_2, Window.type_);
-        Frame(Canvas.KEY_SELECT);
-        Assert.Equal(SubForm.TYPE_SERVICE_ONOFF, Window.type_);
     }
 
     [Fact]
@@ -209,7 +217,8 @@ public class FieldTests
         Start();
         OnlyCustomer(8);
         TenantData td = Place(11, 5, 0).tenantData;
-        Field.ChangeState(5);
+        P.flg_game |= 4;
+        MenuRow(1, 2);                                  // 行動 > SALE開催
         Frame(Canvas.KEY_SELECT);
         Assert.Contains(Texts(), s => s.Contains("婦人服店(SALE)"));
         RunUntil(() => td.tenant_numCustomer > 0, 2000);
@@ -218,14 +227,6 @@ public class FieldTests
         CloseWindows();
         Frame(0);
         Assert.DoesNotContain(Texts(), s => s.Contains("(SALE)"));
-    }
-
-    [Fact]
-    public void AShareCaptureMarksTheShareForTheShopList()
-    {
-        Start();
-        Field.CaptureMode(1);
-        Assert.Equal(1, Apdat.sysSave_.ints[16]);
     }
 
     [Fact]

@@ -58,6 +58,7 @@ public class MenuTests
     {
         GameRunner.Start();
         int[] windows = { 22, 1, 50, 33, 27 };    // 施設一覧 with no tenant says so in a dialog
+        string[] own = { "全国ﾗﾝｸ", "施設は存在しません。", "お客リスト 1/", "収支一覧 1/", "専門フロア辞典 1/" };
         for (int i = 0; i < windows.Length; i++)
         {
             OpenMainMenuItem(2);
@@ -70,7 +71,7 @@ public class MenuTests
                 GameRunner.Frame(SELECT);
             GameRunner.Frame(0);
             Assert.Equal(windows[i], TopType());
-            Assert.NotEmpty(GameRunner.Texts());
+            Assert.Contains(GameRunner.Texts(), t => t.StartsWith(own[i]));
             GameRunner.Frame(LEFT);
             GameRunner.Frame(SOFT2);
             Assert.IsType<TestForm>(GameRunner.TopForm);
@@ -151,14 +152,21 @@ public class MenuTests
         Assert.IsType<TestForm>(GameRunner.TopForm);
     }
 
-    // A start over a game save named "保存店"; the save menu is on top.
+    // A start over a game save named "保存店", written by ｼｽﾃﾑ > セーブ (12); the save menu is on top.
     static string StartOverASave()
     {
         string dir = System.IO.Directory.CreateTempSubdirectory("game-test").FullName;
         GameRunner.Start(dir);
         Assert.IsType<TestForm>(GameRunner.TopForm);
         AppData.GetInstance().save_.strs[0] = "保存店";
-        AppData.GetInstance().SaveGame();
+        OpenMainMenuItem(3);
+        GameRunner.Frame(SELECT);
+        GameRunner.Frame(0);
+        Assert.Equal(12, TopType());
+        GameRunner.Frame(0);                       // it saves in its second frame
+        Assert.Contains("ゲームセーブ完了", GameRunner.Texts());
+        GameRunner.Frame(SELECT);
+        Assert.IsType<TestForm>(GameRunner.TopForm);
         GameRunner.Start(dir);
         Assert.Equal(18, TopType());
         Assert.Contains("続きから", GameRunner.Texts());
@@ -166,7 +174,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void ContinueLoadsTheGameSave()
+    public void TheSaveWindowWritesASaveThatContinueLoads()
     {
         StartOverASave();
         Assert.NotEqual("保存店", AppData.GetInstance().save_.strs[0]);
