@@ -79,6 +79,7 @@ public class WindowJobTests
         P.flg_game |= 2;                                // 店舗購入 in the action menu
         P.num_heart = 1000;
         P.chipModel_store[60] = true;                   // ペットショップ, shared to get
+        Apdat.sysSave_.ints[16] = 0;                    // not shared yet
         ChipModel shop = Apdat.chipModels_K_[12];       // 紳士服店, first in the list
         ActionMenu(1);
         Assert.Equal(SubForm.TYPE_SKILL_BUY_TENANT, TopType());
@@ -172,14 +173,14 @@ public class WindowJobTests
     {
         string dir = System.IO.Directory.CreateTempSubdirectory("game-test").FullName;
         GameRunner.Start(dir);
-        int bgm = Apdat.sysSave_.ints[22];
+        int bgm = Apdat.sysSave_.ints[22], up = (bgm + 1) % 6;
         SystemMenu(1);
         Assert.Equal(SubForm.TYPE_CONFIG, TopType());
         Keys(DOWN, DOWN, RIGHT, SOFT2);                 // BGM one step up, then back
-        Assert.Equal(bgm + 1, Apdat.sysSave_.ints[22]);
+        Assert.Equal(up, Apdat.sysSave_.ints[22]);
         Apdat.sysSave_.ints[22] = bgm;
         GameRunner.Start(dir);
-        Assert.Equal(bgm + 1, Apdat.sysSave_.ints[22]);
+        Assert.Equal(up, Apdat.sysSave_.ints[22]);
     }
 
     [Fact]
