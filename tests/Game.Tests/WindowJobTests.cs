@@ -1,3 +1,4 @@
+using bririlin.unity.util;
 using bririlin.unity.ui;
 using data_kasa;
 using form;
@@ -109,6 +110,11 @@ public class WindowJobTests
         P.flg_game |= 8;                                // 店員変更 in the action menu
         long money = Apdat.save_.lngs[0];
         Clerk c = Apdat.clerk[0];
+        // A shop of her kind on 1F, under the first slot listed (1F-4F): her quality bonus
+        // applies at once.
+        TenantData shop = FieldTests.Place(11, 5, 0).tenantData;
+        Assert.Equal(c.bonus_tenantKind_, shop.parent.chip_tenant.kind_);
+        int quality = shop.GetQuality();
         ActionMenu(1);
         Assert.Equal(SubForm.TYPE_CLERK_MANAGER, TopType());
         Keys(SELECT, 0);
@@ -118,6 +124,7 @@ public class WindowJobTests
         Assert.Equal(money - c.contract_, Apdat.save_.lngs[0]);
         int slot = System.Array.IndexOf(P.clerk_id, c.id_);
         Assert.True(slot >= 0);
+        Assert.Equal(quality + c.bonus_param_, shop.GetQuality());
         Keys(SELECT);                                   // the dialog, then her talk
         PastTalks();
         Assert.Contains(c.name_, GameRunner.Texts());   // 66 lists her in the slot
@@ -126,6 +133,7 @@ public class WindowJobTests
         Assert.Equal(SubForm.TYPE_CLERK_INFO, TopType());
         Keys(SELECT, 0);                                // 解雇する
         Assert.Equal(-1, P.clerk_id[slot]);
+        Assert.Equal(quality, shop.GetQuality());
     }
 
     [Fact]
@@ -163,9 +171,11 @@ public class WindowJobTests
         PastTalks();                                    // back in the action menu
         Keys(SELECT, 0);
         Assert.Contains("申請する", GameRunner.Texts());
+        Assert.False(BitUtil.Check(P.flg_newMark, 8));
         Keys(SELECT, 0);
         Assert.Equal(1, P.depart_lv);
         Assert.Equal(SubForm.TYPE_SALE_RESULT_RANKUP, TopType());
+        Assert.True(BitUtil.Check(P.flg_newMark, 8));   // 新聞広告 comes with the first star
     }
 
     [Fact]
