@@ -44,10 +44,10 @@ public class PlayerData{
 	/// monthly cost in 万 (5) and the depart_lv that unlocks it (6). Columns 1-4 are not read.
 	/// </summary>
 	public static readonly int[][] ADVER_VALUE = new int[][]{
-		new int[]{200,  20,  5,  0,  0,  1, 0},
-		new int[]{300,  40,  5,  5,  5,  3, 1},
-		new int[]{500,  60, 10, 10,  5,  5, 2},
-		new int[]{800, 100,  5, 20,  5, 10, 3},
+		new int[]{300,  20,  5,  0,  0,  1, 0},
+		new int[]{400,  40,  5,  5,  5,  3, 1},
+		new int[]{600,  60, 10, 10,  5,  5, 2},
+		new int[]{900, 100,  5, 20,  5, 10, 3},
 		new int[]{1500, 200, 20, 20, 20, 20, 4},
 	};
 	public static readonly string[] ADVER_NAME = new string[]{
