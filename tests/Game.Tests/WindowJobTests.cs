@@ -137,16 +137,28 @@ public class WindowJobTests
     }
 
     [Fact]
-    public void AnAdTurnedOnInWindow72IsChargedAtTheMonthEnd()
+    public void AnAdTurnedOnInWindow72IsChargedAtTheMonthEndAndBringsMoreVisitors()
     {
         GameRunner.Start();
         ActionMenu(1);
         Assert.Equal(SubForm.TYPE_ADVERTISE, TopType());
         Keys(SELECT, SOFT2);                            // チラシ配り: する
         long money = Apdat.save_.lngs[0];
+        ApartArea area = Apdat.apart_area[0];
+        int before = AppearRate(area);
         Apdat.save_.ints[3] = 43200 - 12;               // the month ends in the next frame
         GameRunner.Frame(0);
         Assert.Equal(money - PlayerData.ADVER_VALUE[0][5], Apdat.save_.lngs[0]);
+        // Ticks between the area's visitors in the same weather and economy: a twentieth fewer.
+        Assert.True(AppearRate(area) * 20 < before * 19);
+    }
+
+    static int AppearRate(ApartArea area)
+    {
+        P.business_value = 50;
+        P.now_weather = 0;
+        area.SetAppearRate();
+        return area.appear_rate;
     }
 
     [Fact]
