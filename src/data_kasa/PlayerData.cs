@@ -356,7 +356,6 @@ public class PlayerData{
 
 		depart_numRegular = CountRegulars();
 
-		depart_topMonthIncome = 0;
 		for(int y=0; y<INCOME_YEARS; ++y){
 			for(int m=0; m<12; ++m){
 				int sales = player_income[y][INCOME_SHOP][m][(int)income_.INPUT];
@@ -744,6 +743,7 @@ public class PlayerData{
 		StreamUtil.WriteInt(os, num_heart);
 		StreamUtil.WriteInt(os, num_heartTotal);
 		StreamUtil.WriteInt(os, now_weather);
+		StreamUtil.WriteInt(os, depart_topMonthIncome);
 
 		for(int i=0; i<apdat.customer.Length; ++i){
 			StreamUtil.WriteInt(os, apdat.customer[i].regular_info);
@@ -839,6 +839,7 @@ public class PlayerData{
 		num_heart = StreamUtil.ReadInt(stream);
 		num_heartTotal = StreamUtil.ReadInt(stream);
 		now_weather = StreamUtil.ReadInt(stream);
+		depart_topMonthIncome = StreamUtil.ReadInt(stream);
 
 		for(int i=0; i<apdat.customer.Length; ++i){
 			apdat.customer[i].regular_info = StreamUtil.ReadInt(stream);

@@ -280,6 +280,7 @@ namespace form
             saleTenant_ = null;
 
             int sales = p_data.player_income[0][COST_SHOP][month][(int)income_.INPUT];
+            p_data.depart_topMonthIncome = AppData.ClampMin(p_data.depart_topMonthIncome, sales);
             string arg = apdat.save_.strs[0] + "\t" + YEN("万円", sales);
             if (sales >= 500 && !BitUtil.Check(p_data.flg_eventAct3, EVENT3_NEWS_500))
             {
@@ -299,6 +300,8 @@ namespace form
             UpdateRival(month == 11 ? 0 : month + 1);
             if (month == 11)
             {
+                // The year's last day shows until the new year.
+                apdat.save_.ints[3] = MONTH_TIME - DAY_TIME;
                 EndYear();
                 return;
             }
@@ -397,6 +400,7 @@ namespace form
             p_data.depart_month_numCostomer = new int[12];
             apdat.save_.ints[1]++;
             apdat.save_.ints[2] = 0;
+            apdat.save_.ints[3] = 0;
 
             if (!BitUtil.Check(p_data.flg_game, 4))
             {

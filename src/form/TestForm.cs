@@ -30,7 +30,9 @@ namespace form
         private int putTenantModel_ = -1;
         private string topHelp_;
         private int topHelpFrames_;
-        // Messages registered while the line is busy, each shown in turn.
+        // The message showing has been drawn: one registered after that replaces it.
+        private bool topHelpDrawn_;
+        // Messages registered before the one showing was drawn, each shown in turn.
         private System.Collections.Generic.Queue<(string, int)> topHelpQueue_ = new System.Collections.Generic.Queue<(string, int)>();
         // The cursor: floor index (5 is 1F) and house number.
         private int cursorFloor_ = 5;
@@ -57,7 +59,10 @@ namespace form
             if (topHelpFrames_ > 0)
                 topHelpFrames_--;
             if (topHelpFrames_ == 0 && topHelpQueue_.Count > 0)
+            {
                 (topHelp_, topHelpFrames_) = topHelpQueue_.Dequeue();
+                topHelpDrawn_ = false;
+            }
             FormManager fm = FormManager.GetInstance();
             if (destructForm_ != null)
                 EndDestructWindow();
@@ -117,7 +122,10 @@ namespace form
             g.DrawString((apdat.save_.ints[3] / DAY_TIME + 1) + "日", 150, 4);
             g.DrawString(YEN("万円", apdat.save_.lngs[0]), 236, 4, Graphics.RIGHT);
             if (topHelpFrames_ > 0)
+            {
                 g.DrawString(topHelp_, 120, 22, Graphics.CENTER);
+                topHelpDrawn_ = true;
+            }
             // One line per floor, the top floor first: "1F [婦人服店]<    >[    ]...", the cursor
             // cells in angle brackets.
             int top = 4 + PlayerData.now_FNum;
@@ -430,7 +438,7 @@ namespace form
         {
             if (PlayerData.GetInstance().chipModel_haveNum[modelId] <= 0)
             {
-                Push(SubForm.MakeDialog("これ以上建てられません"));
+                Regist_topHelp("これ以上建てられません");
                 return false;
             }
             StartMode(STATE_BUILD);
@@ -449,16 +457,18 @@ namespace form
         }
 
         // Shows text in the top-help line for the given number of frames, after the messages
-        // registered before it; the message showing now, registered again, starts over.
+        // registered in the same frame before it; it replaces a message already drawn, and the
+        // message showing now, registered again, starts over.
         public void Regist_topHelp(string text, int frames)
         {
-            if (topHelpFrames_ > 0 && text != topHelp_)
+            if (topHelpFrames_ > 0 && text != topHelp_ && !topHelpDrawn_)
             {
                 topHelpQueue_.Enqueue((text, frames));
                 return;
             }
             topHelp_ = text;
             topHelpFrames_ = frames;
+            topHelpDrawn_ = false;
         }
     }
 }

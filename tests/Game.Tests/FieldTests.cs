@@ -329,6 +329,10 @@ public class FieldTests
         Assert.Equal(1, Apdat.save_.ints[2]);
         Assert.Equal(money - td.GetUpkeep(), Apdat.save_.lngs[0]);
         Assert.Equal(td.GetUpkeep(), td.report_month_minus[0][0]);
+        Assert.Equal(600, P.depart_topMonthIncome);     // 全体情報's 月間最高売上
+        P.player_income[0][1][0][0] = 0;                // as when the month's year is no longer stored
+        P.SetDapartData();
+        Assert.Equal(600, P.depart_topMonthIncome);
         Assert.Equal(SubForm.TYPE_NEWS, Window.type_);
         Assert.True(P.flg_nextRankWatch);
         CloseWindows();
@@ -356,9 +360,14 @@ public class FieldTests
         Assert.Equal(SubForm.TYPE_SALE_RESULT, Window.type_);
         Assert.True(P.now_departRank < 9999);
         Assert.Equal(0, Apdat.save_.ints[1]);
+        Frame(0);
+        Assert.Contains("1年目 12月", Texts());         // the year's last day while 70 shows
+        Assert.Contains("30日", Texts());
         CloseWindows();
         Frame(0);
         Assert.Equal(SubForm.TYPE_SKILL_BUY_TOP, Window.type_);
+        Assert.Contains("2年目 1月", Texts());
+        Assert.Contains("1日", Texts());
         Assert.Equal(1, Apdat.save_.ints[1]);
         Assert.Equal(0, Apdat.save_.ints[2]);
         Assert.Equal(1200, a.report_month_plus[1][3]);

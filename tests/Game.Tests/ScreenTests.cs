@@ -39,6 +39,17 @@ public class ScreenTests
         for (int i = 0; i < 60; i++)
             GameRunner.Frame(0);
         Assert.Contains("ﾒﾆｭｰ｢投資｣が追加されました", Texts());
+        // A later message, from the build list with the model used up, replaces the one left showing.
+        PlayerData.GetInstance().chipModel_haveNum[11] = 0;
+        GameRunner.Frame(Canvas.KEY_SOFT1);
+        GameRunner.Frame(Canvas.KEY_SELECT);            // 建築: talk 50 first
+        while (GameRunner.TopForm is form.SubForm { type_: 0 })
+            GameRunner.Frame(Canvas.KEY_SELECT);
+        GameRunner.Frame(0);
+        GameRunner.Frame(Canvas.KEY_RIGHT);             // 店舗 tab: 婦人服店 first
+        GameRunner.Frame(Canvas.KEY_SELECT);
+        Assert.Equal(19, ((form.SubForm)GameRunner.TopForm).type_);
+        Assert.Contains("これ以上建てられません", Texts());
     }
 
     [Fact]
