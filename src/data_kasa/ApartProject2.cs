@@ -26,8 +26,6 @@ namespace data_kasa{
 		public int[] term_tenantId_;
 		public int[] term_tenantLv_;
 		public int event_param_;
-		
-		public int flag_;
 
 		public ApartProject2(int no, string src){
 			Load(no, src);

@@ -35,12 +35,6 @@ public class Clerk : BaseData{
 	public int needHeartNum_;
 	public int appear_lv_;
 
-	
-	/// <summary>
-	/// This hides BaseData.flag_. Load fills this field, while BaseData.Check reads the base one.
-	/// </summary>
-	public int flag_;
-
 	public Clerk(int no, string src){
 		Load(no, src);
 	}

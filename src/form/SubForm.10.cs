@@ -81,7 +81,7 @@ for( int i = 0 ; i < 4 ; i++ )
 {
 	g.SetColor( Graphics.GetColorOfRGB( 215 , 205 , 227 ) ) ;
 	g.DrawRect( 22 , __y + 24 * i , 197 , 22 ) ;
-	g.DrawLine( 89 , __y + 23 * i , 89 , ( __y + 24 * ( i + 1 ) - 2 ) , 1 ) ;
+	g.DrawLine( 89 , __y + 24 * i , 89 , ( __y + 24 * ( i + 1 ) - 2 ) , 1 ) ;
 	g.SetColor( Graphics.GetColorOfRGB( 239 , 232 , 248 ) ) ;
 
 	g.FillRect( 23 , __y + 24 * i + 1 , 66 , 21 ) ;

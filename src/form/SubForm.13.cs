@@ -1874,8 +1874,8 @@ namespace form
                     {
                         data_kasa.Service target = (data_kasa.Service)service_v.ElementAt(select_);
                         // A purchase needs funds of at least the price, and ownership is capped at
-                        // 99. The message is pushed before the count rises, and the service is
-                        // marked as found.
+                        // 99. The message is pushed before the count rises, the service is marked
+                        // as found, and the price is paid.
                         if (apdat_.save_.lngs[0] >= target.buy_price_)
                         {
                             if (p_data.item_numHave[target.id_] >= 99)
@@ -1886,6 +1886,8 @@ namespace form
                             Push(MakeDialog(msg));
                             p_data.item_numHave[target.id_] = main.AppData.ClampMax(p_data.item_numHave[target.id_] + 1, 99);
                             p_data.item_numFind[target.id_] = true;
+                            apdat_.SubMoney(target.buy_price_);
+                            p_data.AddReportMonthMinus(target.buy_price_, AP_COST_SHOPBUY_OTHER, false);
                         }
                         else
                         {

@@ -1210,7 +1210,7 @@ namespace form
 					p_data.SetDapartData ();
 					formMng.Pop ();
 
-					if (c.talkId_employ_ != -1) {
+					if (c.talkId_sack_ != -1) {
 						Push (MakeTalkForm (c.talkId_sack_, (string)null));//解雇ｲﾍﾞﾝﾄ
 					} else {
 						int num = 0;

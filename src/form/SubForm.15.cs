@@ -727,7 +727,7 @@ namespace form
                             offsetY = 1;
                         }
                         g.DrawString(bririlin.unity.util.StringUtil.Replace(LT("<0>相性抜群"), floorText + " "), 31f, (float)(posY + offsetY));
-                        if (Language.GetLanguageCode() == "zh-CN")
+                        if (Language.GetLanguageCode() == "zh-CN" || Language.GetLanguageCode() == "ko")
                         {
                             myFont.SetSize(size, true);
                             g.SetFont(myFont);

@@ -908,9 +908,21 @@ namespace form
 				TalkingDataGA.IsTapTapInstalled();
 				break;
 			case 0x00100000:
+				int isClick = 0;
+				// PlayerPrefs is for the main thread only, so the key is read and stored here. It
+				// is stored on the first click, so the first report sends isclick=0 and every
+				// later one sends 1.
+				if (PlayerPrefs.HasKey("isclick"))
+				{
+					isClick = 1;
+				}
+				else
+				{
+					PlayerPrefs.SetInt("isclick", 1);
+				}
 				// The report runs on its own thread while the page is opened right away. Any
 				// failure is only logged.
-				java.lang.JThread thread = new java.lang.JThread(new System.Threading.ThreadStart(OnClick));
+				java.lang.JThread thread = new java.lang.JThread(() => OnClick(isClick));
 				thread.Start();
 				Application.OpenURL(GameDefines.ButtonsURL_SeltSite);
 				break;
@@ -920,21 +932,10 @@ namespace form
 			}
 		}
 
-		private void OnClick()
+		private void OnClick(int isClick)
 		{
 			try
 			{
-				int isClick = 0;
-				// The key is stored on the first click, so the first report sends isclick=0 and
-				// every later one sends 1.
-				if (PlayerPrefs.HasKey("isclick"))
-				{
-					isClick = 1;
-				}
-				else
-				{
-					PlayerPrefs.SetInt("isclick", 1);
-				}
 				string channel = "&channel=" + ThirdPartyPlatform.ChannelId;
 				string pid = "&pid=" + GameDefines.GAME_ID;
 				string roleId = "&roleid=" + Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID;
@@ -1164,7 +1165,7 @@ namespace form
 			if (trans > 0)
 			{
 				g.SetRenderMode(1, trans);
-				Graphics.GetColorOfRGB(248, 193, 108);
+				g.SetColor(Graphics.GetColorOfRGB(248, 193, 108));
 				// Five nested rectangles, each one pixel further out, form the halo.
 				AppData.DrawRect3(g, x - 1 - n2, y - 1 - n2, width + 3 + n3, height + n3);
 				AppData.DrawRect3(g, x - 2 - n2, y - 2 - n2, width + 5 + n3, height + 2 + n3);

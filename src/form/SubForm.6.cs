@@ -284,6 +284,8 @@ namespace form
 				}
 				else if (this.page_ == 0 || this.page_ == num - 1)
 				{
+					g.SetColor(SubForm.SC_WINDOW_BLACK);
+					g.DrawString("年間利益", 81f, (float)num4);
 					if (tenantData.GetReportYear(this.select_) >= 0)
 					{
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
@@ -292,8 +294,6 @@ namespace form
 					{
 						g.SetColor(SubForm.SC_WINDOW_RED);
 					}
-					g.DrawString("年間利益", 81f, (float)num4);
-					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					g.DrawString(MyFormBase.YEN("万", (long)tenantData.GetReportYear(this.select_)), 220f, (float)num4, 4);
 				}
 				int x = 226;

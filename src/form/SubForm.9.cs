@@ -471,11 +471,11 @@ namespace form
 
 							if (Language.GetLanguageCode() != "en-US")
 							{
-								g.DrawString("習得!", 150, posY);
+								g.DrawString("習得!", offsetX, posY);
 							}
 							else
 							{
-								g.DrawString("added!", 160, posY);
+								g.DrawString("added!", offsetX, posY);
 							}
 						}
 						else

@@ -70,8 +70,8 @@ namespace game_kasa
 		public bool ChAir()
 			{
 
-			// During the wait frame is negative, and C# % keeps that sign.
-			int a = frame % (wait+TIME * 2);
+			// frame starts at minus wait, so adding wait counts from the start of the cycle.
+			int a = (frame + wait) % (wait+TIME * 2);
 			if(a< wait)
 				return false;
 			else 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine{
 	public static class PlayerPrefs{
-		// Read and written from the click-report thread, hence the lock.
 		private static Dictionary<string, int> ints_ = new Dictionary<string, int>();
 
 		public static bool HasKey(string key){

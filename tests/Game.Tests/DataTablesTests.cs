@@ -19,5 +19,7 @@ public class DataTablesTests
         Assert.Equal(150, shop.GetLvUpBonus(9));                   // capped
         ApartProject2 project = (ApartProject2)apdat.apart_area[0].task_data.ElementAt(0);
         Assert.Empty(project.term_tenantId_);                      // empty column, empty list
+        Assert.True(((ApartProject2)apdat.apart_area[0].task_data.ElementAt(2)).Check(ApartProject2.FLAG_PLEASE));
+        Assert.True(apdat.clerk[0].Check(Clerk.FLAG_INIT));        // the flag column reaches Check
     }
 }

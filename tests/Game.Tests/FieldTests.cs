@@ -443,6 +443,22 @@ public class FieldTests
     }
 
     [Fact]
+    public void TheMerchantsSkillRowSellsAServiceForItsPrice()
+    {
+        Start();
+        Apdat.save_.ints[2] = 2;
+        EndMonthNextFrame();
+        Assert.Equal(SubForm.TYPE_SKILL_BUY_TOP, Window.type_);
+        Frame(Canvas.KEY_SELECT);                       // スキル購入
+        Frame(0);
+        Assert.Equal(SubForm.TYPE_SKILL_BUY, Window.type_);
+        long money = Apdat.save_.lngs[0];
+        Frame(Canvas.KEY_SELECT);                       // ポイントカード
+        Assert.Equal(1, P.item_numHave[0]);
+        Assert.Equal(money - Apdat.service[0].buy_price_, Apdat.save_.lngs[0]);
+    }
+
+    [Fact]
     public void TheRivalAppearsInTheSeventhMonthAndLeavesSixMonthsLater()
     {
         Start();

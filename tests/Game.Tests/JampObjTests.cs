@@ -9,12 +9,14 @@ public class JampObjTests
     {
         JampObj jump = new JampObj(1000, 80000, 10, 2);
         Assert.False(jump.Update());
+        Assert.False(jump.ChAir());
         Assert.False(jump.Update());
         Assert.Equal(1000, jump.py);                 // still during the wait
         int top = jump.py;
         for (int i = 0; i < 10; i++)
         {
             Assert.False(jump.Update());
+            Assert.True(jump.ChAir());
             top = System.Math.Max(top, jump.py);
         }
         Assert.InRange(top - 1000, 79000, 81000);    // rose by DIS and stopped

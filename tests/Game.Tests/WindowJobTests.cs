@@ -206,6 +206,22 @@ public class WindowJobTests
     }
 
     [Fact]
+    public void TheEventWindowShowsEachEntryInTurnThenCloses()
+    {
+        GameRunner.Start();
+        Apdat.ExecEvent(SubForm.TYPE_TENANT_INFO, "ﾃﾞﾊﾟｰﾄ");  // national rank 1: two entries
+        foreach (string text in new[] { "ﾃﾞﾊﾟｰﾄが全国ランク1位", "お祝いに｢日本一記念館｣" })
+        {
+            for (int i = 0; i < 61; i++)
+                GameRunner.Frame(0);
+            Assert.Equal(9, TopType());
+            Assert.Contains(GameRunner.Texts(), t => t.StartsWith(text));
+            Keys(SELECT, 0);
+        }
+        Assert.NotEqual(9, TopType());
+    }
+
+    [Fact]
     public void HighScoreInTheTrialShowsTheFullVersionTalk()
     {
         GameRunner.Start();
