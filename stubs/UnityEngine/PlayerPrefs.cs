@@ -6,15 +6,11 @@ namespace UnityEngine{
 		private static Dictionary<string, int> ints_ = new Dictionary<string, int>();
 
 		public static bool HasKey(string key){
-			lock(ints_){
-				return ints_.ContainsKey(key);
-			}
+			return ints_.ContainsKey(key);
 		}
 
 		public static void SetInt(string key, int value){
-			lock(ints_){
-				ints_[key] = value;
-			}
+			ints_[key] = value;
 		}
 	}
 }
