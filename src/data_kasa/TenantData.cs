@@ -13,7 +13,7 @@ public class TenantData{
 	/// </summary>
 	public const int LV_MAX = 10;
 	/// <summary>
-	/// Debug switch: 1 makes every service development succeed (3:463). Keep it 0.
+	/// Debug switch: 1 makes every service development succeed (SubForm.Init). Keep it 0.
 	/// </summary>
 	public static readonly int FLG_SERVICE_DEVELOP = 0;
 
@@ -168,7 +168,7 @@ public class TenantData{
 
 	/// <summary>
 	/// With limit the value is held to 0..999; without it is the raw sum, which the callers
-	/// add a service difference to and cap themselves (8:152).
+	/// add a service difference to and cap themselves (SubForm.DrawSkillEquip).
 	/// </summary>
 	public int GetUpkeep(bool limit){
 		return limit ? Limit(param_[P_UPKEEP]) : param_[P_UPKEEP];

@@ -9,7 +9,7 @@ namespace form
     /// The game clock and calendar. The field ticks once per frame (twice at the fast speed) while
     /// it is the top form, so any window stops the clock. A tick is TICK_TIME minutes; save_.ints[3]
     /// holds the minutes into the month, [2] the month and [1] the year (both from 0). A month is
-    /// 30 days, 43200 minutes, the scale of the areas' project countdown (14:772); a week is 7 days.
+    /// 30 days, 43200 minutes, the scale of the areas' project countdown (SubForm.UpdateShopAndEvents); a week is 7 days.
     /// </summary>
     public partial class TestForm
     {
@@ -26,7 +26,7 @@ namespace form
         // A rival opens at the start of this month (index) and leaves after RIVAL_MONTHS months.
         private const int RIVAL_OPEN_MONTH = 6;
         private const int RIVAL_MONTHS = 6;
-        // Report categories (7:319): shops, clerks, other.
+        // Report categories (SubForm.DrawTenantLists): shops, clerks, other.
         private const int COST_SHOP = 1;
         private const int COST_CLERK = 2;
         private const int COST_OTHER = 4;

@@ -20,9 +20,9 @@ namespace form
         private const int STATE_MOVE = 3;
         // ChangeState(5): the sale set-up.
         private const int STATE_SALE = 5;
-        // The move cost that the build list shows (4:762).
+        // The move cost that the build list shows (SubForm.DrawTalkAndMenus).
         private const int MOVE_COST = 50;
-        // Report category of construction (7:319).
+        // Report category of construction (SubForm.DrawTenantLists).
         private const int COST_BUILD = 0;
         public int buildEffectWait_;
         private int state_ = STATE_NORMAL;

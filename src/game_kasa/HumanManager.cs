@@ -10,7 +10,7 @@ public class HumanManager{
 	static HumanManager instance_;
 
 	/// <summary>
-	/// Every slot holds an object, and there are at least as many as customers (16:670).
+	/// Every slot holds an object, and there are at least as many as customers (SubForm.GetHumanId).
 	/// </summary>
 	public Human_K[] human_k;
 
@@ -58,7 +58,7 @@ public class HumanManager{
 
 	/// <summary>
 	/// Hires clerk c into floor slot slot: records it in clerk_id, puts the clerk on the map and
-	/// gives the tenants the clerk's bonus. Dismissal undoes all three (14:1206-1210).
+	/// gives the tenants the clerk's bonus. Dismissal undoes all three (SubForm.UpdateShopAndEvents).
 	/// </summary>
 	public void SetClerkData(int slot, Clerk c){
 		PlayerData.GetInstance().clerk_id[slot] = c.id_;

@@ -62,7 +62,7 @@ public class MyFormBase : FormBase{
 		return type | (value & 0xFFFF);
 	}
 
-	// SubForm draws its windows with its own override (SubForm.12.cs), and no other form draws one.
+	// SubForm draws its windows with its own override (SubForm.DrawRankUpAndWindow.cs), and no other form draws one.
 	internal virtual int[] DrawWindow(Graphics g, int width, int height, string title, int sideSpace, int topSpace, int bottomSpace, int barArwSpace, int flag){
 		return null;
 	}

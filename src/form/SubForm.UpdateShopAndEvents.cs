@@ -10,7 +10,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		//----------------[Update] 繰り返し
-		private bool Update2(){
+		private bool UpdateShopAndEvents(){
 			FormManager formMng = FormManager.GetInstance ();
 			if (type_ == TYPE_SKILL_BUY_TENANT) {
 				//表示数・列数

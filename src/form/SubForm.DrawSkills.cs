@@ -10,9 +10,9 @@ namespace form
     {
         /// <summary>
         /// Draws the skill-equip list and the equip-change animation. Every other type_ falls
-        /// through to _draw2, and from there to _draw8.
+        /// through to DrawSkillShop, and from there to DrawServicesCustomers.
         /// </summary>
-        private void _draw7(Graphics g)
+        private void DrawSkillEquip(Graphics g)
 		{
 			if (type_ == TYPE_SKILL_EQUIP)
 			{
@@ -223,15 +223,15 @@ namespace form
 			}
 			else
 			{
-				this._draw2(g);
+				this.DrawSkillShop(g);
 			}
 			err_line = 299;
 		}
 		/// <summary>
 		/// Draws the shop menu and purchase lists, the item notice and the service-introduce
-		/// confirmation. Any other type_ goes to _draw8.
+		/// confirmation. Any other type_ goes to DrawServicesCustomers.
 		/// </summary>
-		private void _draw2(Graphics g)
+		private void DrawSkillShop(Graphics g)
 		{
 			bririlin.unity.ui.Font mF = g.GetFont(null);
 			if (type_ == TYPE_SKILL_BUY_TOP)
@@ -632,7 +632,7 @@ namespace form
 			}
 			else
 			{
-				this._draw8(g);
+				this.DrawServicesCustomers(g);
 			}
 		}
     }

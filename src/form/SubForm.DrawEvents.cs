@@ -16,9 +16,9 @@ namespace form
 	{
 		/// <summary>
 		/// Draws one event or advertising popup per frame, chosen by type_. Every type not matched
-		/// here goes to _draw3.
+		/// here goes to DrawRankUp.
 		/// </summary>
-		private void  _draw10(Graphics g)
+		private void  DrawEvents(Graphics g)
 		{
 			Font font = g.GetFont();
 
@@ -757,8 +757,8 @@ namespace form
 			}
 			else 
 			{
-				// Types not handled in this method are drawn by _draw3.
-				_draw3(g);
+				// Types not handled in this method are drawn by DrawRankUp.
+				DrawRankUp(g);
 			}
 		}
 	}

@@ -13,10 +13,10 @@ namespace form
 	{
 		/// <summary>
 		/// Draws the pop-up panel chosen by type_ for the current frame and registers its touch
-		/// areas as it draws. Types not handled here go to _draw9, except TYPE_AREA_INVEST_INFO,
+		/// areas as it draws. Types not handled here go to DrawAreasClerks, except TYPE_AREA_INVEST_INFO,
 		/// which draws nothing in this method.
 		/// </summary>
-		private void _draw8(Graphics g)
+		private void DrawServicesCustomers(Graphics g)
 		{
 			// Text in the add and develop panels is measured with this font, so the centring math
 			// depends on it matching the font the text is drawn with.
@@ -1085,7 +1085,7 @@ namespace form
 			else if (type_ != TYPE_AREA_INVEST_INFO)
 			{
 				// Type 60 shows the extra-investment message. Every other type that is not
-				// TYPE_AREA_INVEST_INFO goes to _draw9.
+				// TYPE_AREA_INVEST_INFO goes to DrawAreasClerks.
 				if (type_ == 60)
 				{
 					apdat_.DrawWindow(g, 221, 99, 0, "追加投資");
@@ -1099,7 +1099,7 @@ namespace form
 				}
 				else
 				{
-					_draw9(g);
+					DrawAreasClerks(g);
 				}
 			}
 

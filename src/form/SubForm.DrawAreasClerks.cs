@@ -22,7 +22,7 @@ namespace form
 		 * 描写 9
 		 * @param g 
 		 */
-		void _draw9(Graphics g)
+		void DrawAreasClerks(Graphics g)
 		{
 			// 投資売却画面
 			if( type_ == TYPE_AREA_INVEST_SALE ){
@@ -444,7 +444,7 @@ if( tempAnime_cnt >= saleResult_animeTime[2] + 8)
 surface.GameView.AddTouch( 2 ) ;
 			// 常連情報
 			}else{
-				_draw10(g);
+				DrawEvents(g);
 			}
 		}
 

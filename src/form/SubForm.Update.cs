@@ -6,7 +6,7 @@ namespace form
         /// <summary>
         /// This is the per-frame handler for every SubForm type, and it dispatches on type_.
         /// Branches that push, pop or close forms return that call's result. Types not listed here
-        /// go to Update2.
+        /// go to UpdateShopAndEvents.
         /// </summary>
         public override bool Update()
         {
@@ -1902,8 +1902,8 @@ namespace form
             }
             else
             {
-                // Any type not handled above goes to Update2.
-                return Update2();
+                // Any type not handled above goes to UpdateShopAndEvents.
+                return UpdateShopAndEvents();
             }
             return true;
         }

@@ -16,7 +16,7 @@ namespace form {
 
     public partial class SubForm : MyFormBase
 	{
-		private void _draw6(Graphics g)
+		private void DrawTenantLists(Graphics g)
 		{
 			if (type_ == TYPE_TENANT_ALL)
 			{
@@ -799,8 +799,8 @@ namespace form {
 			}
 			else
 			{
-				// Any type_ not handled here is passed on to _draw7.
-				_draw7(g);
+				// Any type_ not handled here is passed on to DrawSkillEquip.
+				DrawSkillEquip(g);
 			}
 		}
 	}

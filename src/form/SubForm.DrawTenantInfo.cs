@@ -7,7 +7,7 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		private void _draw5(Graphics g)
+		private void DrawTenantInfo(Graphics g)
 		{
 			if (this.type_ == 29)
 			{
@@ -440,7 +440,7 @@ namespace form
 			}
 			else
 			{
-				this._draw6(g);
+				this.DrawTenantLists(g);
 			}
 		}
 	}

@@ -16,7 +16,7 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-        private void _draw3 (Graphics g)
+        private void DrawRankUp (Graphics g)
         {
 
             /*  月間ランクアップの画面。  */

@@ -14,9 +14,9 @@ namespace form
     {
         /// <summary>
         /// Draws the pop-up body chosen by type_. Types 0x18 and 0x1a draw nothing here, and any
-        /// other unlisted type is handed to _draw5.
+        /// other unlisted type is handed to DrawTenantInfo.
         /// </summary>
-        private void _draw4(Graphics g)
+        private void DrawStore(Graphics g)
         {
             if (this.type_ == 0x15)
             {
@@ -632,7 +632,7 @@ namespace form
             }
             else if ((this.type_ != 0x18) && (this.type_ != 0x1a))
             {
-                this._draw5(g);
+                this.DrawTenantInfo(g);
             }
         }
     }

@@ -798,11 +798,11 @@ namespace form
 
             try
             {
-                this._draw(g);
+                this.DrawTalkAndMenus(g);
             }
             finally
             {
-                // The origin is reset even if _draw throws, so later drawing is not offset.
+                // The origin is reset even if DrawTalkAndMenus throws, so later drawing is not offset.
                 g.SetOrigin(0, 0);
                 // For 500 ms after touchInvalidTime_, each frame clears the touch component. A
                 // value of 0 turns this off.

@@ -15,9 +15,9 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-        private void _draw(Graphics g)
+        private void DrawTalkAndMenus(Graphics g)
         {
-            err_method = "_draw()";
+            err_method = "DrawTalkAndMenus()";
             err_line = 200;
 
             // While hidden or waiting, nothing is drawn and no touch areas are registered, so the
@@ -918,8 +918,8 @@ namespace form
                 // The cursor sprite follows the visible-relative selection, the same as sel above.
                 apdat_.resCom2_.seb[1].Draw(g, baseX + 2 + 8 + TYPE_AREA_BATTLE - 3, TYPE_AREA_ATTRACT + TYPE_SKILL_EQUIP * sel2, apdat_.resCom2_.img, -1);
             } else {
-                // Any other type, including unknown ones, is drawn by _draw4.
-                _draw4(g);
+                // Any other type, including unknown ones, is drawn by DrawStore.
+                DrawStore(g);
             }
         }
     }
