@@ -13,12 +13,13 @@ namespace form
     public partial class SubForm : MyFormBase
     {
         /// <summary>
-        /// Draws the pop-up body chosen by type_. Types 0x18 and 0x1a draw nothing here, and any
-        /// other unlisted type is handed to DrawTenantInfo.
+        /// Draws the pop-up body chosen by type_. TYPE_DEPART_POLICY_RANKUP and
+        /// TYPE_DEPART_POLICY_CHANGE draw nothing here, and any other unlisted type is handed to
+        /// DrawTenantInfo.
         /// </summary>
         private void DrawStore(Graphics g)
         {
-            if (this.type_ == 0x15)
+            if (this.type_ == TYPE_DESTRUCT)
             {
                 // Removal choice. The left cell shows tenant.chip_tenant and the right cell shows
                 // tenant.chip_step.
@@ -159,7 +160,7 @@ namespace form
                 g.DrawRect((float) (0x29 + (0x59 * this.select_)), (float) num2, 64f, 32f);
                 this.apdat_.resCom2_.seb[0].Draw(g, (float) (0x62 + (0x59 * this.select_)), (float) (num2 + 15), this.apdat_.resCom2_.img, -1);
             }
-            else if (this.type_ == 0x16)
+            else if (this.type_ == TYPE_DEPART_INFO)
             {
                 // Paged overview. page_ 0 is the summary, 1 is the balance and share bars, and 2
                 // is the monthly profit chart.
@@ -421,7 +422,7 @@ namespace form
                 int az = 0x4c;
                 this.apdat_.DrawVerticalScrollPage2(g, ay, az, 4, 0x6b, this.page_, 2, 1);
             }
-            else if (this.type_ == 0x19)
+            else if (this.type_ == TYPE_DEPART_POLICY)
             {
                 this.apdat_.DrawWindow(g, 0xcc, 0xb0, 0, "イベント");
                 this.apdat_.DrawBox(g, 0x1a, 0x34, 0xd7, 0xca);
@@ -476,12 +477,12 @@ namespace form
                 g.ClearClip();
                 GameView.AddTouch(2);
             }
-            else if ((this.type_ == 0x1b) || (this.type_ == 0x1c))
+            else if ((this.type_ == TYPE_SPFLOOR_DICTIONARY) || (this.type_ == TYPE_SPFLOOR_DICTIONARY_TBUY))
             {
-                if (this.type_ == 0x1b)
+                if (this.type_ == TYPE_SPFLOOR_DICTIONARY)
                 {
                     string str2 = Language.TranslateText("専門フロア辞典", true);
-                    // Type 0x1b is the browsable catalogue. The title shows page_ + 1 out of the
+                    // TYPE_SPFLOOR_DICTIONARY is the browsable catalogue. The title shows page_ + 1 out of the
                     // list size, and page_ must be below spFloor_v.Size().
                     this.apdat_.DrawWindow(g, 0xde, 170, 0, str2 + " " + (this.page_ + 1) + "/" + spFloor_v.Size());
                     this.apdat_.DrawBox(g, 0x11, 0x4a, 0xe0, 0xb8);
@@ -491,7 +492,7 @@ namespace form
                 else
                 {
                     string str3 = Language.TranslateText("専門フロア辞典", true);
-                    // Type 0x1c shows one entry without arrows and ends with the purchase message
+                    // TYPE_SPFLOOR_DICTIONARY_TBUY shows one entry without arrows and ends with the purchase message
                     // instead of the in-store status.
                     this.apdat_.DrawWindow(g, 0xde, 170, 0, str3);
                     this.apdat_.DrawBox(g, 0x11, 0x4a, 0xe0, 0xb8);
@@ -611,7 +612,7 @@ namespace form
                     g.DrawString("+" + numArray3[1], 191f, (float) y, 4);
                 }
                 y = 0xbc;
-                if (this.type_ == 0x1b)
+                if (this.type_ == TYPE_SPFLOOR_DICTIONARY)
                 {
                     if (PlayerData.GetInstance().spFloor_numExist[floor.id_])
                     {
@@ -630,7 +631,7 @@ namespace form
                     g.DrawString("お買い上げありがとうございます。", 120f, (float) y, 2);
                 }
             }
-            else if ((this.type_ != 0x18) && (this.type_ != 0x1a))
+            else if ((this.type_ != TYPE_DEPART_POLICY_RANKUP) && (this.type_ != TYPE_DEPART_POLICY_CHANGE))
             {
                 this.DrawTenantInfo(g);
             }

@@ -57,7 +57,7 @@ namespace form
             Font font = g.GetFont(null);
             int saleResult;
 
-            if (type_ == 1 || type_ == 12 || type_ == 17) {
+            if (type_ == TYPE_DIALOG || type_ == TYPE_SAVE || type_ == TYPE_NO_MYMENU) {
                 err_line = 205;
                 apdat_.DrawWindow(g, 210, 110, 0, "メッセージ");
                 apdat_.DrawBox(g, 26, 90, 213, 148);
@@ -66,7 +66,7 @@ namespace form
 
                 // Type 12 shows buttons only once saveState_ is 2. Types 1 and 17 always show
                 // them.
-                if (type_ != 12 || saveState_ == 2) {
+                if (type_ != TYPE_SAVE || saveState_ == 2) {
                     int btnWidth = 0;
 
                     // All buttons share the width of the widest label plus 2. An empty
@@ -106,12 +106,12 @@ namespace form
                 }
 
                 err_line = 207;
-            } else if (type_ == 2) {
+            } else if (type_ == TYPE_DIALOG_CHARA) {
                 apdat_.DrawWindow(g, 210, 128, 0, "メッセージ");
                 apdat_.DrawBox(g, 26, TYPE_EVENT_PROJECT_BUSINESS, 213, 157);
                 TextLayout.Draw(g, text_, 26, 81, 187, 76, SC_WINDOW_BLACK, 6, TYPE_TENANT_LVUP);
 
-                if (type_ != 12 || saveState_ == 2) {
+                if (type_ != TYPE_SAVE || saveState_ == 2) {
                     int btnWidth = 0;
 
                     for (int i = 0; i < selectButtons_.Length; i++) {
@@ -137,7 +137,7 @@ namespace form
                         g.DrawString(selectButtons_[i], btnX, 164, 2);
                     }
                 }
-            } else if (type_ == 3) {
+            } else if (type_ == TYPE_MAIN_MENU) {
                 // A value1_ of -1 hides the progress box.
                 if (value1_ != -1) {
                     int flashFrame = 3;
@@ -265,25 +265,25 @@ namespace form
                 }
 
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
-            } else if (type_ == 4) {
+            } else if (type_ == TYPE_SETTING_MENU) {
                 DrawMenu(g, 1);
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
-            } else if (type_ == 5) {
+            } else if (type_ == TYPE_ACTION_MENU) {
                 DrawMenu(g, 1);
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
-            } else if (type_ == 6) {
+            } else if (type_ == TYPE_LIST_MENU) {
                 // Unlike the other menu types, type 6 registers no touch 22 area.
                 DrawMenu(g, 1);
-            } else if (type_ == 7) {
+            } else if (type_ == TYPE_INFO_MENU) {
                 DrawMenu(g, 1);
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
-            } else if (type_ == 8) {
+            } else if (type_ == TYPE_SYSTEM_MENU) {
                 DrawMenu(g, 1);
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
-            } else if (type_ == 18) {
+            } else if (type_ == TYPE_SAVE_MENU) {
                 DrawMenu(g, 1);
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
-            } else if (type_ == 0) {
+            } else if (type_ == TYPE_TALK) {
                 apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ");
                 apdat_.DrawBox(g, TYPE_SPFLOOR_DICTIONARY, TYPE_MONTH_RANKUP, 214, 159);
                 g.DrawImage(apdat_.resCom2_.img[12], 174, 157);
@@ -327,7 +327,7 @@ namespace form
                 }
 
                 GameView.AddTouch(2);
-            } else if (type_ == 9) {
+            } else if (type_ == TYPE_EVENT) {
                 // page_ is reset to 0 on every draw, so only the first event id and text are
                 // shown.
                 page_ = 0;
@@ -395,7 +395,7 @@ namespace form
 
                 g.PopClip();
                 GameView.AddTouch(2);
-            } else if (type_ == 10) { // 設定
+            } else if (type_ == TYPE_CONFIG) { // 設定
                 int dist = TYPE_DEPART_POLICY_RANKUP;
                 int plus;
                 plus = 0;
@@ -566,7 +566,7 @@ namespace form
                         g.DrawString("画面を回転するか設定します", a[7] + 15, configY + 18, 17);
                     }
                 }
-            } else if (type_ == 11) {
+            } else if (type_ == TYPE_MANUAL) {
                 int subX = 0;
 
                 if (!Jp()) {
@@ -590,7 +590,7 @@ namespace form
                 }
 
                 GameView.AddTouch(2, TouchOption.Create(2));
-            } else if (type_ == 13) {
+            } else if (type_ == TYPE_NEWS) {
                 if (Language.GetLanguageCode() != "en-US") {
                     apdat_.DrawWindow(g, 194, 186, 0, LT("バザール通信") + " " + (page_ + 1) + "/" + pagesNum_);
                 } else {
@@ -612,12 +612,12 @@ namespace form
                 // 216.
                 textLay_.Draw(g, 41, 96, page_ * 18 * 6);
                 GameView.AddTouch(2, TouchOption.Create(2));
-            } else if (type_ == 14) {
-            } else if (type_ == 15) {
+            } else if (type_ == TYPE_WAIT) {
+            } else if (type_ == TYPE_CLEARPOINT) {
                 Draw_clearPoint(g);
                 GameView.AddTouch(2);
-            } else if (type_ == 16) {
-            } else if (type_ == 19) {
+            } else if (type_ == TYPE_ENDING) {
+            } else if (type_ == TYPE_BUILD) {
                 // The catalogue opens using type 19's own frame count, capped at 3.
                 huwatype_ = type_;
                 int moveFrame = 3;

@@ -9,10 +9,10 @@ namespace form
 	{
 		private void DrawTenantInfo(Graphics g)
 		{
-			if (this.type_ == 29)
+			if (this.type_ == TYPE_TENANT_INFO)
 			{
 			}
-			else if (this.type_ == 30)
+			else if (this.type_ == TYPE_TENANT_INFO_2)
 			{
 				int num = (SubForm.tBonusInfo_v.Size() - 1) / 6 + 1 + 2;
 				this.apdat_.DrawWindow(g, 222, 183, 0, MyFormBase.LT("ﾃﾅﾝﾄ情報") + " " + (this.page_ + 1) + "/" + num);
@@ -300,7 +300,7 @@ namespace form
 				int y = 70;
 				this.apdat_.DrawVerticalScrollPage(g, x - 2, y, 6, 119, this.page_, num - 1, 1);
 			}
-			else if (this.type_ == 31)
+			else if (this.type_ == TYPE_TENANT_INFO_BUILD)
 			{
 				this.apdat_.DrawWindow(g, 222, 183, 0, "ﾃﾅﾝﾄ情報");
 				this.apdat_.DrawBox(g, 17, 68, 224, 191);

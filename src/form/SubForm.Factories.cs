@@ -100,8 +100,7 @@ namespace form {
 			SubForm subForm = new SubForm();
 			subForm.talkArg_ = arg;
 			
-			// 0 matches TYPE_TALK.
-			subForm.type_  = 0;
+			subForm.type_  = TYPE_TALK;
 			subForm.x_ = 0;
 			subForm.y_ = 0;
 			subForm.select_ = 0;
@@ -131,7 +130,7 @@ namespace form {
 			SubForm subForm = new SubForm();
 			subForm.talkArg_ = arg;
 			
-			subForm.type_  = 0;
+			subForm.type_  = TYPE_TALK;
 			subForm.x_ = 0;
 			subForm.y_ = 0;
 			subForm.select_ = 0;
@@ -150,7 +149,7 @@ namespace form {
 			return subForm;
 		}
 
-		// SubForm.TYPE_EVENT_SELECT
+		// SubForm.TYPE_EVENT
 		public static SubForm MakeEvent(string var_event, string arg) {
 			var_event = StringUtil.Replace(var_event, arg);
 
@@ -166,8 +165,7 @@ namespace form {
 				subForm.eventTexts_[i] = items[1];
 			}
 			
-			// 9 matches TYPE_EVENT_SELECT.
-			subForm.type_  = 9;
+			subForm.type_  = TYPE_EVENT;
 			subForm.x_ = 0;
 			subForm.y_ = 0;
 			subForm.select_ = 0;
@@ -199,8 +197,7 @@ namespace form {
 			}
 			
 			SubForm subForm = new SubForm();
-			// 13 matches TYPE_NEWS.
-			subForm.type_ = 13;
+			subForm.type_ = TYPE_NEWS;
 			subForm.x_ = 0;
 			subForm.y_ = 0;
 			subForm.select_ = 0;

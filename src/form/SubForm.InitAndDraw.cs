@@ -42,55 +42,55 @@ namespace form
             if (Config.TRIAL_VERSION && this.IsMenu())
                 n1 = 19;
             this.SetSoftLabel(AppData.softLabels_[n1], AppData.softLabels_[n2], null, null);
-            if (type_ == 3)
+            if (type_ == TYPE_MAIN_MENU)
             {
                 // Type 3 clears menus_ first, so its list starts empty before the AddMenu calls
                 // below.
                 this.menus_ = null;
-                this.AddMenu(0, 1);
-                // Menu 1 appears only once bit 0 of flg_game is set; menus 6, 7 and 9 below are
-                // gated the same way on bits 1, 3 and 2.
+                this.AddMenu(MENU_BUILD, 1);
+                // MENU_AREA appears only once bit 0 of flg_game is set; MENU_BUYTENANT, MENU_CLERK
+                // and MENU_SALE below are gated the same way on bits 1, 3 and 2.
                 if (BitUtil.Check(p_data.flg_game, 1 << 0))
-                    this.AddMenu(1, 1);
-                this.AddMenu(2, 1);
-                this.AddMenu(3, 1);
-                this.AddMenu(4, 1);
-                this.AddMenu(5, 1);
+                    this.AddMenu(MENU_AREA, 1);
+                this.AddMenu(MENU_ACTION, 1);
+                this.AddMenu(MENU_INFO, 1);
+                this.AddMenu(MENU_SYSTEM, 1);
+                this.AddMenu(MENU_SHARE, 1);
                 SetApartAreaProject_pp();
             }
-            else if (type_ == 5)
+            else if (type_ == TYPE_ACTION_MENU)
             {
-                this.AddMenu(15, 1);
+                this.AddMenu(MENU_RANKUP, 1);
                 if (BitUtil.Check(p_data.flg_game, 1 << 1))
-                    this.AddMenu(6, 1);
+                    this.AddMenu(MENU_BUYTENANT, 1);
                 if (BitUtil.Check(p_data.flg_game, 1 << 3))
-                    this.AddMenu(7, 1);
-                this.AddMenu(8, 1);
+                    this.AddMenu(MENU_CLERK, 1);
+                this.AddMenu(MENU_ADVERTISE, 1);
                 if (BitUtil.Check(p_data.flg_game, 1 << 2))
-                    this.AddMenu(9, 1);
+                    this.AddMenu(MENU_SALE, 1);
             }
-            else if (type_ == 6)
+            else if (type_ == TYPE_LIST_MENU)
             {
-                this.AddMenu(13, 1);
-                this.AddMenu(14, 1);
+                this.AddMenu(MENU_STORE, 1);
+                this.AddMenu(MENU_CUSTOMER, 1);
             }
-            else if (type_ == 7)
+            else if (type_ == TYPE_INFO_MENU)
             {
-                this.AddMenu(10, 1);
-                this.AddMenu(13, 1);
-                this.AddMenu(14, 1);
-                this.AddMenu(11, 1);
-                this.AddMenu(12, 1);
+                this.AddMenu(MENU_DEPART, 1);
+                this.AddMenu(MENU_STORE, 1);
+                this.AddMenu(MENU_CUSTOMER, 1);
+                this.AddMenu(MENU_INCOME, 1);
+                this.AddMenu(MENU_DICTONARY, 1);
             }
-            else if (type_ == 8)
+            else if (type_ == TYPE_SYSTEM_MENU)
             {
-                this.AddMenu(16, 1);
-                this.AddMenu(17, 1);
-                this.AddMenu(18, 1);
-                this.AddMenu(19, 1);
-                this.AddMenu(20, 1);
+                this.AddMenu(MENU_SAVE, 1);
+                this.AddMenu(MENU_CONFIG, 1);
+                this.AddMenu(MENU_TUTORIAL, 1);
+                this.AddMenu(MENU_RANKING, 1);
+                this.AddMenu(MENU_EXIT, 1);
             }
-            else if (type_ == 11)
+            else if (type_ == TYPE_MANUAL)
             {
                 this.textLay_ = new bririlin.unity.ui.TextLayout();
                 if (MyFormBase.Jp())
@@ -110,19 +110,19 @@ namespace form
                 this.textLay_.SetText(this.apdat_.manualTexts_[this.page_]);
                 this.textLay_.Flush();
             }
-            else if (type_ == 12)
+            else if (type_ == TYPE_SAVE)
             {
                 this.InitDialog("ゲームセーブ中", string.Empty);
             }
-            else if (type_ == 13)
+            else if (type_ == TYPE_NEWS)
             {
             }
-            else if (type_ == 15)
+            else if (type_ == TYPE_CLEARPOINT)
             {
                 this.clearPoint_highScore = this.apdat_.GetHighScore();
                 this.p_data.SetClearPoint();
             }
-            else if (type_ == 9)
+            else if (type_ == TYPE_EVENT)
             {
                 // The same four-slot pattern recurs in several types: slots 0 and 3 start at
                 // MC_INIT_PY1 and slots 1 and 2 at MC_INIT_PY1_2.
@@ -131,14 +131,14 @@ namespace form
                 this.SetParam_miniC(2, MC_INIT_PY1_2, 80000, 10);
                 this.SetParam_miniC(3, MC_INIT_PY1, 80000, 10);
             }
-            else if (type_ == 18)
+            else if (type_ == TYPE_SAVE_MENU)
             {
-                AddMenu(21, 1);
-                AddMenu(22, 1);
-                AddMenu(23, 1);
+                AddMenu(MENU_CONTINUE, 1);
+                AddMenu(MENU_NEWGAME, 1);
+                AddMenu(MENU_DELETE, 1);
             }
 
-            if ((type_ == 19))
+            if ((type_ == TYPE_BUILD))
             {
                 java.util.Vector[] v_list_category = new java.util.Vector[3];
                 for (int i = 0; i < v_list_category.Length; i++)
@@ -201,17 +201,17 @@ namespace form
                 buildList_[0][2] = new int[] { -2 };
                 buildCategory_ = 0;
             }
-            else if (type_ == 21)
+            else if (type_ == TYPE_DESTRUCT)
             {
                 this.select_ = 1;
             }
-            else if (type_ == 22)
+            else if (type_ == TYPE_DEPART_INFO)
             {
                 this.value1_ = this.apdat_.save_.ints[2];
                 this.p_data.SetDapartData();
                 this.p_data.SetDepartSharePoint();
             }
-            else if (type_ == 23)
+            else if (type_ == TYPE_DEPART_POLICY)
             {
             }
             else if (type_ == TYPE_DEPART_POLICY_RANKUP)
@@ -224,7 +224,7 @@ namespace form
                 this.SetParam_miniC(2, MC_INIT_PY1_2, 80000, 10);
                 this.SetParam_miniC(3, MC_INIT_PY1, 80000, 10);
             }
-            else if (type_ == 26)
+            else if (type_ == TYPE_DEPART_POLICY_CHANGE)
             {
             }
             else if (type_ == TYPE_SPFLOOR_DICTIONARY ||
@@ -335,7 +335,7 @@ namespace form
             else if (type_ == TYPE_SKILL_BUY_TOP)
             {
             }
-            else if (type_ == 40)
+            else if (type_ == TYPE_SKILL_BUY)
             {
                 if (service_v.Size() > 0)
                     service_v.RemoveAllElements();
@@ -442,7 +442,7 @@ namespace form
             {
                 this.SetSoftLabel_serviceOnOff(tenant.tenantData, 0);
             }
-            else if (type_ == 48)
+            else if (type_ == TYPE_SERVICE_CHANGE)
             {
                 tempAnime_cnt = 0;
                 this.tempAnime_jampObj = new game_kasa.JampObj(0, 120000, (equipChange_animeTime[1] - equipChange_animeTime[0]) / 2, 0);
@@ -553,7 +553,7 @@ namespace form
             else if (type_ == TYPE_AREA_INVEST_INFO)
             {
             }
-            else if (type_ == 60)
+            else if (type_ == TYPE_AREA_INVEST_ADD)
             {
             }
             else if (type_ == TYPE_AREA_INVEST_SALE)
@@ -773,7 +773,7 @@ namespace form
                     {
                         n2 += 40;
                     }
-                    else if (type_ == 10)
+                    else if (type_ == TYPE_CONFIG)
                     {
                         // The offset is half the surplus: a width of 480 adds (480 - 240) / 2 =
                         // 120.

@@ -468,8 +468,7 @@ namespace form
 			this.mc_ay[index] = (int)GameUtil.SetAStop(this.mc_init_param[index][1], this.mc_init_param[index][2]);
 			this.mc_py[index] = this.mc_initPy[index];
 			this.mc_time[index] = 0;
-			// Equal to MC_WAIT (16), written as a literal.
-			this.mc_wait[index] = 16;
+			this.mc_wait[index] = MC_WAIT;
 		}
 
 		/// <summary>
@@ -560,8 +559,7 @@ namespace form
 		public static SubForm MakeDialog(string text, string buttons)
 		{
 			SubForm result = new SubForm();
-			// 1 is TYPE_DIALOG.
-			result.type_ = 1;
+			result.type_ = TYPE_DIALOG;
 			result.InitDialog(text, buttons);
 			return result;
 		}
@@ -586,14 +584,14 @@ namespace form
 		{
 			SubForm subForm = SubForm.MakeDialog(text, "はい\tいいえ");
 			// Built as a yes/no dialog first, then retyped to TYPE_NO_MYMENU (17).
-			subForm.type_ = 17;
+			subForm.type_ = TYPE_NO_MYMENU;
 			return subForm;
 		}
 		
 		public static SubForm MakeWait(int wait)
 		{
-			// 14 is TYPE_WAIT. wait_ holds the duration passed in.
-			return new SubForm(14)
+			// wait_ holds the duration passed in.
+			return new SubForm(TYPE_WAIT)
 			{
 					wait_ = wait
 			};
@@ -601,8 +599,8 @@ namespace form
 		
 		public static SubForm MakeShareWindow(int type)
 		{
-			// 83 is TYPE_TWITTED. value1_ carries the caller's type.
-			return new SubForm(83)
+			// value1_ carries the caller's type.
+			return new SubForm(TYPE_TWITTED)
 			{
 					value1_ = type
 			};
