@@ -210,8 +210,8 @@ namespace form
                     g.DrawString(this.LF("10,,+1"), "月間利益", 81f, (float) num10);
                     // This is month value1_ of the selected year, entry 0 minus entry 1. A
                     // negative result is drawn in red.
-                    int num11 = (this.p_data.player_income[this.select_][5][this.value1_][0] - this.p_data.player_income[this.select_][5][this.value1_][1]);
-                    if (num11 >= 0)
+                    int monthProfit = (this.p_data.player_income[this.select_][5][this.value1_][0] - this.p_data.player_income[this.select_][5][this.value1_][1]);
+                    if (monthProfit >= 0)
                     {
                         g.SetColor(SC_WINDOW_BLACK);
                     }
@@ -219,7 +219,7 @@ namespace form
                     {
                         g.SetColor(SC_WINDOW_RED);
                     }
-                    g.DrawString(this.LF("10,,+1"), MyFormBase.YEN("万", (long) num11), 220f, (float) num10, 4);
+                    g.DrawString(this.LF("10,,+1"), MyFormBase.YEN("万", (long) monthProfit), 220f, (float) num10, 4);
                 }
                 if (this.page_ == 0)
                 {
@@ -339,25 +339,25 @@ namespace form
                     g.DrawImage(this.apdat_.resCom2_.img[0x17], 24f, 160f);
                     g.SetColor(Graphics.GetColorOfRGB(0xf1, 0xf1, 0xf1));
                     g.FillRect(24f, 78f, 192f, 81f);
-                    int num14 = 0;
+                    int yearProfit = 0;
                     for (int j = 0; j < this.p_data.depart_benefit_month.Length; j++)
                     {
                         // Each draw overwrites the stored depart_benefit_month entries with the
                         // monthly figures of the year in select_ (entry 0 minus entry 1 of income
                         // block 5). Anything that reads depart_benefit_month later sees the year
-                        // that was drawn last, and num14 becomes that year's total.
+                        // that was drawn last, and yearProfit becomes that year's total.
                         this.p_data.depart_benefit_month[j] = this.p_data.player_income[this.select_][5][j][0] - this.p_data.player_income[this.select_][5][j][1];
-                        num14 += this.p_data.depart_benefit_month[j];
+                        yearProfit += this.p_data.depart_benefit_month[j];
                     }
-                    int num4 = 0;
-                    // num4 is the largest absolute monthly value. It is the shared scale for the
+                    int maxMagnitude = 0;
+                    // maxMagnitude is the largest absolute monthly value. It is the shared scale for the
                     // bars and the line, so the biggest month, gain or loss, reaches the full
                     // image height.
                     for (int m = 0; m < this.p_data.depart_benefit_month.Length; m++)
                     {
-                        if (num4 < JMath.Abs(this.p_data.depart_benefit_month[m]))
+                        if (maxMagnitude < JMath.Abs(this.p_data.depart_benefit_month[m]))
                         {
-                            num4 = JMath.Abs(this.p_data.depart_benefit_month[m]);
+                            maxMagnitude = JMath.Abs(this.p_data.depart_benefit_month[m]);
                         }
                     }
                     int num20 = 0;
@@ -379,7 +379,7 @@ namespace form
                         {
                             num20 = 1;
                         }
-                        num21 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[n]), 0, num4, 0, height, true);
+                        num21 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[n]), 0, maxMagnitude, 0, height, true);
                         // Bar bottoms sit at num13 + 2 + height, which is 79 + height. The top is
                         // that value minus the scaled magnitude, and columns step 16 pixels per
                         // month.
@@ -394,8 +394,8 @@ namespace form
                     // 3, the same offset as the 3x3 marker on each bar.
                     for (int num23 = 0; num23 < (this.p_data.depart_benefit_month.Length - 1); num23++)
                     {
-                        num21 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[num23]), 0, num4, 0, height, true);
-                        num22 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[num23 + 1]), 0, num4, 0, height, true);
+                        num21 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[num23]), 0, maxMagnitude, 0, height, true);
+                        num22 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[num23 + 1]), 0, maxMagnitude, 0, height, true);
                         g.DrawLine((float) ((num18 + 3) + (0x10 * num23)), (float) (((num13 + 2) + height) - num21), (float) ((num18 + 3) + (0x10 * (num23 + 1))), (float) (((num13 + 2) + height) - num22), 1f);
                     }
                     int num24 = TYPE_SALE_RESULT;
@@ -408,7 +408,7 @@ namespace form
                     g.SetColor(SC_WINDOW_BLUE);
                     g.DrawString(this.LF("10,,+1"), "年間利益", 81f, (float) num10);
                     g.SetColor(SC_WINDOW_BLACK);
-                    if (num14 >= 0)
+                    if (yearProfit >= 0)
                     {
                         g.SetColor(SC_WINDOW_BLACK);
                     }
@@ -416,7 +416,7 @@ namespace form
                     {
                         g.SetColor(SC_WINDOW_RED);
                     }
-                    g.DrawString(this.LF("10,,+1"), MyFormBase.YEN("万", (long) num14), 220f, (float) num10, 4);
+                    g.DrawString(this.LF("10,,+1"), MyFormBase.YEN("万", (long) yearProfit), 220f, (float) num10, 4);
                 }
                 int ay = 0xe2;
                 int az = 0x4c;
@@ -456,20 +456,20 @@ namespace form
                 g.SetClip(0f, (float) y, 240f, (float) width);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("新しく", 120f, (float) y, 2);
-                int num28 = g.GetFont(null).StringWidth(MyFormBase.LT("「"));
-                int num5 = g.GetFont(null).StringWidth(MyFormBase.LT("」が"));
+                int leftQuoteWidth = g.GetFont(null).StringWidth(MyFormBase.LT("「"));
+                int rightQuoteWidth = g.GetFont(null).StringWidth(MyFormBase.LT("」が"));
                 y += 0x10;
                 // The x offset from centre 120 is half of the width of 「 counted twice plus the
                 // name, then half the width of 」が.
-                int num30 = (num28 + GetStringLength(g, model2.name_)) + num28;
-                int x = 120 - (num30 / 2);
-                x -= num5 / 2;
+                int quotedWidth = (leftQuoteWidth + GetStringLength(g, model2.name_)) + leftQuoteWidth;
+                int x = 120 - (quotedWidth / 2);
+                x -= rightQuoteWidth / 2;
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("「", (float) x, (float) y);
                 g.SetColor(SC_WINDOW_BLUE);
-                g.DrawString(model2.name_, (float) (x + num28), (float) y);
+                g.DrawString(model2.name_, (float) (x + leftQuoteWidth), (float) y);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString("」が", (float) ((x + num28) + GetStringLength(g, model2.name_)), (float) y);
+                g.DrawString("」が", (float) ((x + leftQuoteWidth) + GetStringLength(g, model2.name_)), (float) y);
                 y += 0x10;
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("建設可能になりました。", 120f, (float) y, 2);
@@ -577,39 +577,39 @@ namespace form
                 // At most two positive bonuses are shown, in the order quality, reputation, price;
                 // a third positive one is dropped. With none positive, slot 0 keeps null text and
                 // value 0, and the first row is still drawn.
-                string[] strArray3 = new string[2];
-                int[] numArray3 = new int[2];
-                int num35 = 0;
-                if ((floor.quality_ > 0) && (num35 < 2))
+                string[] bonusNames = new string[2];
+                int[] bonusValues = new int[2];
+                int bonusCount = 0;
+                if ((floor.quality_ > 0) && (bonusCount < 2))
                 {
-                    strArray3[num35] = "品質";
-                    numArray3[num35] = floor.quality_;
-                    num35++;
+                    bonusNames[bonusCount] = "品質";
+                    bonusValues[bonusCount] = floor.quality_;
+                    bonusCount++;
                 }
-                if ((floor.topic_ > 0) && (num35 < 2))
+                if ((floor.topic_ > 0) && (bonusCount < 2))
                 {
-                    strArray3[num35] = "評判";
-                    numArray3[num35] = floor.topic_;
-                    num35++;
+                    bonusNames[bonusCount] = "評判";
+                    bonusValues[bonusCount] = floor.topic_;
+                    bonusCount++;
                 }
-                if ((floor.income_ > 0) && (num35 < 2))
+                if ((floor.income_ > 0) && (bonusCount < 2))
                 {
-                    strArray3[num35] = "価格";
-                    numArray3[num35] = floor.income_;
-                    num35++;
+                    bonusNames[bonusCount] = "価格";
+                    bonusValues[bonusCount] = floor.income_;
+                    bonusCount++;
                 }
                 y += 0x2f;
                 g.SetColor(SC_WINDOW_BLUE);
-                g.DrawString(strArray3[0], 45f, (float) y);
-                if (num35 > 1)
+                g.DrawString(bonusNames[0], 45f, (float) y);
+                if (bonusCount > 1)
                 {
-                    g.DrawString(strArray3[1], 136f, (float) y);
+                    g.DrawString(bonusNames[1], 136f, (float) y);
                 }
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString("+" + numArray3[0], 100f, (float) y, 4);
-                if (num35 > 1)
+                g.DrawString("+" + bonusValues[0], 100f, (float) y, 4);
+                if (bonusCount > 1)
                 {
-                    g.DrawString("+" + numArray3[1], 191f, (float) y, 4);
+                    g.DrawString("+" + bonusValues[1], 191f, (float) y, 4);
                 }
                 y = 0xbc;
                 if (this.type_ == TYPE_SPFLOOR_DICTIONARY)

@@ -14,15 +14,15 @@ namespace form
 			}
 			else if (this.type_ == TYPE_TENANT_INFO_2)
 			{
-				int num = (SubForm.tBonusInfo_v.Size() - 1) / 6 + 1 + 2;
-				this.apdat_.DrawWindow(g, 222, 183, 0, MyFormBase.LT("ﾃﾅﾝﾄ情報") + " " + (this.page_ + 1) + "/" + num);
+				int pageCount = (SubForm.tBonusInfo_v.Size() - 1) / 6 + 1 + 2;
+				this.apdat_.DrawWindow(g, 222, 183, 0, MyFormBase.LT("ﾃﾅﾝﾄ情報") + " " + (this.page_ + 1) + "/" + pageCount);
 				this.apdat_.DrawBox(g, 17, 68, 224, 191);
 				if (this.page_ == 0)
 				{
 					this.apdat_.DrawBox2(g, 20, 116, 221, 173, 0);
 				}
 				data_kasa.TenantData tenantData = SubForm.tenant.tenantData;
-				if (this.page_ == num - 1)
+				if (this.page_ == pageCount - 1)
 				{
 					surface.GameView.AddTouch(g, 1, 120 - SubForm.ARROR_WIDTH - 6 - this.frame_ % 20 / 5, 35, this.apdat_.resCom2_.seb[11], 3, 16);
 					surface.GameView.AddTouch(g, 1, 120 + SubForm.ARROR_WIDTH + 3 + this.frame_ % 20 / 5, 35, this.apdat_.resCom2_.seb[11], 2, 18);
@@ -55,16 +55,16 @@ namespace form
 						text = StringUtil.Replace((!MyFormBase.Jp()) ? MyFormBase.LT("B<0>F") : "B<0>F", java.lang.JString.ValueOf(5 - SubForm.tenant.floor));
 					}
 					int size = 0;
-					int num5 = 0;
+					int yOffset = 0;
 					Font font = new Font();
 					if (Language.GetLanguageCode() == "zh-CN")
 					{
 						size = font.GetSize();
 						font.SetSize(7, true);
 						g.SetFont(font);
-						num5 = 3;
+						yOffset = 3;
 					}
-					g.DrawString(this.LF(",-7,"), text, 28f, (float)(num2 + num5));
+					g.DrawString(this.LF(",-7,"), text, 28f, (float)(num2 + yOffset));
 					if (Language.GetLanguageCode() == "zh-CN")
 					{
 						font.SetSize(size, true);
@@ -75,7 +75,7 @@ namespace form
 					this.apdat_.DrawNumImage(g, 6, (long)(tenantData.tenant_lv + 1), 154, num2, 0, 17);
 					g.DrawString(this.LF(",+8"), StringUtil.Replace(MyFormBase.LT("<0>号店"), java.lang.JString.ValueOf(SubForm.tenant.tenantData.number_shop + 1)), 214f, (float)num2, 4);
 				}
-				else if (this.page_ == 0 || this.page_ == num - 1)
+				else if (this.page_ == 0 || this.page_ == pageCount - 1)
 				{
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					string[] array = new string[]
@@ -87,8 +87,8 @@ namespace form
 					g.DrawString(this.LF(",-10"), array[this.select_], 29f, (float)num2);
 					g.SetColor(SubForm.SC_WINDOW_BLUE);
 					g.DrawString("月間利益", 81f, (float)num2);
-					int num6 = tenantData.report_month_plus[this.select_][this.value1_] - tenantData.report_month_minus[this.select_][this.value1_];
-					if (num6 >= 0)
+					int monthProfit = tenantData.report_month_plus[this.select_][this.value1_] - tenantData.report_month_minus[this.select_][this.value1_];
+					if (monthProfit >= 0)
 					{
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
 					}
@@ -96,7 +96,7 @@ namespace form
 					{
 						g.SetColor(SubForm.SC_WINDOW_RED);
 					}
-					g.DrawString(MyFormBase.YEN("万", (long)num6), 220f, (float)num2, 4);
+					g.DrawString(MyFormBase.YEN("万", (long)monthProfit), 220f, (float)num2, 4);
 				}
 				else
 				{
@@ -198,7 +198,7 @@ namespace form
 					else
 					{
 						int id_ = SubForm.tenant.chip_tenant.id_;
-						int num10 = SubForm.tenant.chip_tenant.GetNumNextLvUp(tenantData.tenant_lv) - tenantData.tenant_numCustomer;
+						int customersLeft = SubForm.tenant.chip_tenant.GetNumNextLvUp(tenantData.tenant_lv) - tenantData.tenant_numCustomer;
 						num4 = 176;
 						num9 = 0;
 						if (Language.GetLanguageCode() == "ko")
@@ -210,11 +210,11 @@ namespace form
 							this.apdat_.DrawSeb(g, 72 + num9, num4, this.apdat_.resCom2_.seb[42], this.apdat_.resCom2_.img[80], 6);
 						}
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
-						g.DrawString(string.Empty + num10, (float)(118 + num9), (float)(num4 - 1), 4);
+						g.DrawString(string.Empty + customersLeft, (float)(118 + num9), (float)(num4 - 1), 4);
 						this.apdat_.DrawSeb(g, 120 + num9, num4, this.apdat_.resCom2_.seb[42], this.apdat_.resCom2_.img[80], 7);
 					}
 				}
-				else if (this.page_ == 0 || this.page_ == num - 1)
+				else if (this.page_ == 0 || this.page_ == pageCount - 1)
 				{
 					num7 = 27;
 					num4 = 77;
@@ -282,7 +282,7 @@ namespace form
 					int[] array2 = this.DrawCommand(g, text2, 120, num4 + 1, 2, true, 1, true);
 					surface.GameView.AddTouch(g, 2, array2[0], array2[1], array2[2], array2[3], 0, bririlin.unity.surface.TouchOption.Create(2));
 				}
-				else if (this.page_ == 0 || this.page_ == num - 1)
+				else if (this.page_ == 0 || this.page_ == pageCount - 1)
 				{
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					g.DrawString("年間利益", 81f, (float)num4);
@@ -298,7 +298,7 @@ namespace form
 				}
 				int x = 226;
 				int y = 70;
-				this.apdat_.DrawVerticalScrollPage(g, x - 2, y, 6, 119, this.page_, num - 1, 1);
+				this.apdat_.DrawVerticalScrollPage(g, x - 2, y, 6, 119, this.page_, pageCount - 1, 1);
 			}
 			else if (this.type_ == TYPE_TENANT_INFO_BUILD)
 			{

@@ -128,8 +128,7 @@ namespace form {
 					{
 						if (Jp())
 						{
-							string tempVar = tenant_name;
-							tenant_name = tempVar + "B" + (5 - data.parent.floor) + "F";
+							tenant_name = tenant_name + "B" + (5 - data.parent.floor) + "F";
 						}
 						else
 						{

@@ -758,8 +758,8 @@ namespace form
         public override void Draw(bririlin.unity.ui.Graphics g)
         {
             base.Draw(g);
-            int n1 = this.x_;
-            int n2 = this.y_;
+            int originX = this.x_;
+            int originY = this.y_;
 
             if (MyFormBase.view_.GetGameWidth() > 240 || MyFormBase.view_.GetGameHeight() > 240)
             {
@@ -771,30 +771,30 @@ namespace form
                     // pixels and is not centred.
                     if (formID == 1 && MyFormBase.view_.GetGameHeight() > 240)
                     {
-                        n2 += 40;
+                        originY += 40;
                     }
                     else if (type_ == TYPE_CONFIG)
                     {
                         // The offset is half the surplus: a width of 480 adds (480 - 240) / 2 =
                         // 120.
-                        n1 += (MyFormBase.view_.GetGameWidth() - 240) / 2;
-                        n2 += (MyFormBase.view_.GetGameHeight() - 240) / 2;
+                        originX += (MyFormBase.view_.GetGameWidth() - 240) / 2;
+                        originY += (MyFormBase.view_.GetGameHeight() - 240) / 2;
                         // If the bottom edge would reach the screen height, y_ is dropped and the
-                        // window is re-centred on 238. With height 320 and y_ 50, n2 becomes 90;
-                        // 90 + 235 = 325 is at least 320, so n2 becomes 41.
-                        if (n2 + 235 >= MyFormBase.view_.GetGameHeight())
-                            n2 = (MyFormBase.view_.GetGameHeight() - 238) / 2;
+                        // window is re-centred on 238. With height 320 and y_ 50, originY becomes 90;
+                        // 90 + 235 = 325 is at least 320, so originY becomes 41.
+                        if (originY + 235 >= MyFormBase.view_.GetGameHeight())
+                            originY = (MyFormBase.view_.GetGameHeight() - 238) / 2;
                     }
                     else
                     {
-                        n1 += (MyFormBase.view_.GetGameWidth() - 240) / 2;
-                        n2 += (MyFormBase.view_.GetGameHeight() - 240) / 2;
+                        originX += (MyFormBase.view_.GetGameWidth() - 240) / 2;
+                        originY += (MyFormBase.view_.GetGameHeight() - 240) / 2;
                     }
                 }
             }
 
             bririlin.unity.form.FormBase formBaseTop = formMan_.GetTopForm();
-            g.SetOrigin(n1, n2);
+            g.SetOrigin(originX, originY);
 
             try
             {
