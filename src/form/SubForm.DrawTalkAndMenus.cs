@@ -184,7 +184,7 @@ namespace form
                     GameView.AddTouch(g, 4, iXx, TYPE_EVENT_PROJECT_WEATHER, TYPE_SKILL_SELL, TYPE_SKILL_SELL, 983040); // 左ボタン（右ボタンのIDと同じ番号が存在するので紛らわしい）
                 }
 
-                bool hasNewClerk = false;
+                bool hasNewModel = false;
 
                 // An obtained model counts as new if its type is not 2–5, its id is not 0, and no
                 // tenant for it exists in the department yet. The same rule appears in the
@@ -198,13 +198,13 @@ namespace form
                     }
 
                     if (!p_data.ChTenantExistDepart(cm.id_) && cm.id_ != 0) {
-                        hasNewClerk = true;
+                        hasNewModel = true;
 
                         break;
                     }
                 }
 
-                if (hasNewClerk && frame_ >= 3) {
+                if (hasNewModel && frame_ >= 3) {
                     g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_LVUP], 3, NEW_ZURE_Y);
                 }
 
