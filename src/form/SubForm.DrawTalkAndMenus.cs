@@ -793,7 +793,7 @@ namespace form
                         if (price > apdat_.save_.lngs[0]) {
                             g.SetColor(SC_BUILD_PRICE_RED);
                         } else {
-                            g.SetColor(SC_BUILD_PRICE_BRACK);
+                            g.SetColor(SC_BUILD_PRICE_BLACK);
                         }
 
                         g.DrawString(YEN("万円", price), baseX + 164 + (dif ? -12 : 0), instY + 18, 4);
@@ -806,7 +806,7 @@ namespace form
                             }
                         }
                     } else {
-                        g.SetColor(SC_BUILD_PRICE_BRACK);
+                        g.SetColor(SC_BUILD_PRICE_BLACK);
                         g.DrawString(YEN("万円", price), baseX + 164, instY + 18, 4);
                     }
                 }

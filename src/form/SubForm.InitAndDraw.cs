@@ -80,7 +80,7 @@ namespace form
                 this.AddMenu(MENU_STORE, 1);
                 this.AddMenu(MENU_CUSTOMER, 1);
                 this.AddMenu(MENU_INCOME, 1);
-                this.AddMenu(MENU_DICTONARY, 1);
+                this.AddMenu(MENU_DICTIONARY, 1);
             }
             else if (type_ == TYPE_SYSTEM_MENU)
             {

@@ -107,7 +107,7 @@ namespace form
 		private const int MENU_SALE = 9;
 		private const int MENU_DEPART = 10;
 		private const int MENU_INCOME = 11;
-		private const int MENU_DICTONARY = 12;
+		private const int MENU_DICTIONARY = 12;
 		private const int MENU_STORE = 13;
 		private const int MENU_CUSTOMER = 14;
 		private const int MENU_RANKUP = 15;
@@ -162,7 +162,7 @@ namespace form
 		public static readonly int SC_BUILD_TAB_SELECT = Graphics.GetColorOfRGB(255, 255, 255);
 		public static readonly int SC_BUILD_TAB_NOTSELECT = Graphics.GetColorOfRGB(102, 102, 102);
 		private static readonly int SC_BUILD_NAME = Graphics.GetColorOfRGB(33, 36, 51);
-		private static readonly int SC_BUILD_PRICE_BRACK = Graphics.GetColorOfRGB(99, 101, 112);
+		private static readonly int SC_BUILD_PRICE_BLACK = Graphics.GetColorOfRGB(99, 101, 112);
 		private static readonly int SC_BUILD_PRICE_RED = Graphics.GetColorOfRGB(210, 0, 0);
 		public static readonly int SC_WINDOW_TITLE = Graphics.GetColorOfRGB(245, 245, 245);
 		public static readonly int SC_WINDOW_RED = Graphics.GetColorOfRGB(255, 100, 25);
