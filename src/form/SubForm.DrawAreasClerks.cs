@@ -13,6 +13,7 @@ using Graphics = bririlin.unity.ui.Graphics;
 using data_kasa;
 using game_kasa;
 using main;
+using MyModel.Enum;
 
 namespace form
 {
@@ -236,7 +237,7 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 	{
 		// Contract fee and salary are multiplied by 10 only when the build is not Japanese and
 		// sysSave_.ints[14] is 0. Every other case draws the stored value.
-		if( apdat_.sysSave_.ints[ 14 ] == 0 )
+		if( apdat_.sysSave_.ints[ (int)SysPropies.UsdConvertRate ] == 0 )
 		{
 			apdat_.DrawMoneyNumImage( g , 6 , c.contract_ * 10 , 106 , cy + 1 , 0 , 20 ) ;
 		}
@@ -251,7 +252,7 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 	}
 	if( !MyFormBase.Jp() )	//海外版なら金額の通貨処理を変更
 	{
-		if( apdat_.sysSave_.ints[ 14 ] == 0 )
+		if( apdat_.sysSave_.ints[ (int)SysPropies.UsdConvertRate ] == 0 )
 		{
 			apdat_.DrawMoneyNumImage( g , 6 , c.salary_ * 10 , 199 , cy + 1 , 0 , 20 ) ;
 		}

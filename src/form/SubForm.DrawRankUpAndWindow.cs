@@ -191,7 +191,7 @@ namespace form
 
         public override bool Finish()
         {
-            if (this.type_ == 9
+            if (this.type_ == TYPE_EVENT
                 || this.type_ == TYPE_DEPART_POLICY_EVENT_T
                 || this.type_ == TYPE_TENANT_LVUP
                 || this.type_ == TYPE_SALE_RESULT_RANKUP

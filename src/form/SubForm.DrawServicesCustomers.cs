@@ -5,6 +5,7 @@ using bririlin.unity.ui;
 using bririlin.unity.surface;
 using bririlin.unity.util;
 using main;
+using MyModel.Enum;
 
 
 namespace form
@@ -164,7 +165,7 @@ namespace form
 							{
 								// Outside Japanese, a zero in sysSave_.ints[14] shows upkeep ten
 								// times larger. Upkeep 50 is drawn as 500.
-								if (apdat_.sysSave_.ints[14] == 0)
+								if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 								{
 									apdat_.DrawMoneyNumImage(g, 6, service.upkeep_ * 10, 177, posY + 1, 0, 20);
 								}
@@ -215,7 +216,7 @@ namespace form
 				}
 
 			}
-			else if (type_ == 48)
+			else if (type_ == TYPE_SERVICE_CHANGE)
 			{
 				apdat_.DrawWindow(g, 222, 145, 0, "ｻｰﾋﾞｽ導入");
 				apdat_.DrawBox(g, 17, TYPE_CLERK_INFO, 224, 189);
@@ -263,30 +264,30 @@ namespace form
 				// sum is capped at 999.
 				if (tempAnime_cnt < equipChange_animeTime[2])
 				{
-					Draw_paramEffect(g, currentX, posY, 0, tenant.tenantData.GetQuality(), null);
+					Draw_paramEffect(g, currentX, posY, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetQuality(), null);
 
-					Draw_paramEffect(g, currentX, posY + 17, 0, tenant.tenantData.GetTopic(), null);
+					Draw_paramEffect(g, currentX, posY + 17, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetTopic(), null);
 
-					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, 0, tenant.tenantData.GetStock_max(), null);
+					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetStock_max(), null);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[3])
 				{
 					int elapsed = tempAnime_cnt - equipChange_animeTime[2];
 					int duration = equipChange_animeTime[3] - equipChange_animeTime[2];
 
-					Draw_paramEffect(g, currentX, posY, 3, tenant.tenantData.GetQuality(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetQuality(false) + service_change.quality_, 999) });
+					Draw_paramEffect(g, currentX, posY, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetQuality(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetQuality(false) + service_change.quality_, 999) });
 
-					Draw_paramEffect(g, currentX, posY + 17, 3, tenant.tenantData.GetTopic(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetTopic(false) + service_change.topic_, 999) });
+					Draw_paramEffect(g, currentX, posY + 17, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetTopic(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetTopic(false) + service_change.topic_, 999) });
 
-					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, 3, tenant.tenantData.GetStock_max(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999) });
+					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetStock_max(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999) });
 				}
 				else
 				{
-					Draw_paramEffect(g, currentX, posY, 0, AppData.ClampMax(tenant.tenantData.GetQuality(false) + service_change.quality_, 999), null);
+					Draw_paramEffect(g, currentX, posY, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetQuality(false) + service_change.quality_, 999), null);
 
-					Draw_paramEffect(g, currentX, posY + 17, 0, AppData.ClampMax(tenant.tenantData.GetTopic(false) + service_change.topic_, 999), null);
+					Draw_paramEffect(g, currentX, posY + 17, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetTopic(false) + service_change.topic_, 999), null);
 
-					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, 0, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999), null);
+					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999), null);
 				}
 
 				posY = 132;
@@ -310,35 +311,35 @@ namespace form
 							}
 						}
 
-						Draw_paramEffect(g, addX, jumpY, 2, service_change.quality_, new int[] { posY + 10 }, true, 21);
+						Draw_paramEffect(g, addX, jumpY, ANIME_DISP_MODE_CLIPLINE, service_change.quality_, new int[] { posY + 10 }, true, 21);
 
-						Draw_paramEffect(g, addX, jumpY + 17, 2, service_change.topic_, new int[] { posY + 10 + 17 }, true, 21);
+						Draw_paramEffect(g, addX, jumpY + 17, ANIME_DISP_MODE_CLIPLINE, service_change.topic_, new int[] { posY + 10 + 17 }, true, 21);
 
-						Draw_paramEffect(g, addX, jumpY + TYPE_TENANT_LVUP, 2, service_change.stockMax_, new int[] { posY + 10 + TYPE_TENANT_LVUP }, true, 21);
+						Draw_paramEffect(g, addX, jumpY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_CLIPLINE, service_change.stockMax_, new int[] { posY + 10 + TYPE_TENANT_LVUP }, true, 21);
 					}
 					else if (tempAnime_cnt < equipChange_animeTime[2])
 					{
-						Draw_paramEffect(g, addX, posY, 0, service_change.quality_, null, true, 21);
+						Draw_paramEffect(g, addX, posY, ANIME_DISP_MODE_NORMAL, service_change.quality_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + 17, 0, service_change.topic_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + 17, ANIME_DISP_MODE_NORMAL, service_change.topic_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, 0, service_change.stockMax_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
 					}
 					else if (tempAnime_cnt < equipChange_animeTime[3])
 					{
-						Draw_paramEffect(g, addX, posY, 0, service_change.quality_, null, true, 21);
+						Draw_paramEffect(g, addX, posY, ANIME_DISP_MODE_NORMAL, service_change.quality_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + 17, 0, service_change.topic_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + 17, ANIME_DISP_MODE_NORMAL, service_change.topic_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, 0, service_change.stockMax_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
 					}
 					else
 					{
-						Draw_paramEffect(g, addX, posY, 0, service_change.quality_, null, true, 21);
+						Draw_paramEffect(g, addX, posY, ANIME_DISP_MODE_NORMAL, service_change.quality_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + 17, 0, service_change.topic_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + 17, ANIME_DISP_MODE_NORMAL, service_change.topic_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, 0, service_change.stockMax_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
 					}
 				}
 
@@ -1084,9 +1085,9 @@ namespace form
 			}
 			else if (type_ != TYPE_AREA_INVEST_INFO)
 			{
-				// Type 60 shows the extra-investment message. Every other type that is not
+				// TYPE_AREA_INVEST_ADD shows the extra-investment message. Every other type that is not
 				// TYPE_AREA_INVEST_INFO goes to DrawAreasClerks.
-				if (type_ == 60)
+				if (type_ == TYPE_AREA_INVEST_ADD)
 				{
 					apdat_.DrawWindow(g, 221, 99, 0, "追加投資");
 

@@ -136,14 +136,14 @@ namespace form
 				int left = px + 12 + 3 + TYPE_DEPART_POLICY_RANKUP;
 				int left2 = px + 101 + 18 + 3 + TYPE_DEPART_POLICY_RANKUP;
 				// equipChange_animeTime splits the current-value column into phases. Before [2] it
-				// shows the current values, from [2] to [3] it uses mode 3 with prog / prog_max
+				// shows the current values, from [2] to [3] it uses ANIME_DISP_MODE_COUNTER with prog / prog_max
 				// towards the target, and afterwards it shows the target values.
 				if (tempAnime_cnt < equipChange_animeTime[2])
 				{
-					Draw_paramEffect(g, left, py, 0, tenant.tenantData.GetQuality(), null);
-					Draw_paramEffect(g, left, py + 18, 0, tenant.tenantData.GetTopic(), null);
-					Draw_paramEffect(g, left2, py, 0, tenant.tenantData.GetStock_max(), null);
-					Draw_paramEffect(g, left2, py + 18, 0, tenant.tenantData.GetUpkeep(), null);
+					Draw_paramEffect(g, left, py, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetQuality(), null);
+					Draw_paramEffect(g, left, py + 18, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetTopic(), null);
+					Draw_paramEffect(g, left2, py, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetStock_max(), null);
+					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetUpkeep(), null);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[3])
 				{
@@ -151,17 +151,17 @@ namespace form
 					int prog_max = equipChange_animeTime[3] - equipChange_animeTime[2];
 					// The target is the value from the getter called with false plus the delta,
 					// capped at 999.
-					Draw_paramEffect(g, left, py, 3, tenant.tenantData.GetQuality(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999) });
-					Draw_paramEffect(g, left, py + 18, 3, tenant.tenantData.GetTopic(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999) });
-					Draw_paramEffect(g, left2, py, 3, tenant.tenantData.GetStock_max(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999) });
-					Draw_paramEffect(g, left2, py + 18, 3, tenant.tenantData.GetUpkeep(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999) });
+					Draw_paramEffect(g, left, py, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetQuality(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999) });
+					Draw_paramEffect(g, left, py + 18, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetTopic(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999) });
+					Draw_paramEffect(g, left2, py, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetStock_max(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999) });
+					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetUpkeep(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999) });
 				}
 				else
 				{
-					Draw_paramEffect(g, left, py, 0, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999), null);
-					Draw_paramEffect(g, left, py + 18, 0, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999), null);
-					Draw_paramEffect(g, left2, py, 0, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999), null);
-					Draw_paramEffect(g, left2, py + 18, 0, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999), null);
+					Draw_paramEffect(g, left, py, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999), null);
+					Draw_paramEffect(g, left, py + 18, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999), null);
+					Draw_paramEffect(g, left2, py, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999), null);
+					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999), null);
 				}
 				py = 130;
 				int left3 = px + 12 + 3 + TYPE_DEPART_POLICY_RANKUP + 3 + TYPE_DEPART_POLICY_RANKUP;
@@ -185,31 +185,31 @@ namespace form
 							movePy = 130;
 						}
 					}
-					Draw_paramEffect(g, left3, movePy, 2, powAry[0], new int[] { py + 18 - 8 }, true, 21);
-					Draw_paramEffect(g, left3, movePy + 18, 2, powAry[1], new int[] { py + 18 - (8) + (18) }, true, 21);
-					Draw_paramEffect(g, left4, movePy, 2, powAry[2], new int[] { py + 18 - 8 }, true, 21);
-					Draw_paramEffect(g, left4, movePy + 18, 2, powAry[3], new int[] { py + 18 - (8) + (18) }, true, 21);
+					Draw_paramEffect(g, left3, movePy, ANIME_DISP_MODE_CLIPLINE, powAry[0], new int[] { py + 18 - 8 }, true, 21);
+					Draw_paramEffect(g, left3, movePy + 18, ANIME_DISP_MODE_CLIPLINE, powAry[1], new int[] { py + 18 - (8) + (18) }, true, 21);
+					Draw_paramEffect(g, left4, movePy, ANIME_DISP_MODE_CLIPLINE, powAry[2], new int[] { py + 18 - 8 }, true, 21);
+					Draw_paramEffect(g, left4, movePy + 18, ANIME_DISP_MODE_CLIPLINE, powAry[3], new int[] { py + 18 - (8) + (18) }, true, 21);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[2])
 				{
-					Draw_paramEffect(g, left3, py, 0, powAry[0], null, true, 21);
-					Draw_paramEffect(g, left3, py + 18, 0, powAry[1], null, true, 21);
-					Draw_paramEffect(g, left4, py, 0, powAry[2], null, true, 21);
-					Draw_paramEffect(g, left4, py + 18, 0, powAry[3], null, true, 21);
+					Draw_paramEffect(g, left3, py, ANIME_DISP_MODE_NORMAL, powAry[0], null, true, 21);
+					Draw_paramEffect(g, left3, py + 18, ANIME_DISP_MODE_NORMAL, powAry[1], null, true, 21);
+					Draw_paramEffect(g, left4, py, ANIME_DISP_MODE_NORMAL, powAry[2], null, true, 21);
+					Draw_paramEffect(g, left4, py + 18, ANIME_DISP_MODE_NORMAL, powAry[3], null, true, 21);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[3])
 				{
-					Draw_paramEffect(g, left3, py, 0, powAry[0], null, true, 21);
-					Draw_paramEffect(g, left3, py + 18, 0, powAry[1], null, true, 21);
-					Draw_paramEffect(g, left4, py, 0, powAry[2], null, true, 21);
-					Draw_paramEffect(g, left4, py + 18, 0, powAry[3], null, true, 21);
+					Draw_paramEffect(g, left3, py, ANIME_DISP_MODE_NORMAL, powAry[0], null, true, 21);
+					Draw_paramEffect(g, left3, py + 18, ANIME_DISP_MODE_NORMAL, powAry[1], null, true, 21);
+					Draw_paramEffect(g, left4, py, ANIME_DISP_MODE_NORMAL, powAry[2], null, true, 21);
+					Draw_paramEffect(g, left4, py + 18, ANIME_DISP_MODE_NORMAL, powAry[3], null, true, 21);
 				}
 				else
 				{
-					Draw_paramEffect(g, left3, py, 0, powAry[0], null, true, 21);
-					Draw_paramEffect(g, left3, py + 18, 0, powAry[1], null, true, 21);
-					Draw_paramEffect(g, left4, py, 0, powAry[2], null, true, 21);
-					Draw_paramEffect(g, left4, py + 18, 0, powAry[3], null, true, 21);
+					Draw_paramEffect(g, left3, py, ANIME_DISP_MODE_NORMAL, powAry[0], null, true, 21);
+					Draw_paramEffect(g, left3, py + 18, ANIME_DISP_MODE_NORMAL, powAry[1], null, true, 21);
+					Draw_paramEffect(g, left4, py, ANIME_DISP_MODE_NORMAL, powAry[2], null, true, 21);
+					Draw_paramEffect(g, left4, py + 18, ANIME_DISP_MODE_NORMAL, powAry[3], null, true, 21);
 				}
 				// After [4], the prompt blinks. frame_ % 40 > 20 shows it on frames 21 to 39 of
 				// every 40.
@@ -266,7 +266,7 @@ namespace form
 					}
 				}
 			}
-			else if (type_ == 40)
+			else if (type_ == TYPE_SKILL_BUY)
 			{
 			}
 			else if (type_ == TYPE_SKILL_BUY_TENANT)
