@@ -147,10 +147,10 @@ for( int i = 0 ; i < temp_flgSetClerk.Length ; i++ )
 // Bounds check on clerk_id. An empty slot (-1) draws no detail panel.
 if( select_ + internal_count < p_data.clerk_id.Length )
 {
-	int w = p_data.clerk_id[ select_ + internal_count ] ;
-	if( w != - 1 )
+	int clerkId = p_data.clerk_id[ select_ + internal_count ] ;
+	if( clerkId != - 1 )
 	{
-		data_kasa.Clerk c = apdat_.clerk[ w ] ;
+		data_kasa.Clerk c = apdat_.clerk[ clerkId ] ;
 		__y = 177 ;
 		g.SetColor( SC_WINDOW_BLUE ) ;
 		g.DrawString( "気配り" , 24 , __y ) ;
@@ -230,8 +230,8 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 				g.DrawString( "契約金" , 26 , cy ) ;
 				
 				// In US English, "月給" is drawn 4 px further left.
-				int language=bririlin.unity.util.Language.GetLanguageCode()=="en-US"?-4:0;
-              	g.DrawString( "月給" , 130+language , cy ) ;
+				int salaryShiftX=bririlin.unity.util.Language.GetLanguageCode()=="en-US"?-4:0;
+              	g.DrawString( "月給" , 130+salaryShiftX , cy ) ;
 		
    if( !MyFormBase.Jp() )	//海外版なら金額の通貨処理を変更
 	{
@@ -316,11 +316,11 @@ g.SetColor( SC_WINDOW_BLACK ) ;
 g.DrawString( "今年の一番売上の高い建物" , 120 , _y , Graphics.CENTER ) ;
 
 
-int rank_internalCnt=0;
+int rankShiftX=0;
 if( !MyFormBase.Jp() )
 	{
 		// Shifts the rank digits 8 px right in non-Japanese builds.
-		rank_internalCnt = 8;
+		rankShiftX = 8;
 	}
 
 _y = 92 ;
@@ -334,55 +334,55 @@ if( tempAnime_cnt >= saleResult_animeTime[ 0 ] )
 	{
 		int x = 159 ;
 		int xstep = 9 ;
-		int id = p_data.now_departRank / 1000 ;
+		int digit = p_data.now_departRank / 1000 ;
 
 		// Digits lock from the left, 20 frames apart: thousands at [1]-60, hundreds at [1]-40,
 		// tens at [1]-20, ones at [1]. Until then each slot shows a random digit every frame.
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] - 60 )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 3 + rank_internalCnt , _y - 1, 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 3 + rankShiftX , _y - 1, 0 , 4 ) ;
 		}
 		else if( p_data.now_departRank >= 1000 )
 		{
-			apdat_.DrawNumImage( g , 9 , id , x - xstep * 3 + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x - xstep * 3 + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 
-		id = p_data.now_departRank / 100 % 10 ;
+		digit = p_data.now_departRank / 100 % 10 ;
 
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] - 40 )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 2 + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 2 + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 		else if( p_data.now_departRank >= 100 )
 		{
-			apdat_.DrawNumImage( g , 9 , id , x - xstep * 2 + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x - xstep * 2 + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 
-		id = p_data.now_departRank / 10 % 10 ;
+		digit = p_data.now_departRank / 10 % 10 ;
 
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] - 20 )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 		else if( p_data.now_departRank >= 10 )
 		{
-			apdat_.DrawNumImage( g , 9 , id , x - xstep + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x - xstep + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 
-		id = p_data.now_departRank % 10 ;
+		digit = p_data.now_departRank % 10 ;
 
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 		else
 		{
-			apdat_.DrawNumImage( g , 9 , id , x + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 	}
 	else
 	{
-		apdat_.DrawNumImage( g , 9 , p_data.now_departRank , 159 + rank_internalCnt , _y - 1 , 1 , 4 ) ;
+		apdat_.DrawNumImage( g , 9 , p_data.now_departRank , 159 + rankShiftX , _y - 1 , 1 , 4 ) ;
 	}
 
 g.DrawString( "位" , 178 , _y , Graphics.RIGHT ) ;
@@ -426,9 +426,9 @@ else
 	{
 		// tempAnime_cnt % 6 / 3 gives 0,0,0,1,1,1, so both mascots switch between poses 3 and 4
 		// every 3 frames.
-		int nt = tempAnime_cnt % 6 / 3 + 3 ;
-		apdat_.DrawSeb( g , 194 , _y , apdat_.resCom2_.seb[ 45 ] , apdat_.resCom2_.img[ 101 ] , nt ) ;
-		apdat_.DrawSeb( g , 48 , _y , apdat_.resCom2_.seb[ 44 ] , apdat_.resCom2_.img[ 100 ] , nt ) ;
+		int pose = tempAnime_cnt % 6 / 3 + 3 ;
+		apdat_.DrawSeb( g , 194 , _y , apdat_.resCom2_.seb[ 45 ] , apdat_.resCom2_.img[ 101 ] , pose ) ;
+		apdat_.DrawSeb( g , 48 , _y , apdat_.resCom2_.seb[ 44 ] , apdat_.resCom2_.img[ 100 ] , pose ) ;
 	}
 }
 
@@ -438,8 +438,8 @@ if( tempAnime_cnt >= saleResult_animeTime[2] + 8)
 	_y = 185 ;
 	int value = p_data.GetDepartRankingPrice( p_data.now_departRank ) ;
 	g.SetColor( SC_WINDOW_BLACK ) ;
-	var a7=StringUtil.Replace(LT("賞金  <0>ｹﾞｯﾄ"),YEN( "万円" , value ));
-	g.DrawString( a7 , 120 , _y , Graphics.CENTER ) ;
+	var prizeText=StringUtil.Replace(LT("賞金  <0>ｹﾞｯﾄ"),YEN( "万円" , value ));
+	g.DrawString( prizeText , 120 , _y , Graphics.CENTER ) ;
 }
 
 surface.GameView.AddTouch( 2 ) ;

@@ -174,20 +174,20 @@ namespace form
 				//宣伝広告
 				int drawY;
 				// Counts the policies whose required level, column 6, is at most depart_lv. Rows
-				// 0..val-1 are listed, so this count matches the unlocked set only while
+				// 0..unlockedCount-1 are listed, so this count matches the unlocked set only while
 				// ADVER_VALUE is ordered by that level.
-				int val = 0;
+				int unlockedCount = 0;
 				for(int i = 0 ; i < data_kasa.PlayerData.ADVER_VALUE.Length ; i++)
 				{
 					if(p_data.depart_lv >= data_kasa.PlayerData.ADVER_VALUE[i][6])
 					{
-						val++;
+						unlockedCount++;
 					}
 				}
 				drawY = TYPE_EVENT_PROJECT_WEATHER - addY;
 				g.SetColor(SC_WINDOW_BLUE);
                 g.DrawString("合計広告費", 40, drawY, 1);
-				// Sums column 5 over every enabled flag, including flags on rows beyond val. For
+				// Sums column 5 over every enabled flag, including flags on rows beyond unlockedCount. For
 				// example, two enabled rows costing 3 and 5 show 8.
 				int total = 0;
 				for(int i = 0 ; i < data_kasa.PlayerData.ADVER_VALUE.Length ; i++)
@@ -200,7 +200,7 @@ namespace form
                 g.DrawString(YEN("万円", total), 201, drawY, Graphics.RIGHT);
 				
 				drawY = TYPE_EVENT_PROJECT_BUSINESS - addY;
-				for(int i = 0; i < val; i++)
+				for(int i = 0; i < unlockedCount; i++)
 				{
 					// dis is 6, so every (dis - 6) * i term is zero. The rows are spaced by drawY
 					// += 28 instead.
@@ -222,7 +222,7 @@ namespace form
                         60, 36, 131072 | i, 
                         TouchOption.Create(4).ExtendValues(65554)
                             .Margin(10,50,0,0));
-					if(i < val)
+					if(i < unlockedCount)
 					{
 						apdat_.DrawSeb(g, 23, drawY + 24, apdat_.resCom2_.seb[49], apdat_.resCom2_.img[109], i);
 						g.SetColor(SC_WINDOW_BLACK);
@@ -233,14 +233,14 @@ namespace form
 							g.SetColor(SC_WINDOW_BLUE);
                             g.DrawString("月", 108, drawY + 26);
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(LF("11"), YEN("万", (int)data_kasa.PlayerData.ADVER_VALUE[i][5]), 162, drawY + 26, Graphics.RIGHT);
+							g.DrawString(LF("11"), YEN("万", data_kasa.PlayerData.ADVER_VALUE[i][5]), 162, drawY + 26, Graphics.RIGHT);
 						}
 						else
 						{
 							g.SetColor(SC_WINDOW_BLUE);
                             g.DrawString("月", 146, drawY + 26);
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(LF("11"), YEN("万", (int)data_kasa.PlayerData.ADVER_VALUE[i][5]), 143, drawY + 26, Graphics.RIGHT);
+							g.DrawString(LF("11"), YEN("万", data_kasa.PlayerData.ADVER_VALUE[i][5]), 143, drawY + 26, Graphics.RIGHT);
 						}
 						if(p_data.flg_adverUse[i] == true)
 						{
@@ -256,7 +256,7 @@ namespace form
 					drawY += 28;
 				}
 				// Guards the ADVER_EXPLAIN index when select_ points past the unlocked rows.
-				if(select_ < val)
+				if(select_ < unlockedCount)
 				{
 					//選択中の広告の説明を描く
 					drawY = 205;
@@ -363,19 +363,19 @@ namespace form
 
                 //利用客全員
 				int drawX = 0;
-				int drawInitX = 0;
-				int drawLastX = 133;
-				int animeY = 216;
-				int lastY = 118;
+				int walkX = 0;
+				int walkY = 133;
+				int firstX = 216;
+				int slideDistance = 118;
 				for(int i = 0 ; i < customer_v.Size() ; i++)
 				{
 					//利用客を、指定イベントから指定ディレイずらしている
-					drawX = animeY + i * 17;
-					drawInitX = GameUtil.RateConvert(frame_, 0, eventComeCustomer_animeTime[1], drawX, drawX - lastY, true);
+					drawX = firstX + i * 17;
+					walkX = GameUtil.RateConvert(frame_, 0, eventComeCustomer_animeTime[1], drawX, drawX - slideDistance, true);
 					// Customers further down the list start further right. So the loop stops at
 					// the first one still beyond x 226. At frame 0 only customer 0, at 216,
 					// passes, and customer 1, at 233, needs to move 7 px.
-					if(drawInitX > animeY + 10)
+					if(walkX > firstX + 10)
 					{
 						//綺麗なのは画面外には出ません
 						break;
@@ -391,7 +391,7 @@ namespace form
 						// below bobs the marker by 1 px.
 						int animeCnt = (frame_) % 16;
 						animeCnt /= 4;
-						apdat_.DrawSeb(g, drawInitX, drawLastX, apdat_.resHuman_.seb[0], apdat_.resHuman_.img[customer.imgId_], animeCnt);
+						apdat_.DrawSeb(g, walkX, walkY, apdat_.resHuman_.seb[0], apdat_.resHuman_.img[customer.imgId_], animeCnt);
 
 						g.ClearClip();
 
@@ -400,7 +400,7 @@ namespace form
 					if(i == 0 && frame_ > eventComeCustomer_animeTime[1])
 					{
 						//新キャラクタ時に出るﾋﾟｺﾝ
-						g.DrawImage(apdat_.resEvent_.img[1], drawInitX - 17, drawLastX - 21 - 17 - 1 + animeCnt % 2);
+						g.DrawImage(apdat_.resEvent_.img[1], walkX - 17, walkY - 21 - 17 - 1 + animeCnt % 2);
 					}
 				}
 
@@ -658,24 +658,24 @@ namespace form
 
 				//新キャラ
 				drawY = 138;
-				int pico = 0;
-				int animeCnt = 0;
+				int poseFrame = 0;
+				int sebIndex = 0;
 				// After frame 20 the character switches to sheet 11 frame 1, and the extra image
 				// appears above it.
 				if(frame_ > 20)
 				{
-					pico = 1;
-					animeCnt = 11;
+					poseFrame = 1;
+					sebIndex = 11;
 					
 					g.DrawImage(apdat_.resCom2_.img[96], 148, drawY - 38);
 				}
 				else
 				{
-					pico = 0;
-					animeCnt = 0;
+					poseFrame = 0;
+					sebIndex = 0;
 				}
 				
-				apdat_.DrawSeb(g, 167, drawY, apdat_.resHuman_.seb[animeCnt], apdat_.resHuman_.img[customer_select.imgId_], pico);
+				apdat_.DrawSeb(g, 167, drawY, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer_select.imgId_], poseFrame);
 				g.DrawImage(apdat_.resCom2_.img[68], 159, drawY - 24);
 
 				if(frame_ >= 60 && frame_ % 40 > 20)

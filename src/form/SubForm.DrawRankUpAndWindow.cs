@@ -72,7 +72,7 @@ namespace form
                 g.DrawString (LF ("10"), "月間売上", 25f, dy);
                 g.SetColor (SC_WINDOW_BLACK);
                 g.DrawString (LF ("10"), StringUtil.Replace (LT ("<0>以上"),
-                              JString.ValueOf (YEN ("万円", (long)eva.monthRankUp_term_income))),
+                              JString.ValueOf (YEN ("万円", eva.monthRankUp_term_income))),
                               169f, dy, 4);
                 // flg_rup slots 0 to 3 follow the drawing order: sales, shop count, regulars,
                 // building.

@@ -101,21 +101,21 @@ namespace form
 				apdat_.DrawWindow(g, 222, 145, 0, "装備変更");
 				apdat_.DrawBox(g, 17, TYPE_CLERK_INFO, 224, 189);
 				int py = TYPE_EVENT_EXPAND;
-				Service service_dst1 = service_change;
-				Service service_dst2 = serviceSelect_equip;
+				Service newService = service_change;
+				Service oldService = serviceSelect_equip;
 				// The rest of this branch reads powAry as four deltas: quality, topic, stock max,
 				// then upkeep.
-				int[] powAry = GetItemSub(service_dst1, service_dst2);
+				int[] powAry = GetItemSub(newService, oldService);
 				// The line width is estimated as 19 for the icon and gap, 6 px per name byte, 9
 				// for a gap and 60 for the trailing text, then centred on x 120. For example, a
 				// 10-byte name gives 148, so px = 46.
-				int all_width = 19 + java.lang.StringEx.GetBytes(service_dst1.name_).Length * 6 + 9 + 60;
+				int all_width = 19 + java.lang.StringEx.GetBytes(newService.name_).Length * 6 + 9 + 60;
 				int px = 120 - all_width / 2;
-				g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], (float)px, (float)py, 16 * (service_dst1.kind_ + 1), 0, 16, 16);
+				g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], (float)px, (float)py, 16 * (newService.kind_ + 1), 0, 16, 16);
 				px += 19;
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(service_dst1.name_, px, py + 3);
-				px += java.lang.StringEx.GetBytes(service_dst1.name_).Length * 6 + 9;
+				g.DrawString(newService.name_, px, py + 3);
+				px += java.lang.StringEx.GetBytes(newService.name_).Length * 6 + 9;
 				g.DrawString("を装備した", px, py + 3);
 				int px2 = 88;
 				int py2 = 93;
@@ -275,14 +275,14 @@ namespace form
 				apdat_.DrawBox(g, 17, TYPE_CUSTOMER_ITIGEN_INFO, 224, 201);
 				int dx = 0;
 				int dy = 0;
-				int d5 = 0;
+				int textWidth = 0;
 				string mess = string.Empty;
 				dy = TYPE_SKILL_BUY_TENANT;
 				g.SetColor(SC_WINDOW_BLACK);
-				// mess is empty here, so the length term adds nothing and d5 equals
+				// mess is empty here, so the length term adds nothing and textWidth equals
 				// TYPE_SKILL_SELL.
-				d5 = TYPE_SKILL_SELL + (mess.Length) * 8;
-				dx = 120 - d5 / 2;
+				textWidth = TYPE_SKILL_SELL + (mess.Length) * 8;
+				dx = 120 - textWidth / 2;
 				g.DrawString(LF(",-20"), "現在", dx, dy);
 				dx += TYPE_SPFLOOR_DICTIONARY;
 				g.DrawImage(apdat_.resCom2_.img[14], dx, dy - 2, 0, 0, 15, 15);
@@ -316,10 +316,10 @@ namespace form
 					}
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(tempModel.name_, dx + TYPE_AREA_BATTLE + 3, dy + TYPE_TENANT_BONUS * i + 1);
-					int py2 = tempModel.size_yoko_;
+					int sizeYoko = tempModel.size_yoko_;
 					// px2 is clamped at 0, so a wide shop starts at the clip's left edge instead
 					// of outside it.
-					int px2 = TYPE_TENANT_ALL - TYPE_TENANT_ALL * py2 / 2;
+					int px2 = TYPE_TENANT_ALL - TYPE_TENANT_ALL * sizeYoko / 2;
 					if (px2 < 0)
 					{
 						px2 = 0;
@@ -566,29 +566,29 @@ namespace form
 				{
 					slotIndex = value1_;
 				}
-				int servicei = tenant.chip_tenant.service_id[slotIndex];
-				Service servicedata1 = apdat_.service[servicei];
+				int serviceId = tenant.chip_tenant.service_id[slotIndex];
+				Service service = apdat_.service[serviceId];
 				oy = 96;
 				oy += 8;
 				g.SetColor(SC_WINDOW_BLACK);
 				// The centring width is the name width plus 10 plus 96 for the rest of the
 				// sentence.
-				int px3 = 120 - (mF.StringWidth(servicedata1.name_) + 10 + 96) / 2;
-				string st3 = bririlin.unity.util.StringUtil.Replace(MyFormBase.LT("<0>を導入したいです"), java.lang.JString.ValueOf((object)servicedata1.name_));
-				g.DrawString(st3, px3, oy);
+				int px3 = 120 - (mF.StringWidth(service.name_) + 10 + 96) / 2;
+				string message = bririlin.unity.util.StringUtil.Replace(MyFormBase.LT("<0>を導入したいです"), java.lang.JString.ValueOf((object)service.name_));
+				g.DrawString(message, px3, oy);
 				oy = 166 - 25;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(LF("11,-15"), "難度", 36, oy);
-				string s2 = GetStrServiceIntroduce(servicedata1, tenant.tenantData);
+				string difficulty = GetStrServiceIntroduce(service, tenant.tenantData);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(LF("11"), s2, 102, oy, 2);
+				g.DrawString(LF("11"), difficulty, 102, oy, 2);
 				oy += 18;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(LF("11,-15"), "費用", 36, oy);
 				g.SetColor(SC_WINDOW_BLACK);
 				// TYPE_SERVICE_INTRODUCE shows a quarter of challenge_cost_, truncated. For
 				// example, 250 shows 62.
-				int nowcost = servicedata1.challenge_cost_;
+				int nowcost = service.challenge_cost_;
 				if (type_ == TYPE_SERVICE_INTRODUCE)
 				{
 					nowcost /= 4;
