@@ -174,10 +174,10 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 					apdat_.DrawBox( g , 17 , 66 + 25 * 1 , 224 , 171 ) ;
 			    	// frame_ % 20 / 5 steps 0..3 every 5 frames, so the two page arrows move apart
 			    	// by up to 3 px each and then snap back.
-			    	int ax2=120 - ARROR_WIDTH - 6 - ( frame_ % 20 / 5 ) ;
-			    	int ax3=120 + ARROR_WIDTH + 3 + ( frame_ % 20 / 5 ) ;
-			    	surface.GameView.AddTouch( g , 1 , ax2 , 52 , apdat_.resCom2_.seb[11] , 3 , 16 );
-			    	surface.GameView.AddTouch( g , 1 , ax3 , 52 , apdat_.resCom2_.seb[11] , 2 , 18 );
+			    	int leftArrowX=120 - ARROR_WIDTH - 6 - ( frame_ % 20 / 5 ) ;
+			    	int rightArrowX=120 + ARROR_WIDTH + 3 + ( frame_ % 20 / 5 ) ;
+			    	surface.GameView.AddTouch( g , 1 , leftArrowX , 52 , apdat_.resCom2_.seb[11] , 3 , 16 );
+			    	surface.GameView.AddTouch( g , 1 , rightArrowX , 52 , apdat_.resCom2_.seb[11] , 2 , 18 );
 		    	}else{
 					apdat_.DrawWindow( g , 222 , 150 , 0 , "店員情報" ) ;
 					apdat_.DrawBox( g , 17 , 66 + 25 * 1 , 224 , 171 ) ;
@@ -203,21 +203,21 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 				g.DrawString( bririlin.unity.util.StringUtil.Replace(LT("<0>さん"),c.name_ ),cx, cy);
 				
 				cy = 98 ;
-				string s2=bririlin.unity.util.StringUtil.Replace(LT("<0>系店舗"),LT(data_kasa.TenantData.KIND_NAME[c.bonus_tenantKind_]));
-				string paramBtmp=bririlin.unity.util.StringUtil.Replace(LT("<0>ｱｯﾌﾟ"),""+c.bonus_param_);
+				string kindText=bririlin.unity.util.StringUtil.Replace(LT("<0>系店舗"),LT(data_kasa.TenantData.KIND_NAME[c.bonus_tenantKind_]));
+				string bonusText=bririlin.unity.util.StringUtil.Replace(LT("<0>ｱｯﾌﾟ"),""+c.bonus_param_);
               	// Centres the bonus line on the measured widths of the two strings. "品質" gets a
               	// fixed 34 px advance instead of a measured one.
-              	int w = ((GetStringLength(g,s2)+GetStringLength(g,paramBtmp)));
+              	int w = ((GetStringLength(g,kindText)+GetStringLength(g,bonusText)));
               	cx=120-w/2-10;
 
               	g.SetColor(SC_WINDOW_BLUE);
-              	g.DrawString(LF(",-5"),s2, cx, cy);
-              	cx+=GetStringLength(g,s2);
+              	g.DrawString(LF(",-5"),kindText, cx, cy);
+              	cx+=GetStringLength(g,kindText);
               	g.DrawString("品質", cx, cy);
               	cx+=34;
               	
               	g.SetColor(SC_WINDOW_BLACK);
-              	g.DrawString(paramBtmp, cx, cy);
+              	g.DrawString(bonusText, cx, cy);
 
               	cy = 98 + 19 ;
 				g.SetColor( SC_WINDOW_BLUE ) ;

@@ -233,7 +233,7 @@ namespace form
 		/// </summary>
 		private void DrawSkillShop(Graphics g)
 		{
-			bririlin.unity.ui.Font mF = g.GetFont(null);
+			bririlin.unity.ui.Font font = g.GetFont(null);
 			if (type_ == TYPE_SKILL_BUY_TOP)
 			{
 				apdat_.DrawWindow(g, 210, 151, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
@@ -462,13 +462,13 @@ namespace form
 				apdat_.DrawBox(g, 17, TYPE_EVENT_NEWREGULAR_BONUS, 224, 181);
 				int py = 86;
 				// A fixed list in which every entry is shown with a count of 1.
-				string[] s = new string[]{
+				string[] names = new string[]{
 					"J_POP有線放送",
 					"店員の名札表示",
 					"ｽﾎﾟｰﾂ根性教育",
 					"夢見がちの心"
 				};
-				int[] ccs = new int[]{1, 1, 1, 1};
+				int[] counts = new int[]{1, 1, 1, 1};
 				for (int i = 0; i < 4; i++)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(TYPE_CUSTOMER_APART_LIST, 255, 112));
@@ -476,9 +476,9 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(0, TYPE_MONTH_RANKUP, 112));
 					g.DrawRect(51, py + i * (16) - 2, 15, 15);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(s[i], 74, py + i * (16));
+					g.DrawString(names[i], 74, py + i * (16));
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(ccs[i] + "個", 187, py + i * (16), 4);
+					g.DrawString(counts[i] + "個", 187, py + i * (16), 4);
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("を手にいれました。", 120, 164, 2);
@@ -517,22 +517,22 @@ namespace form
 				}
 				// For zh-CN only, the floor label is drawn at size 7 and shifted down 3 px. The
 				// original size is restored before the following text.
-				bririlin.unity.ui.Font mF2 = new bririlin.unity.ui.Font();
-				int p_size = mF2.GetSize();
+				bririlin.unity.ui.Font floorFont = new bririlin.unity.ui.Font();
+				int p_size = floorFont.GetSize();
 				int yofs = 0;
 				if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
 				{
-					mF2.SetSize(7, true);
-					g.SetFont(mF2);
+					floorFont.SetSize(7, true);
+					g.SetFont(floorFont);
 					yofs = 3;
 				}
 				g.DrawString(LF(",-7,"), strfloor, 29, oy + yofs);
 				if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
 				{
-					mF2.SetSize(p_size, true);
-					g.SetFont(mF2);
+					floorFont.SetSize(p_size, true);
+					g.SetFont(floorFont);
 				}
-				mF2.Dispose();
+				floorFont.Dispose();
 				g.DrawString(string.Empty + tenant.chip_tenant.name_, 53, oy);
 				g.DrawImage(apdat_.resCom2_.img[17], 143, oy - 1);
 				apdat_.DrawNumImage(g, 6, data.tenant_lv + 1 + (0), 160, oy, 0, 17);
@@ -573,7 +573,7 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				// The centring width is the name width plus 10 plus 96 for the rest of the
 				// sentence.
-				int px3 = 120 - (mF.StringWidth(service.name_) + 10 + 96) / 2;
+				int px3 = 120 - (font.StringWidth(service.name_) + 10 + 96) / 2;
 				string message = bririlin.unity.util.StringUtil.Replace(MyFormBase.LT("<0>を導入したいです"), java.lang.JString.ValueOf((object)service.name_));
 				g.DrawString(message, px3, oy);
 				oy = 166 - 25;
