@@ -13,6 +13,7 @@ using Graphics = bririlin.unity.ui.Graphics;
 using data_kasa;
 using game_kasa;
 using main;
+using MyModel.Enum;
 
 namespace form
 {
@@ -146,10 +147,10 @@ for( int i = 0 ; i < temp_flgSetClerk.Length ; i++ )
 // Bounds check on clerk_id. An empty slot (-1) draws no detail panel.
 if( select_ + internal_count < p_data.clerk_id.Length )
 {
-	int w = p_data.clerk_id[ select_ + internal_count ] ;
-	if( w != - 1 )
+	int clerkId = p_data.clerk_id[ select_ + internal_count ] ;
+	if( clerkId != - 1 )
 	{
-		data_kasa.Clerk c = apdat_.clerk[ w ] ;
+		data_kasa.Clerk c = apdat_.clerk[ clerkId ] ;
 		__y = 177 ;
 		g.SetColor( SC_WINDOW_BLUE ) ;
 		g.DrawString( "気配り" , 24 , __y ) ;
@@ -173,10 +174,10 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 					apdat_.DrawBox( g , 17 , 66 + 25 * 1 , 224 , 171 ) ;
 			    	// frame_ % 20 / 5 steps 0..3 every 5 frames, so the two page arrows move apart
 			    	// by up to 3 px each and then snap back.
-			    	int ax2=120 - ARROR_WIDTH - 6 - ( frame_ % 20 / 5 ) ;
-			    	int ax3=120 + ARROR_WIDTH + 3 + ( frame_ % 20 / 5 ) ;
-			    	surface.GameView.AddTouch( g , 1 , ax2 , 52 , apdat_.resCom2_.seb[11] , 3 , 16 );
-			    	surface.GameView.AddTouch( g , 1 , ax3 , 52 , apdat_.resCom2_.seb[11] , 2 , 18 );
+			    	int leftArrowX=120 - ARROR_WIDTH - 6 - ( frame_ % 20 / 5 ) ;
+			    	int rightArrowX=120 + ARROR_WIDTH + 3 + ( frame_ % 20 / 5 ) ;
+			    	surface.GameView.AddTouch( g , 1 , leftArrowX , 52 , apdat_.resCom2_.seb[11] , 3 , 16 );
+			    	surface.GameView.AddTouch( g , 1 , rightArrowX , 52 , apdat_.resCom2_.seb[11] , 2 , 18 );
 		    	}else{
 					apdat_.DrawWindow( g , 222 , 150 , 0 , "店員情報" ) ;
 					apdat_.DrawBox( g , 17 , 66 + 25 * 1 , 224 , 171 ) ;
@@ -202,21 +203,21 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 				g.DrawString( bririlin.unity.util.StringUtil.Replace(LT("<0>さん"),c.name_ ),cx, cy);
 				
 				cy = 98 ;
-				string s2=bririlin.unity.util.StringUtil.Replace(LT("<0>系店舗"),LT(data_kasa.TenantData.KIND_NAME[c.bonus_tenantKind_]));
-				string paramBtmp=bririlin.unity.util.StringUtil.Replace(LT("<0>ｱｯﾌﾟ"),""+c.bonus_param_);
+				string kindText=bririlin.unity.util.StringUtil.Replace(LT("<0>系店舗"),LT(data_kasa.TenantData.KIND_NAME[c.bonus_tenantKind_]));
+				string bonusText=bririlin.unity.util.StringUtil.Replace(LT("<0>ｱｯﾌﾟ"),""+c.bonus_param_);
               	// Centres the bonus line on the measured widths of the two strings. "品質" gets a
               	// fixed 34 px advance instead of a measured one.
-              	int w = ((GetStringLength(g,s2)+GetStringLength(g,paramBtmp)));
+              	int w = ((GetStringLength(g,kindText)+GetStringLength(g,bonusText)));
               	cx=120-w/2-10;
 
               	g.SetColor(SC_WINDOW_BLUE);
-              	g.DrawString(LF(",-5"),s2, cx, cy);
-              	cx+=GetStringLength(g,s2);
+              	g.DrawString(LF(",-5"),kindText, cx, cy);
+              	cx+=GetStringLength(g,kindText);
               	g.DrawString("品質", cx, cy);
               	cx+=34;
               	
               	g.SetColor(SC_WINDOW_BLACK);
-              	g.DrawString(paramBtmp, cx, cy);
+              	g.DrawString(bonusText, cx, cy);
 
               	cy = 98 + 19 ;
 				g.SetColor( SC_WINDOW_BLUE ) ;
@@ -229,14 +230,14 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 				g.DrawString( "契約金" , 26 , cy ) ;
 				
 				// In US English, "月給" is drawn 4 px further left.
-				int language=bririlin.unity.util.Language.GetLanguageCode()=="en-US"?-4:0;
-              	g.DrawString( "月給" , 130+language , cy ) ;
+				int salaryShiftX=bririlin.unity.util.Language.GetLanguageCode()=="en-US"?-4:0;
+              	g.DrawString( "月給" , 130+salaryShiftX , cy ) ;
 		
    if( !MyFormBase.Jp() )	//海外版なら金額の通貨処理を変更
 	{
 		// Contract fee and salary are multiplied by 10 only when the build is not Japanese and
 		// sysSave_.ints[14] is 0. Every other case draws the stored value.
-		if( apdat_.sysSave_.ints[ 14 ] == 0 )
+		if( apdat_.sysSave_.ints[ (int)SysPropies.UsdConvertRate ] == 0 )
 		{
 			apdat_.DrawMoneyNumImage( g , 6 , c.contract_ * 10 , 106 , cy + 1 , 0 , 20 ) ;
 		}
@@ -251,7 +252,7 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 	}
 	if( !MyFormBase.Jp() )	//海外版なら金額の通貨処理を変更
 	{
-		if( apdat_.sysSave_.ints[ 14 ] == 0 )
+		if( apdat_.sysSave_.ints[ (int)SysPropies.UsdConvertRate ] == 0 )
 		{
 			apdat_.DrawMoneyNumImage( g , 6 , c.salary_ * 10 , 199 , cy + 1 , 0 , 20 ) ;
 		}
@@ -315,11 +316,11 @@ g.SetColor( SC_WINDOW_BLACK ) ;
 g.DrawString( "今年の一番売上の高い建物" , 120 , _y , Graphics.CENTER ) ;
 
 
-int rank_internalCnt=0;
+int rankShiftX=0;
 if( !MyFormBase.Jp() )
 	{
 		// Shifts the rank digits 8 px right in non-Japanese builds.
-		rank_internalCnt = 8;
+		rankShiftX = 8;
 	}
 
 _y = 92 ;
@@ -333,55 +334,55 @@ if( tempAnime_cnt >= saleResult_animeTime[ 0 ] )
 	{
 		int x = 159 ;
 		int xstep = 9 ;
-		int id = p_data.now_departRank / 1000 ;
+		int digit = p_data.now_departRank / 1000 ;
 
 		// Digits lock from the left, 20 frames apart: thousands at [1]-60, hundreds at [1]-40,
 		// tens at [1]-20, ones at [1]. Until then each slot shows a random digit every frame.
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] - 60 )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 3 + rank_internalCnt , _y - 1, 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 3 + rankShiftX , _y - 1, 0 , 4 ) ;
 		}
 		else if( p_data.now_departRank >= 1000 )
 		{
-			apdat_.DrawNumImage( g , 9 , id , x - xstep * 3 + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x - xstep * 3 + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 
-		id = p_data.now_departRank / 100 % 10 ;
+		digit = p_data.now_departRank / 100 % 10 ;
 
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] - 40 )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 2 + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep * 2 + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 		else if( p_data.now_departRank >= 100 )
 		{
-			apdat_.DrawNumImage( g , 9 , id , x - xstep * 2 + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x - xstep * 2 + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 
-		id = p_data.now_departRank / 10 % 10 ;
+		digit = p_data.now_departRank / 10 % 10 ;
 
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] - 20 )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x - xstep + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 		else if( p_data.now_departRank >= 10 )
 		{
-			apdat_.DrawNumImage( g , 9 , id , x - xstep + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x - xstep + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 
-		id = p_data.now_departRank % 10 ;
+		digit = p_data.now_departRank % 10 ;
 
 		if( tempAnime_cnt < saleResult_animeTime[ 1 ] )
 		{
-			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , game_kasa.GameUtil.Random( 10 ) , x + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 		else
 		{
-			apdat_.DrawNumImage( g , 9 , id , x + rank_internalCnt , _y - 1 , 0 , 4 ) ;
+			apdat_.DrawNumImage( g , 9 , digit , x + rankShiftX , _y - 1 , 0 , 4 ) ;
 		}
 	}
 	else
 	{
-		apdat_.DrawNumImage( g , 9 , p_data.now_departRank , 159 + rank_internalCnt , _y - 1 , 1 , 4 ) ;
+		apdat_.DrawNumImage( g , 9 , p_data.now_departRank , 159 + rankShiftX , _y - 1 , 1 , 4 ) ;
 	}
 
 g.DrawString( "位" , 178 , _y , Graphics.RIGHT ) ;
@@ -425,9 +426,9 @@ else
 	{
 		// tempAnime_cnt % 6 / 3 gives 0,0,0,1,1,1, so both mascots switch between poses 3 and 4
 		// every 3 frames.
-		int nt = tempAnime_cnt % 6 / 3 + 3 ;
-		apdat_.DrawSeb( g , 194 , _y , apdat_.resCom2_.seb[ 45 ] , apdat_.resCom2_.img[ 101 ] , nt ) ;
-		apdat_.DrawSeb( g , 48 , _y , apdat_.resCom2_.seb[ 44 ] , apdat_.resCom2_.img[ 100 ] , nt ) ;
+		int pose = tempAnime_cnt % 6 / 3 + 3 ;
+		apdat_.DrawSeb( g , 194 , _y , apdat_.resCom2_.seb[ 45 ] , apdat_.resCom2_.img[ 101 ] , pose ) ;
+		apdat_.DrawSeb( g , 48 , _y , apdat_.resCom2_.seb[ 44 ] , apdat_.resCom2_.img[ 100 ] , pose ) ;
 	}
 }
 
@@ -437,8 +438,8 @@ if( tempAnime_cnt >= saleResult_animeTime[2] + 8)
 	_y = 185 ;
 	int value = p_data.GetDepartRankingPrice( p_data.now_departRank ) ;
 	g.SetColor( SC_WINDOW_BLACK ) ;
-	var a7=StringUtil.Replace(LT("賞金  <0>ｹﾞｯﾄ"),YEN( "万円" , value ));
-	g.DrawString( a7 , 120 , _y , Graphics.CENTER ) ;
+	var prizeText=StringUtil.Replace(LT("賞金  <0>ｹﾞｯﾄ"),YEN( "万円" , value ));
+	g.DrawString( prizeText , 120 , _y , Graphics.CENTER ) ;
 }
 
 surface.GameView.AddTouch( 2 ) ;

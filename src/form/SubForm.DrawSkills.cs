@@ -101,21 +101,21 @@ namespace form
 				apdat_.DrawWindow(g, 222, 145, 0, "装備変更");
 				apdat_.DrawBox(g, 17, TYPE_CLERK_INFO, 224, 189);
 				int py = TYPE_EVENT_EXPAND;
-				Service service_dst1 = service_change;
-				Service service_dst2 = serviceSelect_equip;
+				Service newService = service_change;
+				Service oldService = serviceSelect_equip;
 				// The rest of this branch reads powAry as four deltas: quality, topic, stock max,
 				// then upkeep.
-				int[] powAry = GetItemSub(service_dst1, service_dst2);
+				int[] powAry = GetItemSub(newService, oldService);
 				// The line width is estimated as 19 for the icon and gap, 6 px per name byte, 9
 				// for a gap and 60 for the trailing text, then centred on x 120. For example, a
 				// 10-byte name gives 148, so px = 46.
-				int all_width = 19 + java.lang.StringEx.GetBytes(service_dst1.name_).Length * 6 + 9 + 60;
+				int all_width = 19 + java.lang.StringEx.GetBytes(newService.name_).Length * 6 + 9 + 60;
 				int px = 120 - all_width / 2;
-				g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], (float)px, (float)py, 16 * (service_dst1.kind_ + 1), 0, 16, 16);
+				g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], (float)px, (float)py, 16 * (newService.kind_ + 1), 0, 16, 16);
 				px += 19;
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(service_dst1.name_, px, py + 3);
-				px += java.lang.StringEx.GetBytes(service_dst1.name_).Length * 6 + 9;
+				g.DrawString(newService.name_, px, py + 3);
+				px += java.lang.StringEx.GetBytes(newService.name_).Length * 6 + 9;
 				g.DrawString("を装備した", px, py + 3);
 				int px2 = 88;
 				int py2 = 93;
@@ -136,14 +136,14 @@ namespace form
 				int left = px + 12 + 3 + TYPE_DEPART_POLICY_RANKUP;
 				int left2 = px + 101 + 18 + 3 + TYPE_DEPART_POLICY_RANKUP;
 				// equipChange_animeTime splits the current-value column into phases. Before [2] it
-				// shows the current values, from [2] to [3] it uses mode 3 with prog / prog_max
+				// shows the current values, from [2] to [3] it uses ANIME_DISP_MODE_COUNTER with prog / prog_max
 				// towards the target, and afterwards it shows the target values.
 				if (tempAnime_cnt < equipChange_animeTime[2])
 				{
-					Draw_paramEffect(g, left, py, 0, tenant.tenantData.GetQuality(), null);
-					Draw_paramEffect(g, left, py + 18, 0, tenant.tenantData.GetTopic(), null);
-					Draw_paramEffect(g, left2, py, 0, tenant.tenantData.GetStock_max(), null);
-					Draw_paramEffect(g, left2, py + 18, 0, tenant.tenantData.GetUpkeep(), null);
+					Draw_paramEffect(g, left, py, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetQuality(), null);
+					Draw_paramEffect(g, left, py + 18, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetTopic(), null);
+					Draw_paramEffect(g, left2, py, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetStock_max(), null);
+					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetUpkeep(), null);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[3])
 				{
@@ -151,17 +151,17 @@ namespace form
 					int prog_max = equipChange_animeTime[3] - equipChange_animeTime[2];
 					// The target is the value from the getter called with false plus the delta,
 					// capped at 999.
-					Draw_paramEffect(g, left, py, 3, tenant.tenantData.GetQuality(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999) });
-					Draw_paramEffect(g, left, py + 18, 3, tenant.tenantData.GetTopic(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999) });
-					Draw_paramEffect(g, left2, py, 3, tenant.tenantData.GetStock_max(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999) });
-					Draw_paramEffect(g, left2, py + 18, 3, tenant.tenantData.GetUpkeep(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999) });
+					Draw_paramEffect(g, left, py, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetQuality(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999) });
+					Draw_paramEffect(g, left, py + 18, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetTopic(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999) });
+					Draw_paramEffect(g, left2, py, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetStock_max(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999) });
+					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetUpkeep(), new int[] { prog, prog_max, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999) });
 				}
 				else
 				{
-					Draw_paramEffect(g, left, py, 0, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999), null);
-					Draw_paramEffect(g, left, py + 18, 0, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999), null);
-					Draw_paramEffect(g, left2, py, 0, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999), null);
-					Draw_paramEffect(g, left2, py + 18, 0, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999), null);
+					Draw_paramEffect(g, left, py, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetQuality(false) + powAry[0], 999), null);
+					Draw_paramEffect(g, left, py + 18, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetTopic(false) + powAry[1], 999), null);
+					Draw_paramEffect(g, left2, py, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + powAry[2], 999), null);
+					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999), null);
 				}
 				py = 130;
 				int left3 = px + 12 + 3 + TYPE_DEPART_POLICY_RANKUP + 3 + TYPE_DEPART_POLICY_RANKUP;
@@ -185,31 +185,31 @@ namespace form
 							movePy = 130;
 						}
 					}
-					Draw_paramEffect(g, left3, movePy, 2, powAry[0], new int[] { py + 18 - 8 }, true, 21);
-					Draw_paramEffect(g, left3, movePy + 18, 2, powAry[1], new int[] { py + 18 - (8) + (18) }, true, 21);
-					Draw_paramEffect(g, left4, movePy, 2, powAry[2], new int[] { py + 18 - 8 }, true, 21);
-					Draw_paramEffect(g, left4, movePy + 18, 2, powAry[3], new int[] { py + 18 - (8) + (18) }, true, 21);
+					Draw_paramEffect(g, left3, movePy, ANIME_DISP_MODE_CLIPLINE, powAry[0], new int[] { py + 18 - 8 }, true, 21);
+					Draw_paramEffect(g, left3, movePy + 18, ANIME_DISP_MODE_CLIPLINE, powAry[1], new int[] { py + 18 - (8) + (18) }, true, 21);
+					Draw_paramEffect(g, left4, movePy, ANIME_DISP_MODE_CLIPLINE, powAry[2], new int[] { py + 18 - 8 }, true, 21);
+					Draw_paramEffect(g, left4, movePy + 18, ANIME_DISP_MODE_CLIPLINE, powAry[3], new int[] { py + 18 - (8) + (18) }, true, 21);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[2])
 				{
-					Draw_paramEffect(g, left3, py, 0, powAry[0], null, true, 21);
-					Draw_paramEffect(g, left3, py + 18, 0, powAry[1], null, true, 21);
-					Draw_paramEffect(g, left4, py, 0, powAry[2], null, true, 21);
-					Draw_paramEffect(g, left4, py + 18, 0, powAry[3], null, true, 21);
+					Draw_paramEffect(g, left3, py, ANIME_DISP_MODE_NORMAL, powAry[0], null, true, 21);
+					Draw_paramEffect(g, left3, py + 18, ANIME_DISP_MODE_NORMAL, powAry[1], null, true, 21);
+					Draw_paramEffect(g, left4, py, ANIME_DISP_MODE_NORMAL, powAry[2], null, true, 21);
+					Draw_paramEffect(g, left4, py + 18, ANIME_DISP_MODE_NORMAL, powAry[3], null, true, 21);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[3])
 				{
-					Draw_paramEffect(g, left3, py, 0, powAry[0], null, true, 21);
-					Draw_paramEffect(g, left3, py + 18, 0, powAry[1], null, true, 21);
-					Draw_paramEffect(g, left4, py, 0, powAry[2], null, true, 21);
-					Draw_paramEffect(g, left4, py + 18, 0, powAry[3], null, true, 21);
+					Draw_paramEffect(g, left3, py, ANIME_DISP_MODE_NORMAL, powAry[0], null, true, 21);
+					Draw_paramEffect(g, left3, py + 18, ANIME_DISP_MODE_NORMAL, powAry[1], null, true, 21);
+					Draw_paramEffect(g, left4, py, ANIME_DISP_MODE_NORMAL, powAry[2], null, true, 21);
+					Draw_paramEffect(g, left4, py + 18, ANIME_DISP_MODE_NORMAL, powAry[3], null, true, 21);
 				}
 				else
 				{
-					Draw_paramEffect(g, left3, py, 0, powAry[0], null, true, 21);
-					Draw_paramEffect(g, left3, py + 18, 0, powAry[1], null, true, 21);
-					Draw_paramEffect(g, left4, py, 0, powAry[2], null, true, 21);
-					Draw_paramEffect(g, left4, py + 18, 0, powAry[3], null, true, 21);
+					Draw_paramEffect(g, left3, py, ANIME_DISP_MODE_NORMAL, powAry[0], null, true, 21);
+					Draw_paramEffect(g, left3, py + 18, ANIME_DISP_MODE_NORMAL, powAry[1], null, true, 21);
+					Draw_paramEffect(g, left4, py, ANIME_DISP_MODE_NORMAL, powAry[2], null, true, 21);
+					Draw_paramEffect(g, left4, py + 18, ANIME_DISP_MODE_NORMAL, powAry[3], null, true, 21);
 				}
 				// After [4], the prompt blinks. frame_ % 40 > 20 shows it on frames 21 to 39 of
 				// every 40.
@@ -233,7 +233,7 @@ namespace form
 		/// </summary>
 		private void DrawSkillShop(Graphics g)
 		{
-			bririlin.unity.ui.Font mF = g.GetFont(null);
+			bririlin.unity.ui.Font font = g.GetFont(null);
 			if (type_ == TYPE_SKILL_BUY_TOP)
 			{
 				apdat_.DrawWindow(g, 210, 151, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
@@ -266,7 +266,7 @@ namespace form
 					}
 				}
 			}
-			else if (type_ == 40)
+			else if (type_ == TYPE_SKILL_BUY)
 			{
 			}
 			else if (type_ == TYPE_SKILL_BUY_TENANT)
@@ -275,14 +275,14 @@ namespace form
 				apdat_.DrawBox(g, 17, TYPE_CUSTOMER_ITIGEN_INFO, 224, 201);
 				int dx = 0;
 				int dy = 0;
-				int d5 = 0;
+				int textWidth = 0;
 				string mess = string.Empty;
 				dy = TYPE_SKILL_BUY_TENANT;
 				g.SetColor(SC_WINDOW_BLACK);
-				// mess is empty here, so the length term adds nothing and d5 equals
+				// mess is empty here, so the length term adds nothing and textWidth equals
 				// TYPE_SKILL_SELL.
-				d5 = TYPE_SKILL_SELL + (mess.Length) * 8;
-				dx = 120 - d5 / 2;
+				textWidth = TYPE_SKILL_SELL + (mess.Length) * 8;
+				dx = 120 - textWidth / 2;
 				g.DrawString(LF(",-20"), "現在", dx, dy);
 				dx += TYPE_SPFLOOR_DICTIONARY;
 				g.DrawImage(apdat_.resCom2_.img[14], dx, dy - 2, 0, 0, 15, 15);
@@ -316,10 +316,10 @@ namespace form
 					}
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(tempModel.name_, dx + TYPE_AREA_BATTLE + 3, dy + TYPE_TENANT_BONUS * i + 1);
-					int py2 = tempModel.size_yoko_;
+					int sizeYoko = tempModel.size_yoko_;
 					// px2 is clamped at 0, so a wide shop starts at the clip's left edge instead
 					// of outside it.
-					int px2 = TYPE_TENANT_ALL - TYPE_TENANT_ALL * py2 / 2;
+					int px2 = TYPE_TENANT_ALL - TYPE_TENANT_ALL * sizeYoko / 2;
 					if (px2 < 0)
 					{
 						px2 = 0;
@@ -462,13 +462,13 @@ namespace form
 				apdat_.DrawBox(g, 17, TYPE_EVENT_NEWREGULAR_BONUS, 224, 181);
 				int py = 86;
 				// A fixed list in which every entry is shown with a count of 1.
-				string[] s = new string[]{
+				string[] names = new string[]{
 					"J_POP有線放送",
 					"店員の名札表示",
 					"ｽﾎﾟｰﾂ根性教育",
 					"夢見がちの心"
 				};
-				int[] ccs = new int[]{1, 1, 1, 1};
+				int[] counts = new int[]{1, 1, 1, 1};
 				for (int i = 0; i < 4; i++)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(TYPE_CUSTOMER_APART_LIST, 255, 112));
@@ -476,9 +476,9 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(0, TYPE_MONTH_RANKUP, 112));
 					g.DrawRect(51, py + i * (16) - 2, 15, 15);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(s[i], 74, py + i * (16));
+					g.DrawString(names[i], 74, py + i * (16));
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(ccs[i] + "個", 187, py + i * (16), 4);
+					g.DrawString(counts[i] + "個", 187, py + i * (16), 4);
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("を手にいれました。", 120, 164, 2);
@@ -517,22 +517,22 @@ namespace form
 				}
 				// For zh-CN only, the floor label is drawn at size 7 and shifted down 3 px. The
 				// original size is restored before the following text.
-				bririlin.unity.ui.Font mF2 = new bririlin.unity.ui.Font();
-				int p_size = mF2.GetSize();
+				bririlin.unity.ui.Font floorFont = new bririlin.unity.ui.Font();
+				int p_size = floorFont.GetSize();
 				int yofs = 0;
 				if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
 				{
-					mF2.SetSize(7, true);
-					g.SetFont(mF2);
+					floorFont.SetSize(7, true);
+					g.SetFont(floorFont);
 					yofs = 3;
 				}
 				g.DrawString(LF(",-7,"), strfloor, 29, oy + yofs);
 				if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
 				{
-					mF2.SetSize(p_size, true);
-					g.SetFont(mF2);
+					floorFont.SetSize(p_size, true);
+					g.SetFont(floorFont);
 				}
-				mF2.Dispose();
+				floorFont.Dispose();
 				g.DrawString(string.Empty + tenant.chip_tenant.name_, 53, oy);
 				g.DrawImage(apdat_.resCom2_.img[17], 143, oy - 1);
 				apdat_.DrawNumImage(g, 6, data.tenant_lv + 1 + (0), 160, oy, 0, 17);
@@ -566,29 +566,29 @@ namespace form
 				{
 					slotIndex = value1_;
 				}
-				int servicei = tenant.chip_tenant.service_id[slotIndex];
-				Service servicedata1 = apdat_.service[servicei];
+				int serviceId = tenant.chip_tenant.service_id[slotIndex];
+				Service service = apdat_.service[serviceId];
 				oy = 96;
 				oy += 8;
 				g.SetColor(SC_WINDOW_BLACK);
 				// The centring width is the name width plus 10 plus 96 for the rest of the
 				// sentence.
-				int px3 = 120 - (mF.StringWidth(servicedata1.name_) + 10 + 96) / 2;
-				string st3 = bririlin.unity.util.StringUtil.Replace(MyFormBase.LT("<0>を導入したいです"), java.lang.JString.ValueOf((object)servicedata1.name_));
-				g.DrawString(st3, px3, oy);
+				int px3 = 120 - (font.StringWidth(service.name_) + 10 + 96) / 2;
+				string message = bririlin.unity.util.StringUtil.Replace(MyFormBase.LT("<0>を導入したいです"), java.lang.JString.ValueOf((object)service.name_));
+				g.DrawString(message, px3, oy);
 				oy = 166 - 25;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(LF("11,-15"), "難度", 36, oy);
-				string s2 = GetStrServiceIntroduce(servicedata1, tenant.tenantData);
+				string difficulty = GetStrServiceIntroduce(service, tenant.tenantData);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(LF("11"), s2, 102, oy, 2);
+				g.DrawString(LF("11"), difficulty, 102, oy, 2);
 				oy += 18;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(LF("11,-15"), "費用", 36, oy);
 				g.SetColor(SC_WINDOW_BLACK);
 				// TYPE_SERVICE_INTRODUCE shows a quarter of challenge_cost_, truncated. For
 				// example, 250 shows 62.
-				int nowcost = servicedata1.challenge_cost_;
+				int nowcost = service.challenge_cost_;
 				if (type_ == TYPE_SERVICE_INTRODUCE)
 				{
 					nowcost /= 4;
