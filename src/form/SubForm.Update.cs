@@ -64,7 +64,7 @@ namespace form
             apdat_.resCom2_.seb[1].Frame();
             // This is a plain choice list whose selection wraps both ways. With 3 buttons, moving
             // back from 0 gives (0 - 1 + 3) % 3 = 2.
-            if (type_ == 1 || type_ == 17 || type_ == 2)
+            if (type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU || type_ == TYPE_DIALOG_CHARA)
             {
                 if (canvas_.CheckKeyRepeat(262144))
                 {
@@ -80,7 +80,7 @@ namespace form
                     // type 17, choice 0 also opens the site in the browser.
                     result_ = select_;
                     fm.Pop();
-                    if (type_ == 17 && result_ == 0)
+                    if (type_ == TYPE_NO_MYMENU && result_ == 0)
                     {
                         bririlin.unity.ui.Canvas.OpenBrowser(main.AppData.SITE_URL);
                     }
@@ -90,7 +90,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 3)
+            else if (type_ == TYPE_MAIN_MENU)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
                 frame2_ = (frame2_ + 1) % int.MaxValue;
@@ -124,7 +124,7 @@ namespace form
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 4);
                                 Push(MakeTalkForm(TYPE_CUSTOMER_LIST));
                             }
-                            Push(new form.SubForm(19));
+                            Push(new form.SubForm(TYPE_BUILD));
                         }
                     }
                     else if (i == 1)
@@ -133,15 +133,15 @@ namespace form
                     }
                     else if (i == 2)
                     {
-                        return Push(new form.SubForm(5, x_ + padx, y_ + 22 * select_));
+                        return Push(new form.SubForm(TYPE_ACTION_MENU, x_ + padx, y_ + 22 * select_));
                     }
                     else if (i == 3)
                     {
-                        return Push(new form.SubForm(7, x_ + padx, y_ + 22 * select_));
+                        return Push(new form.SubForm(TYPE_INFO_MENU, x_ + padx, y_ + 22 * select_));
                     }
                     else if (i == 4)
                     {
-                        return Push(new form.SubForm(8, x_ + padx, y_ + 22 * select_));
+                        return Push(new form.SubForm(TYPE_SYSTEM_MENU, x_ + padx, y_ + 22 * select_));
                     }
                     else if (i == 5)
                     {
@@ -153,10 +153,10 @@ namespace form
                 }
                 if (apdat_.IsPushSoftLabel(7))
                 {
-                    return Push(new form.SubForm(12));
+                    return Push(new form.SubForm(TYPE_SAVE));
                 }
             }
-            else if (type_ == 4)
+            else if (type_ == TYPE_SETTING_MENU)
             {
                 // Any answer to the dialog ends this frame. Yes (0) also closes this form.
                 if (dialog_ != null)
@@ -176,7 +176,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 5)
+            else if (type_ == TYPE_ACTION_MENU)
             {
                 int[] ret = FrameMenu();
                 if (ret != null)
@@ -238,7 +238,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 6)
+            else if (type_ == TYPE_LIST_MENU)
             {
                 int[] ret = FrameMenu();
                 if (ret != null)
@@ -256,7 +256,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 7)
+            else if (type_ == TYPE_INFO_MENU)
             {
                 int[] ret = FrameMenu();
                 if (ret != null)
@@ -265,7 +265,7 @@ namespace form
                     int val = ret[1];
                     if (i == 10)
                     {
-                        Push(new form.SubForm(22));
+                        Push(new form.SubForm(TYPE_DEPART_INFO));
                     }
                     else if (i == 11)
                     {
@@ -286,7 +286,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 8)
+            else if (type_ == TYPE_SYSTEM_MENU)
             {
                 // A yes from dialog 99 opens the site and carries on with the menu. A yes from any
                 // other dialog closes every form.
@@ -313,15 +313,15 @@ namespace form
                     int val = ret[1];
                     if (i == 16)
                     {
-                        Push(new form.SubForm(12));
+                        Push(new form.SubForm(TYPE_SAVE));
                     }
                     else if (i == 17)
                     {
-                        Push(new form.SubForm(10));
+                        Push(new form.SubForm(TYPE_CONFIG));
                     }
                     else if (i == 18)
                     {
-                        Push(new form.SubForm(11));
+                        Push(new form.SubForm(TYPE_MANUAL));
                     }
                     else if (i == 19)
                     {
@@ -358,7 +358,7 @@ namespace form
                     return true;
                 }
             }
-            else if (type_ == 18)
+            else if (type_ == TYPE_SAVE_MENU)
             {
                 // Choice 21 closes at once with result_ 0. Choices 22 and 23 set result_ to 1 or 2
                 // first and then ask for confirmation. A yes closes with that result_ kept, and
@@ -395,7 +395,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 0)
+            else if (type_ == TYPE_TALK)
             {
                 textLay_.Frame();
                 // *-*-*-* トーク
@@ -444,7 +444,7 @@ namespace form
                 }
                 surface.GameView.AddTouch(2);
             }
-            else if (type_ == 9)
+            else if (type_ == TYPE_EVENT)
             {
                 // *-*-*-* OP
                 page_ = 0;
@@ -519,7 +519,7 @@ namespace form
                 }
                 surface.GameView.AddTouch(2);
             }
-            else if (type_ == 10)
+            else if (type_ == TYPE_CONFIG)
             {
                 frame_ = (frame_ + 1) % 20;
                 // *-*-*-* CONFIG
@@ -624,7 +624,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 11)
+            else if (type_ == TYPE_MANUAL)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
                 frame2_ = (frame2_ + 1) % MANUAL_TIME;
@@ -658,7 +658,7 @@ namespace form
                     return Pop();
                 }
             }
-            else if (type_ == 12)
+            else if (type_ == TYPE_SAVE)
             {
                 // State 0 only advances, so the save itself runs on the following frame.
                 if (saveState_ == 0)
@@ -694,7 +694,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 13)
+            else if (type_ == TYPE_NEWS)
             {
                 frame_ = (frame_ + 1) % 20;
                 if (canvas_.CheckKeyRepeat(65536))
@@ -720,7 +720,7 @@ namespace form
                     return Pop();
                 }
             }
-            else if (type_ == 14)
+            else if (type_ == TYPE_WAIT)
             {
                 // *-*-*-* POLICY WAIT
                 value1_--;
@@ -729,11 +729,11 @@ namespace form
                     return Pop();
                 }
             }
-            else if (type_ == 15)
+            else if (type_ == TYPE_CLEARPOINT)
             {
                 Update_clearPoint();
             }
-            else if (type_ == 19)
+            else if (type_ == TYPE_BUILD)
             {
                 formMan_.DrawAllForms();
                 int LIST = 3;
@@ -919,11 +919,11 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 20)
+            else if (type_ == TYPE_BUILD_INFO)
             {
                 return true;
             }
-            else if (type_ == 21)
+            else if (type_ == TYPE_DESTRUCT)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
                 // *-*-*-* 最初からスタート
@@ -946,7 +946,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 22)
+            else if (type_ == TYPE_DEPART_INFO)
             {
                 // There are three pages, and changing page resets select_. On page 2, value1_
                 // steps from 0 to 11 and wraps, and each wrap toggles select_. For example, 11 + 1
@@ -1011,7 +1011,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 23 || type_ == TYPE_DEPART_POLICY_RANKUP)
+            else if (type_ == TYPE_DEPART_POLICY || type_ == TYPE_DEPART_POLICY_RANKUP)
             {
                 return true;
             }
@@ -1050,7 +1050,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 26)
+            else if (type_ == TYPE_DEPART_POLICY_CHANGE)
             {
                 if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
                 {
@@ -1793,7 +1793,7 @@ namespace form
                 {
                     if (select_ == 0)
                     {
-                        return Push(new form.SubForm(40));
+                        return Push(new form.SubForm(TYPE_SKILL_BUY));
                     }
                     else if (select_ == 1)
                     {
@@ -1810,7 +1810,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 40)
+            else if (type_ == TYPE_SKILL_BUY)
             {
                 // *-**-* サービス買う
                 int LIST = 6;
