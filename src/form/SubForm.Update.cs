@@ -74,7 +74,7 @@ namespace form
                 {
                     select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
                 }
-                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // result_ is set before the pop so the form below can read the choice. For
                     // type 17, choice 0 also opens the site in the browser.
@@ -105,7 +105,7 @@ namespace form
                 }
                 // Child menus open to the right by this offset and 22 units lower per selected
                 // row. With select_ 2, the child opens at y_ + 44.
-                int padx = TYPE_AREA_INVEST_INFO;
+                int padx = 59;
                 // FrameMenu returns null until an item is chosen. After that, ret[0] is the item
                 // id that the branches below test.
                 int[] ret = FrameMenu();
@@ -122,7 +122,7 @@ namespace form
                             if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 4))
                             {
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 4);
-                                Push(MakeTalkForm(TYPE_CUSTOMER_LIST));
+                                Push(MakeTalkForm(50));
                             }
                             Push(new form.SubForm(TYPE_BUILD));
                         }
@@ -229,7 +229,7 @@ namespace form
                             if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 262144))
                             {
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 262144);
-                                apdat_.frmTest_.Push(MakeTalkForm(TYPE_CLERK_SELECT_INFO));
+                                apdat_.frmTest_.Push(MakeTalkForm(67));
                             }
                             p_data.flg_newMark = bririlin.unity.util.BitUtil.Off(p_data.flg_newMark, 16);
                             return true;
@@ -399,7 +399,7 @@ namespace form
             {
                 textLay_.Frame();
                 // *-*-*-* トーク
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // A press while text is still printing only flushes it. A press after the text
                     // has ended moves to the next text.
@@ -478,7 +478,7 @@ namespace form
                         Update_miniC(i);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // The first press jumps to frame 60, which the BGM restore on the next frame
                     // still catches. Later presses advance the event page and close the form after
@@ -707,7 +707,7 @@ namespace form
                 {
                     page_ = (page_ + 1 + pagesNum_) % pagesNum_;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     page_++;
                     if (page_ >= pagesNum_)
@@ -789,7 +789,7 @@ namespace form
                             if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 65536))
                             {
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 65536);
-                                Push(MakeTalkForm(TYPE_AREA_RIVAL_INFO));
+                                Push(MakeTalkForm(65));
                             }
                         }
                     }
@@ -822,7 +822,7 @@ namespace form
                         {
                             // Moving is refused when funds (save_.lngs[0]) are below this cost. No
                             // funds are taken here.
-                            int MOVE_COST = TYPE_CUSTOMER_LIST;
+                            int MOVE_COST = 50;
                             if (MOVE_COST > apdat_.save_.lngs[0])
                             {
                                 return Push(MakeDialog("資金が足りません"));
@@ -865,7 +865,7 @@ namespace form
                                         if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 16))
                                         {
                                             p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 16);
-                                            apdat_.frmTest_.Push(MakeTalkForm(TYPE_CUSTOMER_REGULAR_INFO));
+                                            apdat_.frmTest_.Push(MakeTalkForm(52));
                                         }
                                     }
                                     else
@@ -877,16 +877,16 @@ namespace form
                                                 if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 8))
                                                 {
                                                     p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 8);
-                                                    apdat_.frmTest_.Push(MakeTalkForm(TYPE_CUSTOMER_APART_LIST));
+                                                    apdat_.frmTest_.Push(MakeTalkForm(51));
                                                 }
                                             }
                                         }
                                         if (model.category_ == 2)
                                         {
-                                            if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, TYPE_TENANT_ALL))
+                                            if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 32))
                                             {
-                                                p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, TYPE_TENANT_ALL);
-                                                apdat_.frmTest_.Push(MakeTalkForm(TYPE_CUSTOMER_REGULAR_INFO_DEPART));
+                                                p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 32);
+                                                apdat_.frmTest_.Push(MakeTalkForm(53));
                                             }
                                         }
                                     }
@@ -902,7 +902,7 @@ namespace form
                 }
                 // The explanation is offered only for model rows of type 0, never for the demolish
                 // or move rows.
-                if (apdat_.IsPushSoftLabel(TYPE_CUSTOMER_REGULAR_INFO))
+                if (apdat_.IsPushSoftLabel(52))
                 {
                     // 説明
                     if (select_ < buildList_[buildCategory_].Length)
@@ -936,7 +936,7 @@ namespace form
                 {
                     select_ = 1 - select_;
                 }
-                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     result_ = select_;
                     fm.Pop();
@@ -983,17 +983,17 @@ namespace form
                         select_ = (select_ - 1 + 2) % 2;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(TYPE_SERVICE_DEVELOP))
+                if (apdat_.IsPushSoftLabel(49))
                 {
                     select_ = (select_ + 1) % 2;
                 }
                 // The soft labels are rebuilt only on a page change. Page 2 gets the
-                // TYPE_SERVICE_DEVELOP label, and the others get the pair stored for this type.
+                // soft label 49, and the others get the pair stored for this type.
                 if (prevPage != page_)
                 {
                     if (page_ == 2)
                     {
-                        SetSoftLabel(main.AppData.softLabels_[TYPE_SERVICE_DEVELOP], GetRightSoftLabel(), null, null);
+                        SetSoftLabel(main.AppData.softLabels_[49], GetRightSoftLabel(), null, null);
                     }
                     else
                     {
@@ -1002,7 +1002,7 @@ namespace form
                         SetSoftLabel(main.AppData.softLabels_[before0], main.AppData.softLabels_[before1], null, null);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1037,7 +1037,7 @@ namespace form
                 {
                     Update_miniC(i);
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (frame_ < 40)
                     {
@@ -1052,7 +1052,7 @@ namespace form
             }
             else if (type_ == TYPE_DEPART_POLICY_CHANGE)
             {
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1092,7 +1092,7 @@ namespace form
                     }
                     page_ = target;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1138,7 +1138,7 @@ namespace form
                         select_ = (select_ - 1 + 3) % 3;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(TYPE_SERVICE_DEVELOP))
+                if (apdat_.IsPushSoftLabel(49))
                 {
                     select_ = (select_ + 1) % 3;
                 }
@@ -1146,7 +1146,7 @@ namespace form
                 {
                     if (page_ == 2)
                     {
-                        SetSoftLabel(main.AppData.softLabels_[TYPE_SERVICE_DEVELOP], GetRightSoftLabel(), null, null);
+                        SetSoftLabel(main.AppData.softLabels_[49], GetRightSoftLabel(), null, null);
                     }
                     else
                     {
@@ -1155,7 +1155,7 @@ namespace form
                         SetSoftLabel(main.AppData.softLabels_[before0], main.AppData.softLabels_[before1], null, null);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // Confirm opens equip on pages 0 and 1. A tenant with zero equip slots gets a
                     // message, because the equip form needs at least one slot.
@@ -1221,18 +1221,18 @@ namespace form
                         select_ = (select_ - 1 + 2) % 2;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(TYPE_SERVICE_DEVELOP))
+                if (apdat_.IsPushSoftLabel(49))
                 {
                     select_ = (select_ + 1) % 2;
                 }
                 // The soft labels are swapped only when the page changes. Entering the last page
-                // shows the TYPE_SERVICE_DEVELOP label, and leaving it restores this type's own
+                // shows soft label 49, and leaving it restores this type's own
                 // label pair.
                 if (prevPage != page_)
                 {
                     if (page_ == line_ - 1)
                     {
-                        SetSoftLabel(main.AppData.softLabels_[TYPE_SERVICE_DEVELOP], GetRightSoftLabel(), null, null);
+                        SetSoftLabel(main.AppData.softLabels_[49], GetRightSoftLabel(), null, null);
                     }
                     else
                     {
@@ -1241,7 +1241,7 @@ namespace form
                         SetSoftLabel(main.AppData.softLabels_[before0], main.AppData.softLabels_[before1], null, null);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // Only page 0 opens the service on/off form, and a tenant with no equip slots
                     // gets a message instead.
@@ -1266,7 +1266,7 @@ namespace form
             {
                 // *-*-*-* BUILD
                 frame_++;
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1322,7 +1322,7 @@ namespace form
                 {
                     scrollValue_ = now;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // Confirm centres the camera on the tenant's screen position, offset by 16 per
                     // size_yoko[0] and by 32 on y, and then closes. Rows past the list end are
@@ -1354,7 +1354,7 @@ namespace form
                 {
                     page_ = (page_ + 1) % 2;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1394,7 +1394,7 @@ namespace form
                     // フレームに沿って動かす
                     tempAnime_jampObj.Update();
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // The first press jumps the animation to equipChange_animeTime[4]. Because
                     // that jump happens after this frame's check, the BGM restore still fires on
@@ -1483,7 +1483,7 @@ namespace form
                         temp_paramArray[5]--;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // The first confirm press only moves the cursor to the confirm row. A second
                     // press commits, and it asks first if unspent points remain.
@@ -1584,7 +1584,7 @@ namespace form
                 {
                     scrollValue_ = now;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (select_ < service_v.Size())
                     {
@@ -1601,7 +1601,7 @@ namespace form
                         }
                     }
                 }
-                else if (apdat_.IsPushSoftLabel(TYPE_CUSTOMER_APART_LIST))
+                else if (apdat_.IsPushSoftLabel(51))
                 {
                     // 説明
                     if (select_ < service_v.Size())
@@ -1707,7 +1707,7 @@ namespace form
                         }
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     int before = td.service_id[select_];
                     if (before == -1)
@@ -1723,7 +1723,7 @@ namespace form
                     dialog_ = new form.SubForm(TYPE_SKILL_ALL);
                     return Push(dialog_);
                 }
-                else if (apdat_.IsPushSoftLabel(TYPE_CUSTOMER_LIST))
+                else if (apdat_.IsPushSoftLabel(50))
                 {
                     // 外す
                     int before = td.service_id[select_];
@@ -1756,7 +1756,7 @@ namespace form
                 }
                 // The first press skips to the end of the animation, and the next press closes the
                 // form.
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (tempAnime_cnt < equipChange_animeTime[4])
                     {
@@ -1789,7 +1789,7 @@ namespace form
                 {
                     select_ = (select_ + 1) % LIST;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (select_ == 0)
                     {
@@ -1868,7 +1868,7 @@ namespace form
                 {
                     scrollValue_ = now;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (select_ < service_v.Size())
                     {
