@@ -123,13 +123,13 @@ namespace form
 					if (!BitUtil.Check (p_data.flg_eventAct, 256)) {
 						p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 256);
 
-						Push (MakeTalkForm (TYPE_AREA_TOP, (string)null));
+						Push (MakeTalkForm (56, (string)null));
 
 						//マークON
 						p_data.flg_newMark = BitUtil.On (p_data.flg_newMark, FormBase.NEWICON_LINE_2);
 
 					}
-				} else if (apdat_.IsPushSoftLabel (TYPE_CUSTOMER_REGULAR_INFO)){//†****調査****
+				} else if (apdat_.IsPushSoftLabel (52)){//†****調査****
 					if(select_<model_v.Size()){
 					ChipModel chipModel1 = (ChipModel)model_v.ElementAt(select_);
 					return Push (new SubForm (TYPE_TENANT_INFO_BUILD, chipModel1.id_));
@@ -143,7 +143,7 @@ namespace form
 				if (dialog_ != null) {
 					int dialogResult = dialog_.result_;
 					if (dialogResult == FormBase.DIALOG_YES) {
-						p_data.flg_newMark = BitUtil.On (p_data.flg_newMark, TYPE_TENANT_ALL);
+						p_data.flg_newMark = BitUtil.On (p_data.flg_newMark, 32);
 						Push (MakeTalkForm (7, (string)null));
 						return Pop ();
 					}
@@ -299,7 +299,7 @@ namespace form
 							}
 						}
 					}
-				} else if (apdat_.IsPushSoftLabel (TYPE_CUSTOMER_APART_LIST)) {
+				} else if (apdat_.IsPushSoftLabel (51)) {
 					if (select_ < service_v.Size()){
 					  Service service2 = (Service)service_v.ElementAt (select_);
 					  return formMng.Push (MakeDialog (service2.explain_));
@@ -398,15 +398,15 @@ namespace form
 					}
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					formMng.Pop ();
-				} else if (apdat_.IsPushSoftLabel (TYPE_AREA_TOP)) {
+				} else if (apdat_.IsPushSoftLabel (56)) {
 					if (BitUtil.Check (tenant.tenantData.slot_release, (1 << select_))) {
 						//サービス入れ替え
 						tenant.tenantData.service_onOff [select_] = true;
 						SetSoftLabel_serviceOnOff (tenant.tenantData,select_);
 
-						return Push (new SubForm (48, tenant.tenantData.service_id [select_]));
+						return Push (new SubForm (TYPE_SERVICE_CHANGE, tenant.tenantData.service_id [select_]));
 					}
-				} else if (apdat_.IsPushSoftLabel (TYPE_AREA_TOP2)) {
+				} else if (apdat_.IsPushSoftLabel (57)) {
 					//サービス止める
 					if (BitUtil.Check (tenant.tenantData.slot_release, (1 << select_))) {
 						tenant.tenantData.service_onOff [select_] = false;
@@ -415,7 +415,7 @@ namespace form
 						tenant.tenantData.SetParamData ();
 					}
 				}
-			} else if (type_ == 48) {
+			} else if (type_ == TYPE_SERVICE_CHANGE) {
 				frame_++;
 				// (n + 1) % int.MaxValue wraps the counter to 0 instead of overflowing to a
 				// negative value.
@@ -512,12 +512,12 @@ namespace form
 							}
 
 							//サービス入れ替え画面へ
-							Push (new SubForm (48, newServiceId));
+							Push (new SubForm (TYPE_SERVICE_CHANGE, newServiceId));
 
 							//初回デモ
 							if (!BitUtil.Check (p_data.flg_eventAct, 16777216)) {
 								p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 16777216);
-								Push (MakeTalkForm (TYPE_EVENT_EXPAND, (string)null));
+								Push (MakeTalkForm (73, (string)null));
 							}
 							return true;
 						} else {
@@ -525,7 +525,7 @@ namespace form
 							//失敗デモ初回
 							if (!BitUtil.Check (p_data.flg_eventAct2, 2)) {
 								p_data.flg_eventAct2 = BitUtil.On (p_data.flg_eventAct2, 2);
-								Push (MakeTalkForm (TYPE_MONTH_RANKUP, (string)null));//失敗説明
+								Push (MakeTalkForm (82, (string)null));//失敗説明
 							}
 						}
 					}
@@ -837,11 +837,11 @@ namespace form
 								//開発中
 								ApartProject2 proj = (ApartProject2)apdat_.apart_area [task_prog].task_data.ElementAt (apdat_.apart_area [task_prog].task_index);
 								if (task_prog == page_) {
-									return Push (MakeTalkForm (TYPE_SERVICE_ONOFF, proj.name_));
+									return Push (MakeTalkForm (47, proj.name_));
 								} else {
 								// The tab separates the two values substituted into the talk text,
 								// as in the "<0>…<1>" string below.
-								return Push (MakeTalkForm (TYPE_SERVICE_INTRODUCE2, apdat_.apart_area [task_prog].name_ + "\t" + proj.name_));
+								return Push (MakeTalkForm (46, apdat_.apart_area [task_prog].name_ + "\t" + proj.name_));
 								}
 							} else {
 								//資金あり
@@ -892,7 +892,7 @@ namespace form
 					}
 				}
 			} else if (type_ == TYPE_AREA_INVEST_INFO) {
-			} else if (type_ == 60) {
+			} else if (type_ == TYPE_AREA_INVEST_ADD) {
 				if (canvas_.CheckKeyPulse (FormBase.BT_A) || Config.DEBUG_CMD && canvas_.CheckKeyState (FormBase.BT_B)) {
 					formMng.Pop ();
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
@@ -969,7 +969,7 @@ namespace form
 					} else {
 						//数外側を押した場合
 						p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 524288);
-						Push (MakeTalkForm (TYPE_CLERK_INFO, (string)null));
+						Push (MakeTalkForm (68, (string)null));
 					}						
 				} else if (apdat_.IsPushSoftLabel (FormBase.SLBT_RIGHT1)) {
 					formMng.Pop ();
@@ -987,7 +987,7 @@ namespace form
 						if (!BitUtil.Check (p_data.flg_eventAct, 4194304)) {
 							p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 4194304);
 
-							apdat_.frmTest_.Push (MakeTalkForm (TYPE_SALE_RESULT_RANKUP, (string)null));
+							apdat_.frmTest_.Push (MakeTalkForm (71, (string)null));
 						}
 					}
 				}
@@ -1036,7 +1036,7 @@ namespace form
 							if (!BitUtil.Check (p_data.flg_eventAct3, 4194304)) {
 								p_data.flg_eventAct3 = BitUtil.On (p_data.flg_eventAct3, 4194304);
 
-								apdat_.ExecEvent (TYPE_TENANT_INFO, apdat_.save_.strs [0]);
+								apdat_.ExecEvent (29, apdat_.save_.strs [0]);
 								p_data.DiscoverTenant (apdat_.chipModels_K_ [85]);
 							}
 						}
@@ -1215,7 +1215,7 @@ namespace form
 					} else {
 						int num = 0;
 						num = GameUtil.Random (5);
-						SubForm s = MakeTalkForm (TYPE_SKILL_ALL + num, (string)null);//ノーマル解雇ｾﾘﾌ
+						SubForm s = MakeTalkForm (36 + num, (string)null);//ノーマル解雇ｾﾘﾌ
 						Push (s);
 						s.humanCharaIndex_ = (c.id_ + FormBase.CHARA_CLERK);
 					}
@@ -1274,7 +1274,7 @@ namespace form
 							if (!BitUtil.Check (p_data.flg_eventAct, 8388608)) {
 								p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 8388608);
 
-								Push (MakeTalkForm (TYPE_EVENT_NEWCUSTOMER, (string)null));
+								Push (MakeTalkForm (74, (string)null));
 							}
 
 						} else if (value1_ == 2) {
@@ -1432,7 +1432,7 @@ namespace form
 						//１回目
 						if (!BitUtil.Check (p_data.flg_eventAct, 16384)) {
 							p_data.flg_eventAct = BitUtil.On (p_data.flg_eventAct, 16384);
-							Push (MakeTalkForm (TYPE_AREA_INVEST_SALE, (string)null));
+							Push (MakeTalkForm (61, (string)null));
 						}
 
 						//顧客紐づき案内
