@@ -15,13 +15,13 @@ namespace form
         {
             string areaTitle = LT("周辺地域");
             this.apdat_.DrawWindow(g, 234, 189, 0, areaTitle + " " + (this.page_ + 1) + "/4");
-            this.apdat_.DrawBox(g, 11, TYPE_AREA_RIVAL_INFO, 230, 211);
+            this.apdat_.DrawBox(g, 11, 65, 230, 211);
             ApartProject2 projApart = null;
             ApartArea[] areaApart = this.apdat_.apart_area;
             this.err_line = 1;
             int clipLeft = 14;
             int clipRight = 226;
-            int posY = TYPE_TENANT_BONUS;
+            int posY = 35;
             g.ClipRect((float)clipLeft, 70f, (float)(clipRight - clipLeft), 80f, true);
             int bgStep = 800000;
             int bgRange = 1060000;
@@ -122,7 +122,7 @@ namespace form
             }
             g.PopClip();
             this.err_line = 3;
-            posY = TYPE_SERVICE_DEVELOP;
+            posY = 49;
             ApartArea currentArea = this.apdat_.apart_area[this.page_];
             string areaName = string.Empty;
             if (this.page_ == 0)
@@ -180,7 +180,7 @@ namespace form
             }
             this.err_line = 4;
             this.err_line = 5;
-            int arrowY = SubForm.TYPE_EVENT_NEWREGULAR;
+            int arrowY = 75;
             g.SetColor(Graphics.GetColorOfRGB(255, 255, 0));
             int bounce = 7 * (this.frame2_ % 12) / 12;
             if (this.value1_ == 0)
@@ -210,46 +210,46 @@ namespace form
             };
             int[] frameWidths = new int[]
             {
-                SubForm.TYPE_SKILL_BUY_TENANT,
-                SubForm.TYPE_CUSTOMER_ITIGEN_INFO,
-                SubForm.TYPE_TENANT_INFO_BUILD,
-                SubForm.TYPE_SKILL_BUY_TENANT,
-                SubForm.TYPE_CUSTOMER_ITIGEN_INFO
+                41,
+                54,
+                31,
+                41,
+                54
             };
             if (this.page_ - 1 >= 0)
             {
-                this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_SELL].DrawFrame(g, 27f, 81f, this.apdat_.resCom2_.img, areaFrames[this.page_ - 1], -1);
+                this.apdat_.resCom2_.seb[43].DrawFrame(g, 27f, 81f, this.apdat_.resCom2_.img, areaFrames[this.page_ - 1], -1);
                 if (this.value1_ == 0)
                 {
-                    surface.GameView.AddTouch(g, 1, 18 - this.frame2_ % 20 / 5, SubForm.TYPE_EVENT_PROJECT_BUSINESS, this.apdat_.resCom2_.seb[11], 3, 16);
+                    surface.GameView.AddTouch(g, 1, 18 - this.frame2_ % 20 / 5, 81, this.apdat_.resCom2_.seb[11], 3, 16);
                 }
             }
             if (this.page_ + 1 <= areaFrames.Length - 1)
             {
                 int nextFrame = areaFrames[this.page_ + 1];
-                this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_SELL].DrawFrame(g, (float)(215 - frameWidths[nextFrame]), 81f, this.apdat_.resCom2_.img, nextFrame, -1);
+                this.apdat_.resCom2_.seb[43].DrawFrame(g, (float)(215 - frameWidths[nextFrame]), 81f, this.apdat_.resCom2_.img, nextFrame, -1);
                 if (this.value1_ == 0)
                 {
-                    surface.GameView.AddTouch(g, 1, 222 + this.frame2_ % 20 / 5, SubForm.TYPE_EVENT_PROJECT_BUSINESS, this.apdat_.resCom2_.seb[11], 2, 18);
+                    surface.GameView.AddTouch(g, 1, 222 + this.frame2_ % 20 / 5, 81, this.apdat_.resCom2_.seb[11], 2, 18);
                 }
             }
             this.err_line = 8;
             this.err_line = 9;
             if (areaApart[this.page_].step_rain >= 100)
             {
-                this.apdat_.DrawSeb(g, 21, 126, this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_EQUIP], this.apdat_.resCom2_.img[SubForm.TYPE_CLERK_INFO_DEPART], 4);
+                this.apdat_.DrawSeb(g, 21, 126, this.apdat_.resCom2_.seb[37], this.apdat_.resCom2_.img[69], 4);
             }
-            if (areaApart[this.page_].step_rain >= SubForm.TYPE_CUSTOMER_LIST)
+            if (areaApart[this.page_].step_rain >= 50)
             {
-                this.apdat_.DrawSeb(g, 15, 126, this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_EQUIP], this.apdat_.resCom2_.img[SubForm.TYPE_CLERK_INFO_DEPART], 4);
+                this.apdat_.DrawSeb(g, 15, 126, this.apdat_.resCom2_.seb[37], this.apdat_.resCom2_.img[69], 4);
             }
             if (areaApart[this.page_].step_business >= 100)
             {
-                this.apdat_.DrawSeb(g, SubForm.TYPE_CUSTOMER_ITIGEN_INFO_DEPART, 126, this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_EQUIP], this.apdat_.resCom2_.img[SubForm.TYPE_CLERK_INFO_DEPART], 5);
+                this.apdat_.DrawSeb(g, 55, 126, this.apdat_.resCom2_.seb[37], this.apdat_.resCom2_.img[69], 5);
             }
-            if (areaApart[this.page_].step_business >= SubForm.TYPE_CUSTOMER_LIST)
+            if (areaApart[this.page_].step_business >= 50)
             {
-                this.apdat_.DrawSeb(g, SubForm.TYPE_SERVICE_DEVELOP, 126, this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_EQUIP], this.apdat_.resCom2_.img[SubForm.TYPE_CLERK_INFO_DEPART], 5);
+                this.apdat_.DrawSeb(g, 49, 126, this.apdat_.resCom2_.seb[37], this.apdat_.resCom2_.img[69], 5);
             }
             this.err_line = 10;
             this.err_line = 11;
@@ -259,20 +259,20 @@ namespace form
                 for (int cmd = 0; cmd < 2; cmd++)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(142, 193, 212));
-                    g.DrawRect(142f, (float)(103 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd), 73f, 17f);
+                    g.DrawRect(142f, (float)(103 + 27 * cmd), 73f, 17f);
                     g.SetColor(Graphics.GetColorOfRGB(228, 246, 253));
-                    g.FillRect(143f, (float)(104 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd), 72f, 16f);
+                    g.FillRect(143f, (float)(104 + 27 * cmd), 72f, 16f);
                     if (cmd == this.select_)
                     {
                         g.SetColor(Graphics.GetColorOfRGB(248, 193, 108));
-                        g.FillRect(145f, (float)(105 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd), 68f, 14f);
-                        this.apdat_.resCom2_.seb[0].Draw(g, 218f, (float)(111 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd), this.apdat_.resCom2_.img, -1);
+                        g.FillRect(145f, (float)(105 + 27 * cmd), 68f, 14f);
+                        this.apdat_.resCom2_.seb[0].Draw(g, 218f, (float)(111 + 27 * cmd), this.apdat_.resCom2_.img, -1);
                     }
                     g.SetColor(MyFormBase.SC_WINDOW_BLACK);
                     if (cmd == 0)
                     {
                         string label = "投資する";
-                        int[] rect = this.DrawCommand(g, label, 179, 105 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd + 1, 2, false, 1, true);
+                        int[] rect = this.DrawCommand(g, label, 179, 105 + 27 * cmd + 1, 2, false, 1, true);
                         if (this.page_ == 1)
                         {
                             if (!Rival.GetInstance().ChExistNow())
@@ -296,20 +296,20 @@ namespace form
                             if (!Rival.GetInstance().ChExistNow())
                             {
                                 string label = "ﾗｲﾊﾞﾙ情報";
-                                int[] rect = this.DrawCommand(g, label, 179, 105 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd + 1, 2, false, 1, true);
+                                int[] rect = this.DrawCommand(g, label, 179, 105 + 27 * cmd + 1, 2, false, 1, true);
                                 surface.GameView.AddTouch(g, 2, rect[0], rect[1], rect[2], rect[3], 131073, TouchOption.Create(2));
                             }
                             else
                             {
                                 string label = "ﾗｲﾊﾞﾙ情報";
-                                int[] rect = this.DrawCommand(g, label, 179, 105 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd + 1, 2, false, 1, true);
+                                int[] rect = this.DrawCommand(g, label, 179, 105 + 27 * cmd + 1, 2, false, 1, true);
                                 surface.GameView.AddTouch(g, 2, rect[0], rect[1], rect[2], rect[3], 131073, TouchOption.Create(2));
                             }
                         }
                         else
                         {
                             string label = "住民を見る";
-                            int[] rect = this.DrawCommand(g, label, 179, 105 + SubForm.TYPE_SPFLOOR_DICTIONARY * cmd + 1, 2, false, 1, true);
+                            int[] rect = this.DrawCommand(g, label, 179, 105 + 27 * cmd + 1, 2, false, 1, true);
                             surface.GameView.AddTouch(g, 2, rect[0], rect[1], rect[2], rect[3], 131073, TouchOption.Create(2));
                         }
                     }
@@ -391,7 +391,7 @@ namespace form
                     for (int idx = 0; idx < nextCustomer_v.Size(); idx++)
                     {
                         Customer customer = (Customer)nextCustomer_v.ElementAt(idx);
-                        g.DrawImage(this.apdat_.resHuman_.img[customer.imgId_], (float)(SubForm.TYPE_TENANT_INFO_2 + idx * 14), (float)posY, 0, 23, 14, 17);
+                        g.DrawImage(this.apdat_.resHuman_.img[customer.imgId_], (float)(30 + idx * 14), (float)posY, 0, 23, 14, 17);
                     }
                     g.PopClip();
                 }
@@ -403,7 +403,7 @@ namespace form
         public void Draw_areaRivalInfo(bririlin.unity.ui.Graphics g)
         {
             this.apdat_.DrawWindow(g, 234, 190, 0, "ライバル情報");
-            this.apdat_.DrawBox(g, 11, TYPE_AREA_BATTLE, 230, 194);
+            this.apdat_.DrawBox(g, 11, 64, 230, 194);
             this.apdat_.DrawBox2(g, 18, 132, 223, 189, 0);
             Rival rival = Rival.GetInstance();
             int y = 48;
@@ -421,7 +421,7 @@ namespace form
                 }
             }
             Image img = this.apdat_.resArea_.img[23 + rival.rival_departLv / 2];
-            g.DrawImage(img, (float)(TYPE_CUSTOMER_LIST - img.GetWidth() / 2), (float)(122 - img.GetHeight()));
+            g.DrawImage(img, (float)(50 - img.GetWidth() / 2), (float)(122 - img.GetHeight()));
             g.SetColor(Graphics.GetColorOfRGB(168, 190, 173));
             g.DrawRect(85f, 74f, 136f, 53f);
             g.SetColor(Graphics.GetColorOfRGB(228, 246, 253));
@@ -435,9 +435,9 @@ namespace form
                 }
             }
             int barHeight = 0;
-            int plusMaxHeight = TYPE_SKILL_BUY_SECRET;
+            int plusMaxHeight = 42;
             int minusMaxHeight = 6;
-            g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_LVUP, 93, 170));
+            g.SetColor(Graphics.GetColorOfRGB(34, 93, 170));
             int barIdx = 0;
             int lastMonth = rival.exist_month - 1;
             if (lastMonth > rival.rival_income.Length - 1)
@@ -449,14 +449,14 @@ namespace form
                 if (rival.rival_income[k] >= 0)
                 {
                     barHeight = GameUtil.RateConvert(JMath.Abs(rival.rival_income[k]), 0, maxIncome, 0, plusMaxHeight, true);
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_ALL, 255, TYPE_EVENT_NEWCUSTOMER));
-                    g.FillRect(90 + 11 * barIdx, SubForm.TYPE_EVENT_RIVALAPPEAR + plusMaxHeight - barHeight, 6f, barHeight);
+                    g.SetColor(Graphics.GetColorOfRGB(32, 255, 74));
+                    g.FillRect(90 + 11 * barIdx, 77 + plusMaxHeight - barHeight, 6f, barHeight);
                 }
                 else
                 {
                     barHeight = GameUtil.RateConvert(JMath.Abs(rival.rival_income[k]), 0, maxIncome, 0, minusMaxHeight, true);
-                    g.SetColor(Graphics.GetColorOfRGB(255, TYPE_TENANT_ALL, TYPE_EVENT_NEWREGULAR_BONUS));
-                    g.FillRect(90 + 11 * barIdx, SubForm.TYPE_EVENT_RIVALAPPEAR + plusMaxHeight, 6f, barHeight);
+                    g.SetColor(Graphics.GetColorOfRGB(255, 32, 76));
+                    g.FillRect(90 + 11 * barIdx, 77 + plusMaxHeight, 6f, barHeight);
                 }
                 barIdx++;
             }
@@ -480,8 +480,8 @@ namespace form
             {
                 g.SetColor(MyFormBase.SC_WINDOW_BLACK);
                 g.DrawString(LF("10,-13"), areaNames[l], 63f, (float)y);
-                g.DrawImage(this.apdat_.resCom2_.img[95], 107f, (float)(y + 1), 0, 0, SubForm.TYPE_EVENT_RIVALAPPEAR, 9);
-                int w = GameUtil.RateConvert(100 - this.p_data.depart_share[l], 0, 100, 0, SubForm.TYPE_EVENT_NEWREGULAR, true);
+                g.DrawImage(this.apdat_.resCom2_.img[95], 107f, (float)(y + 1), 0, 0, 77, 9);
+                int w = GameUtil.RateConvert(100 - this.p_data.depart_share[l], 0, 100, 0, 75, true);
                 g.DrawImage(this.apdat_.resCom2_.img[95], 108f, (float)(y + 1 + 1), 1, 9, w, 7);
                 this.apdat_.DrawNumImage(g, 15, (long)(100 - this.p_data.depart_share[l]), 206, y, 0, 20);
                 this.apdat_.resCom2_.seb[15].DrawFrame(g, 206f, (float)y, this.apdat_.resCom2_.img, 10, -1);
@@ -634,7 +634,7 @@ namespace form
             int pos = 0;
             int start = 0;
             start = (this.page_ - 1) * 6;
-            int posY = SubForm.TYPE_MONTH_RANKUP;
+            int posY = 82;
             for (int i = 0; i < 6; i++)
             {
                 pos = 0;
