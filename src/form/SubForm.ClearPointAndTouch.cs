@@ -953,7 +953,7 @@ namespace form
 		{
 			var component = e.component;
 
-			if (type_ == 19)
+			if (type_ == TYPE_BUILD)
 			{
 				bool flag1 = true;
 				int n = 0;
@@ -1065,7 +1065,7 @@ namespace form
 				}
 				}
 			}
-			else if (type_ == 22 || type_ == 28)
+			else if (type_ == TYPE_DEPART_INFO || type_ == TYPE_SPFLOOR_DICTIONARY_TBUY)
 			{
 				bool flag3 = true;
 				switch (component.id)
