@@ -113,7 +113,7 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 0)
+                    if (i == MENU_BUILD)
                     {
                         {
                             p_data.ChSpecialModel();
@@ -127,23 +127,23 @@ namespace form
                             Push(new form.SubForm(TYPE_BUILD));
                         }
                     }
-                    else if (i == 1)
+                    else if (i == MENU_AREA)
                     {
                         Push(new form.SubForm(TYPE_AREA_TOP2));
                     }
-                    else if (i == 2)
+                    else if (i == MENU_ACTION)
                     {
                         return Push(new form.SubForm(TYPE_ACTION_MENU, x_ + padx, y_ + 22 * select_));
                     }
-                    else if (i == 3)
+                    else if (i == MENU_INFO)
                     {
                         return Push(new form.SubForm(TYPE_INFO_MENU, x_ + padx, y_ + 22 * select_));
                     }
-                    else if (i == 4)
+                    else if (i == MENU_SYSTEM)
                     {
                         return Push(new form.SubForm(TYPE_SYSTEM_MENU, x_ + padx, y_ + 22 * select_));
                     }
-                    else if (i == 5)
+                    else if (i == MENU_SHARE)
                     {
                         return Push(MakeShareWindow(0));
                     }
@@ -183,15 +183,15 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 1)
+                    if (i == MENU_AREA)
                     {
                         Push(new form.SubForm(TYPE_AREA_TOP));
                     }
-                    else if (i == 6)
+                    else if (i == MENU_BUYTENANT)
                     {
                         Push(new form.SubForm(TYPE_SKILL_BUY_TENANT));
                     }
-                    else if (i == 15)
+                    else if (i == MENU_RANKUP)
                     {
                         // The rank item shows talk 95 at department level 5. Otherwise it opens
                         // the rank-up form when flg_nextRankWatch is set, and shows talk 107 when
@@ -209,15 +209,15 @@ namespace form
                             return Push(MakeTalkForm(107));
                         }
                     }
-                    else if (i == 7)
+                    else if (i == MENU_CLERK)
                     {
                         Push(new form.SubForm(TYPE_CLERK_MANAGER));
                     }
-                    else if (i == 8)
+                    else if (i == MENU_ADVERTISE)
                     {
                         Push(new form.SubForm(TYPE_ADVERTISE));
                     }
-                    else if (i == 9)
+                    else if (i == MENU_SALE)
                     {
                         {
                             // This hands control to frmTest_ in state 5 with no tenant rect, and
@@ -245,11 +245,11 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 13)
+                    if (i == MENU_STORE)
                     {
                         Push(new form.SubForm(TYPE_TENANT_ALL));
                     }
-                    else if (i == 14)
+                    else if (i == MENU_CUSTOMER)
                     {
                         Push(new form.SubForm(TYPE_CUSTOMER_LIST));
                     }
@@ -263,23 +263,23 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 10)
+                    if (i == MENU_DEPART)
                     {
                         Push(new form.SubForm(TYPE_DEPART_INFO));
                     }
-                    else if (i == 11)
+                    else if (i == MENU_INCOME)
                     {
                         Push(new form.SubForm(TYPE_TENANT_INCOME));
                     }
-                    else if (i == 12)
+                    else if (i == MENU_DICTONARY)
                     {
                         Push(new form.SubForm(TYPE_SPFLOOR_DICTIONARY));
                     }
-                    else if (i == 13)
+                    else if (i == MENU_STORE)
                     {
                         Push(new form.SubForm(TYPE_TENANT_ALL));
                     }
-                    else if (i == 14)
+                    else if (i == MENU_CUSTOMER)
                     {
                         Push(new form.SubForm(TYPE_CUSTOMER_LIST));
                     }
@@ -311,15 +311,15 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 16)
+                    if (i == MENU_SAVE)
                     {
                         Push(new form.SubForm(TYPE_SAVE));
                     }
-                    else if (i == 17)
+                    else if (i == MENU_CONFIG)
                     {
                         Push(new form.SubForm(TYPE_CONFIG));
                     }
-                    else if (i == 18)
+                    else if (i == MENU_TUTORIAL)
                     {
                         Push(new form.SubForm(TYPE_MANUAL));
                     }
@@ -334,7 +334,7 @@ namespace form
                             Push(new form.RankForm());
                         }
                     }
-                    else if (i == 20)
+                    else if (i == MENU_EXIT)
                     {
                         {
                             // When GameDefines.B_NeedCallSDKQuit is set, quitting goes through
@@ -376,18 +376,18 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 21)
+                    if (i == MENU_CONTINUE)
                     {
                         result_ = 0;
                         return Pop();
                     }
-                    else if (i == 22)
+                    else if (i == MENU_NEWGAME)
                     {
                         result_ = 1;
                         dialog_ = MakeDialog(LT("今のセーブデータに<br>上書きされます"), BUTTONSTR_HAI_IIE, 1);
                         return Push(dialog_);
                     }
-                    else if (i == 23)
+                    else if (i == MENU_DELETE)
                     {
                         result_ = 2;
                         dialog_ = MakeDialog(LT("今のセーブデータは<br>消えてしまいます"), BUTTONSTR_HAI_IIE, 1);
