@@ -955,23 +955,23 @@ namespace form
 
 			if (type_ == TYPE_BUILD)
 			{
-				bool flag1 = true;
-				int n = 0;
+				bool leftToView = true;
+				int step = 0;
 				switch (component.id)
 				{
 				case 3:
 				{
 					// Only tab components whose high 16 bits are 0x0005 take part. The low 16 bits
-					// hold the tapped category, and n becomes the step from the current one.
+					// hold the tapped category, and step is the move from the current one.
 					if ((component.value & unchecked((int) 0xffff0000)) != 0x00050000)
 					{
 						break;
 					}
 					if (e.type == 1 || e.type == 2)
 					{
-						n = (component.value & 0xffff) - buildCategory_;
+						step = (component.value & 0xffff) - buildCategory_;
 					}
-					flag1 = false;
+					leftToView = false;
 				}
 					break;
 				case 18:
@@ -982,24 +982,24 @@ namespace form
 						if (component.value == 16)
 						{
 							effect.vx_ = -10f;
-							n = -1;
+							step = -1;
 						}
 						else
 						{
 							effect.vx_ = 10f;
-							n = 1;
+							step = 1;
 						}
 
-						flag1 = false;
+						leftToView = false;
 					}
 				}
 					break;
 				}
-				if (n != 0)
+				if (step != 0)
 				{
 					// Adding 3 keeps the sum non-negative before the modulo. Example: from
-					// category 0 with n = -1, (0 - 1 + 3) % 3 = 2, so the categories wrap around.
-					buildCategory_ = (buildCategory_ + n + 3) % 3;
+					// category 0 with step = -1, (0 - 1 + 3) % 3 = 2, so the categories wrap around.
+					buildCategory_ = (buildCategory_ + step + 3) % 3;
 					
 					// The list shows two items per row, so this is the last row index. Example: 5
 					// items give (5 + 1) / 2 - 1 = 2.
@@ -1023,7 +1023,7 @@ namespace form
 						view_.AddEffect(1, component2.paintX, component2.paintY, -1, component2);
 					}
 				}
-				return flag1;
+				return leftToView;
 			}
 
 			if (type_ == TYPE_CUSTOMER_LIST)
