@@ -64,7 +64,7 @@ namespace form
             apdat_.resCom2_.seb[1].Frame();
             // This is a plain choice list whose selection wraps both ways. With 3 buttons, moving
             // back from 0 gives (0 - 1 + 3) % 3 = 2.
-            if (type_ == 1 || type_ == 17 || type_ == 2)
+            if (type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU || type_ == TYPE_DIALOG_CHARA)
             {
                 if (canvas_.CheckKeyRepeat(262144))
                 {
@@ -74,13 +74,13 @@ namespace form
                 {
                     select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
                 }
-                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // result_ is set before the pop so the form below can read the choice. For
                     // type 17, choice 0 also opens the site in the browser.
                     result_ = select_;
                     fm.Pop();
-                    if (type_ == 17 && result_ == 0)
+                    if (type_ == TYPE_NO_MYMENU && result_ == 0)
                     {
                         bririlin.unity.ui.Canvas.OpenBrowser(main.AppData.SITE_URL);
                     }
@@ -90,7 +90,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 3)
+            else if (type_ == TYPE_MAIN_MENU)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
                 frame2_ = (frame2_ + 1) % int.MaxValue;
@@ -105,7 +105,7 @@ namespace form
                 }
                 // Child menus open to the right by this offset and 22 units lower per selected
                 // row. With select_ 2, the child opens at y_ + 44.
-                int padx = TYPE_AREA_INVEST_INFO;
+                int padx = 59;
                 // FrameMenu returns null until an item is chosen. After that, ret[0] is the item
                 // id that the branches below test.
                 int[] ret = FrameMenu();
@@ -113,7 +113,7 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 0)
+                    if (i == MENU_BUILD)
                     {
                         {
                             p_data.ChSpecialModel();
@@ -122,28 +122,28 @@ namespace form
                             if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 4))
                             {
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 4);
-                                Push(MakeTalkForm(TYPE_CUSTOMER_LIST));
+                                Push(MakeTalkForm(50));
                             }
-                            Push(new form.SubForm(19));
+                            Push(new form.SubForm(TYPE_BUILD));
                         }
                     }
-                    else if (i == 1)
+                    else if (i == MENU_AREA)
                     {
                         Push(new form.SubForm(TYPE_AREA_TOP2));
                     }
-                    else if (i == 2)
+                    else if (i == MENU_ACTION)
                     {
-                        return Push(new form.SubForm(5, x_ + padx, y_ + 22 * select_));
+                        return Push(new form.SubForm(TYPE_ACTION_MENU, x_ + padx, y_ + 22 * select_));
                     }
-                    else if (i == 3)
+                    else if (i == MENU_INFO)
                     {
-                        return Push(new form.SubForm(7, x_ + padx, y_ + 22 * select_));
+                        return Push(new form.SubForm(TYPE_INFO_MENU, x_ + padx, y_ + 22 * select_));
                     }
-                    else if (i == 4)
+                    else if (i == MENU_SYSTEM)
                     {
-                        return Push(new form.SubForm(8, x_ + padx, y_ + 22 * select_));
+                        return Push(new form.SubForm(TYPE_SYSTEM_MENU, x_ + padx, y_ + 22 * select_));
                     }
-                    else if (i == 5)
+                    else if (i == MENU_SHARE)
                     {
                         return Push(MakeShareWindow(0));
                     }
@@ -153,10 +153,10 @@ namespace form
                 }
                 if (apdat_.IsPushSoftLabel(7))
                 {
-                    return Push(new form.SubForm(12));
+                    return Push(new form.SubForm(TYPE_SAVE));
                 }
             }
-            else if (type_ == 4)
+            else if (type_ == TYPE_SETTING_MENU)
             {
                 // Any answer to the dialog ends this frame. Yes (0) also closes this form.
                 if (dialog_ != null)
@@ -176,22 +176,22 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 5)
+            else if (type_ == TYPE_ACTION_MENU)
             {
                 int[] ret = FrameMenu();
                 if (ret != null)
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 1)
+                    if (i == MENU_AREA)
                     {
                         Push(new form.SubForm(TYPE_AREA_TOP));
                     }
-                    else if (i == 6)
+                    else if (i == MENU_BUYTENANT)
                     {
                         Push(new form.SubForm(TYPE_SKILL_BUY_TENANT));
                     }
-                    else if (i == 15)
+                    else if (i == MENU_RANKUP)
                     {
                         // The rank item shows talk 95 at department level 5. Otherwise it opens
                         // the rank-up form when flg_nextRankWatch is set, and shows talk 107 when
@@ -209,15 +209,15 @@ namespace form
                             return Push(MakeTalkForm(107));
                         }
                     }
-                    else if (i == 7)
+                    else if (i == MENU_CLERK)
                     {
                         Push(new form.SubForm(TYPE_CLERK_MANAGER));
                     }
-                    else if (i == 8)
+                    else if (i == MENU_ADVERTISE)
                     {
                         Push(new form.SubForm(TYPE_ADVERTISE));
                     }
-                    else if (i == 9)
+                    else if (i == MENU_SALE)
                     {
                         {
                             // This hands control to frmTest_ in state 5 with no tenant rect, and
@@ -229,7 +229,7 @@ namespace form
                             if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 262144))
                             {
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 262144);
-                                apdat_.frmTest_.Push(MakeTalkForm(TYPE_CLERK_SELECT_INFO));
+                                apdat_.frmTest_.Push(MakeTalkForm(67));
                             }
                             p_data.flg_newMark = bririlin.unity.util.BitUtil.Off(p_data.flg_newMark, 16);
                             return true;
@@ -238,55 +238,55 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 6)
+            else if (type_ == TYPE_LIST_MENU)
             {
                 int[] ret = FrameMenu();
                 if (ret != null)
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 13)
+                    if (i == MENU_STORE)
                     {
                         Push(new form.SubForm(TYPE_TENANT_ALL));
                     }
-                    else if (i == 14)
+                    else if (i == MENU_CUSTOMER)
                     {
                         Push(new form.SubForm(TYPE_CUSTOMER_LIST));
                     }
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 7)
+            else if (type_ == TYPE_INFO_MENU)
             {
                 int[] ret = FrameMenu();
                 if (ret != null)
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 10)
+                    if (i == MENU_DEPART)
                     {
-                        Push(new form.SubForm(22));
+                        Push(new form.SubForm(TYPE_DEPART_INFO));
                     }
-                    else if (i == 11)
+                    else if (i == MENU_INCOME)
                     {
                         Push(new form.SubForm(TYPE_TENANT_INCOME));
                     }
-                    else if (i == 12)
+                    else if (i == MENU_DICTONARY)
                     {
                         Push(new form.SubForm(TYPE_SPFLOOR_DICTIONARY));
                     }
-                    else if (i == 13)
+                    else if (i == MENU_STORE)
                     {
                         Push(new form.SubForm(TYPE_TENANT_ALL));
                     }
-                    else if (i == 14)
+                    else if (i == MENU_CUSTOMER)
                     {
                         Push(new form.SubForm(TYPE_CUSTOMER_LIST));
                     }
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 8)
+            else if (type_ == TYPE_SYSTEM_MENU)
             {
                 // A yes from dialog 99 opens the site and carries on with the menu. A yes from any
                 // other dialog closes every form.
@@ -311,17 +311,17 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 16)
+                    if (i == MENU_SAVE)
                     {
-                        Push(new form.SubForm(12));
+                        Push(new form.SubForm(TYPE_SAVE));
                     }
-                    else if (i == 17)
+                    else if (i == MENU_CONFIG)
                     {
-                        Push(new form.SubForm(10));
+                        Push(new form.SubForm(TYPE_CONFIG));
                     }
-                    else if (i == 18)
+                    else if (i == MENU_TUTORIAL)
                     {
-                        Push(new form.SubForm(11));
+                        Push(new form.SubForm(TYPE_MANUAL));
                     }
                     else if (i == 19)
                     {
@@ -334,7 +334,7 @@ namespace form
                             Push(new form.RankForm());
                         }
                     }
-                    else if (i == 20)
+                    else if (i == MENU_EXIT)
                     {
                         {
                             // When GameDefines.B_NeedCallSDKQuit is set, quitting goes through
@@ -358,7 +358,7 @@ namespace form
                     return true;
                 }
             }
-            else if (type_ == 18)
+            else if (type_ == TYPE_SAVE_MENU)
             {
                 // Choice 21 closes at once with result_ 0. Choices 22 and 23 set result_ to 1 or 2
                 // first and then ask for confirmation. A yes closes with that result_ kept, and
@@ -376,18 +376,18 @@ namespace form
                 {
                     int i = ret[0];
                     int val = ret[1];
-                    if (i == 21)
+                    if (i == MENU_CONTINUE)
                     {
                         result_ = 0;
                         return Pop();
                     }
-                    else if (i == 22)
+                    else if (i == MENU_NEWGAME)
                     {
                         result_ = 1;
                         dialog_ = MakeDialog(LT("今のセーブデータに<br>上書きされます"), BUTTONSTR_HAI_IIE, 1);
                         return Push(dialog_);
                     }
-                    else if (i == 23)
+                    else if (i == MENU_DELETE)
                     {
                         result_ = 2;
                         dialog_ = MakeDialog(LT("今のセーブデータは<br>消えてしまいます"), BUTTONSTR_HAI_IIE, 1);
@@ -395,11 +395,11 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 0)
+            else if (type_ == TYPE_TALK)
             {
                 textLay_.Frame();
                 // *-*-*-* トーク
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // A press while text is still printing only flushes it. A press after the text
                     // has ended moves to the next text.
@@ -444,7 +444,7 @@ namespace form
                 }
                 surface.GameView.AddTouch(2);
             }
-            else if (type_ == 9)
+            else if (type_ == TYPE_EVENT)
             {
                 // *-*-*-* OP
                 page_ = 0;
@@ -478,7 +478,7 @@ namespace form
                         Update_miniC(i);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // The first press jumps to frame 60, which the BGM restore on the next frame
                     // still catches. Later presses advance the event page and close the form after
@@ -519,7 +519,7 @@ namespace form
                 }
                 surface.GameView.AddTouch(2);
             }
-            else if (type_ == 10)
+            else if (type_ == TYPE_CONFIG)
             {
                 frame_ = (frame_ + 1) % 20;
                 // *-*-*-* CONFIG
@@ -624,7 +624,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 11)
+            else if (type_ == TYPE_MANUAL)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
                 frame2_ = (frame2_ + 1) % MANUAL_TIME;
@@ -658,7 +658,7 @@ namespace form
                     return Pop();
                 }
             }
-            else if (type_ == 12)
+            else if (type_ == TYPE_SAVE)
             {
                 // State 0 only advances, so the save itself runs on the following frame.
                 if (saveState_ == 0)
@@ -694,7 +694,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 13)
+            else if (type_ == TYPE_NEWS)
             {
                 frame_ = (frame_ + 1) % 20;
                 if (canvas_.CheckKeyRepeat(65536))
@@ -707,7 +707,7 @@ namespace form
                 {
                     page_ = (page_ + 1 + pagesNum_) % pagesNum_;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     page_++;
                     if (page_ >= pagesNum_)
@@ -720,7 +720,7 @@ namespace form
                     return Pop();
                 }
             }
-            else if (type_ == 14)
+            else if (type_ == TYPE_WAIT)
             {
                 // *-*-*-* POLICY WAIT
                 value1_--;
@@ -729,11 +729,11 @@ namespace form
                     return Pop();
                 }
             }
-            else if (type_ == 15)
+            else if (type_ == TYPE_CLEARPOINT)
             {
                 Update_clearPoint();
             }
-            else if (type_ == 19)
+            else if (type_ == TYPE_BUILD)
             {
                 formMan_.DrawAllForms();
                 int LIST = 3;
@@ -789,7 +789,7 @@ namespace form
                             if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 65536))
                             {
                                 p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 65536);
-                                Push(MakeTalkForm(TYPE_AREA_RIVAL_INFO));
+                                Push(MakeTalkForm(65));
                             }
                         }
                     }
@@ -822,7 +822,7 @@ namespace form
                         {
                             // Moving is refused when funds (save_.lngs[0]) are below this cost. No
                             // funds are taken here.
-                            int MOVE_COST = TYPE_CUSTOMER_LIST;
+                            int MOVE_COST = 50;
                             if (MOVE_COST > apdat_.save_.lngs[0])
                             {
                                 return Push(MakeDialog("資金が足りません"));
@@ -865,7 +865,7 @@ namespace form
                                         if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 16))
                                         {
                                             p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 16);
-                                            apdat_.frmTest_.Push(MakeTalkForm(TYPE_CUSTOMER_REGULAR_INFO));
+                                            apdat_.frmTest_.Push(MakeTalkForm(52));
                                         }
                                     }
                                     else
@@ -877,16 +877,16 @@ namespace form
                                                 if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 8))
                                                 {
                                                     p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 8);
-                                                    apdat_.frmTest_.Push(MakeTalkForm(TYPE_CUSTOMER_APART_LIST));
+                                                    apdat_.frmTest_.Push(MakeTalkForm(51));
                                                 }
                                             }
                                         }
                                         if (model.category_ == 2)
                                         {
-                                            if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, TYPE_TENANT_ALL))
+                                            if (!bririlin.unity.util.BitUtil.Check(p_data.flg_eventAct, 32))
                                             {
-                                                p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, TYPE_TENANT_ALL);
-                                                apdat_.frmTest_.Push(MakeTalkForm(TYPE_CUSTOMER_REGULAR_INFO_DEPART));
+                                                p_data.flg_eventAct = bririlin.unity.util.BitUtil.On(p_data.flg_eventAct, 32);
+                                                apdat_.frmTest_.Push(MakeTalkForm(53));
                                             }
                                         }
                                     }
@@ -902,7 +902,7 @@ namespace form
                 }
                 // The explanation is offered only for model rows of type 0, never for the demolish
                 // or move rows.
-                if (apdat_.IsPushSoftLabel(TYPE_CUSTOMER_REGULAR_INFO))
+                if (apdat_.IsPushSoftLabel(52))
                 {
                     // 説明
                     if (select_ < buildList_[buildCategory_].Length)
@@ -919,11 +919,11 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 20)
+            else if (type_ == TYPE_BUILD_INFO)
             {
                 return true;
             }
-            else if (type_ == 21)
+            else if (type_ == TYPE_DESTRUCT)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
                 // *-*-*-* 最初からスタート
@@ -936,7 +936,7 @@ namespace form
                 {
                     select_ = 1 - select_;
                 }
-                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                else if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     result_ = select_;
                     fm.Pop();
@@ -946,7 +946,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 22)
+            else if (type_ == TYPE_DEPART_INFO)
             {
                 // There are three pages, and changing page resets select_. On page 2, value1_
                 // steps from 0 to 11 and wraps, and each wrap toggles select_. For example, 11 + 1
@@ -983,17 +983,17 @@ namespace form
                         select_ = (select_ - 1 + 2) % 2;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(TYPE_SERVICE_DEVELOP))
+                if (apdat_.IsPushSoftLabel(49))
                 {
                     select_ = (select_ + 1) % 2;
                 }
                 // The soft labels are rebuilt only on a page change. Page 2 gets the
-                // TYPE_SERVICE_DEVELOP label, and the others get the pair stored for this type.
+                // soft label 49, and the others get the pair stored for this type.
                 if (prevPage != page_)
                 {
                     if (page_ == 2)
                     {
-                        SetSoftLabel(main.AppData.softLabels_[TYPE_SERVICE_DEVELOP], GetRightSoftLabel(), null, null);
+                        SetSoftLabel(main.AppData.softLabels_[49], GetRightSoftLabel(), null, null);
                     }
                     else
                     {
@@ -1002,7 +1002,7 @@ namespace form
                         SetSoftLabel(main.AppData.softLabels_[before0], main.AppData.softLabels_[before1], null, null);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1011,7 +1011,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 23 || type_ == TYPE_DEPART_POLICY_RANKUP)
+            else if (type_ == TYPE_DEPART_POLICY || type_ == TYPE_DEPART_POLICY_RANKUP)
             {
                 return true;
             }
@@ -1037,7 +1037,7 @@ namespace form
                 {
                     Update_miniC(i);
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (frame_ < 40)
                     {
@@ -1050,9 +1050,9 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 26)
+            else if (type_ == TYPE_DEPART_POLICY_CHANGE)
             {
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1092,7 +1092,7 @@ namespace form
                     }
                     page_ = target;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1138,7 +1138,7 @@ namespace form
                         select_ = (select_ - 1 + 3) % 3;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(TYPE_SERVICE_DEVELOP))
+                if (apdat_.IsPushSoftLabel(49))
                 {
                     select_ = (select_ + 1) % 3;
                 }
@@ -1146,7 +1146,7 @@ namespace form
                 {
                     if (page_ == 2)
                     {
-                        SetSoftLabel(main.AppData.softLabels_[TYPE_SERVICE_DEVELOP], GetRightSoftLabel(), null, null);
+                        SetSoftLabel(main.AppData.softLabels_[49], GetRightSoftLabel(), null, null);
                     }
                     else
                     {
@@ -1155,7 +1155,7 @@ namespace form
                         SetSoftLabel(main.AppData.softLabels_[before0], main.AppData.softLabels_[before1], null, null);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // Confirm opens equip on pages 0 and 1. A tenant with zero equip slots gets a
                     // message, because the equip form needs at least one slot.
@@ -1221,18 +1221,18 @@ namespace form
                         select_ = (select_ - 1 + 2) % 2;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(TYPE_SERVICE_DEVELOP))
+                if (apdat_.IsPushSoftLabel(49))
                 {
                     select_ = (select_ + 1) % 2;
                 }
                 // The soft labels are swapped only when the page changes. Entering the last page
-                // shows the TYPE_SERVICE_DEVELOP label, and leaving it restores this type's own
+                // shows soft label 49, and leaving it restores this type's own
                 // label pair.
                 if (prevPage != page_)
                 {
                     if (page_ == line_ - 1)
                     {
-                        SetSoftLabel(main.AppData.softLabels_[TYPE_SERVICE_DEVELOP], GetRightSoftLabel(), null, null);
+                        SetSoftLabel(main.AppData.softLabels_[49], GetRightSoftLabel(), null, null);
                     }
                     else
                     {
@@ -1241,7 +1241,7 @@ namespace form
                         SetSoftLabel(main.AppData.softLabels_[before0], main.AppData.softLabels_[before1], null, null);
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // Only page 0 opens the service on/off form, and a tenant with no equip slots
                     // gets a message instead.
@@ -1266,7 +1266,7 @@ namespace form
             {
                 // *-*-*-* BUILD
                 frame_++;
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1322,7 +1322,7 @@ namespace form
                 {
                     scrollValue_ = now;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // Confirm centres the camera on the tenant's screen position, offset by 16 per
                     // size_yoko[0] and by 32 on y, and then closes. Rows past the list end are
@@ -1354,7 +1354,7 @@ namespace form
                 {
                     page_ = (page_ + 1) % 2;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     fm.Pop();
                 }
@@ -1394,7 +1394,7 @@ namespace form
                     // フレームに沿って動かす
                     tempAnime_jampObj.Update();
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // The first press jumps the animation to equipChange_animeTime[4]. Because
                     // that jump happens after this frame's check, the BGM restore still fires on
@@ -1483,7 +1483,7 @@ namespace form
                         temp_paramArray[5]--;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     // The first confirm press only moves the cursor to the confirm row. A second
                     // press commits, and it asks first if unspent points remain.
@@ -1584,7 +1584,7 @@ namespace form
                 {
                     scrollValue_ = now;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (select_ < service_v.Size())
                     {
@@ -1601,7 +1601,7 @@ namespace form
                         }
                     }
                 }
-                else if (apdat_.IsPushSoftLabel(TYPE_CUSTOMER_APART_LIST))
+                else if (apdat_.IsPushSoftLabel(51))
                 {
                     // 説明
                     if (select_ < service_v.Size())
@@ -1707,7 +1707,7 @@ namespace form
                         }
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     int before = td.service_id[select_];
                     if (before == -1)
@@ -1723,7 +1723,7 @@ namespace form
                     dialog_ = new form.SubForm(TYPE_SKILL_ALL);
                     return Push(dialog_);
                 }
-                else if (apdat_.IsPushSoftLabel(TYPE_CUSTOMER_LIST))
+                else if (apdat_.IsPushSoftLabel(50))
                 {
                     // 外す
                     int before = td.service_id[select_];
@@ -1756,7 +1756,7 @@ namespace form
                 }
                 // The first press skips to the end of the animation, and the next press closes the
                 // form.
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (tempAnime_cnt < equipChange_animeTime[4])
                     {
@@ -1789,11 +1789,11 @@ namespace form
                 {
                     select_ = (select_ + 1) % LIST;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (select_ == 0)
                     {
-                        return Push(new form.SubForm(40));
+                        return Push(new form.SubForm(TYPE_SKILL_BUY));
                     }
                     else if (select_ == 1)
                     {
@@ -1810,7 +1810,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 40)
+            else if (type_ == TYPE_SKILL_BUY)
             {
                 // *-**-* サービス買う
                 int LIST = 6;
@@ -1868,7 +1868,7 @@ namespace form
                 {
                     scrollValue_ = now;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_AREA_BATTLE)))
+                if (canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
                     if (select_ < service_v.Size())
                     {
