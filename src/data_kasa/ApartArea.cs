@@ -168,8 +168,7 @@ public class ApartArea : BaseData{
 					break;
 
 				case EVENT_ID_WEATHER:
-					SubForm form = new SubForm( 80, next_project.event_param_ );
-					main.AppData.GetInstance().frmTest_.Push( form );
+					main.AppData.GetInstance().frmTest_.Push( new SubForm( SubForm.TYPE_EVENT_PROJECT_WEATHER, next_project.event_param_ ) );
 					// The change goes to the area named by the project's area_id_. SetTaskData
 					// files each project under that same area, so normally this is the current
 					// one.
@@ -177,26 +176,23 @@ public class ApartArea : BaseData{
 					break;
 
 				case EVENT_ID_BUSINESS:
-					SubForm form2 = new SubForm( 81, next_project.event_param_ );
-					main.AppData.GetInstance().frmTest_.Push( form2 );
+					main.AppData.GetInstance().frmTest_.Push( new SubForm( SubForm.TYPE_EVENT_PROJECT_BUSINESS, next_project.event_param_ ) );
 					apdat_.apart_area[next_project.area_id_].step_business += next_project.event_param_;
 					break;
 
 				case EVENT_ID_TENANT:
-					SubForm form3 = new SubForm( 25, next_project.event_param_ );
-					main.AppData.GetInstance().frmTest_.Push( form3 );
+					main.AppData.GetInstance().frmTest_.Push( new SubForm( SubForm.TYPE_DEPART_POLICY_EVENT_T, next_project.event_param_ ) );
 					break;
 					
 				case EVENT_ID_EXPAND:
 					
-					SubForm form4 = new SubForm( 73, next_project.event_param_ );
-					main.AppData.GetInstance().frmTest_.Push( form4 );
+					main.AppData.GetInstance().frmTest_.Push( new SubForm( SubForm.TYPE_EVENT_EXPAND, next_project.event_param_ ) );
 					break;
 				}
 
 
-				// customer_v is static and is read by form 74. It is emptied first so it lists
-				// only the customers newly found by this completion.
+				// customer_v is static and is read by the TYPE_EVENT_NEWCUSTOMER window. It is emptied
+				// first so it lists only the customers newly found by this completion.
 				if(SubForm.customer_v.Size() > 0){
 					SubForm.customer_v.RemoveAllElements();
 				}
@@ -212,7 +208,7 @@ public class ApartArea : BaseData{
 					}
 				}
 				if(SubForm.customer_v.Size() > 0){
-					apdat_.frmTest_.Push(new SubForm( 74, id_ ));
+					apdat_.frmTest_.Push(new SubForm( SubForm.TYPE_EVENT_NEWCUSTOMER, id_ ));
 
 
 
@@ -248,9 +244,9 @@ public class ApartArea : BaseData{
 				for(int i=0; i<next_project.term_tenantId_.Length; ++i){
 					is_impel = false;
 					for(int j=0; j<p_data.tenantData_v.Size(); ++j){
-						TenantData local_data = (TenantData)p_data.tenantData_v.ElementAt( j );
-						if(local_data.parent.chip_tenant.id_ == next_project.term_tenantId_[i]
-							&& local_data.tenant_lv+1 >= next_project.term_tenantLv_[i]
+						TenantData tenant_data = (TenantData)p_data.tenantData_v.ElementAt( j );
+						if(tenant_data.parent.chip_tenant.id_ == next_project.term_tenantId_[i]
+							&& tenant_data.tenant_lv+1 >= next_project.term_tenantLv_[i]
 							){
 							is_impel = true;
 							break;
@@ -273,8 +269,8 @@ public class ApartArea : BaseData{
 
 					task_state = TASK_STATE_NONSELECT;
 					next_project = (ApartProject2)task_data.ElementAt(task_index);
-					string local_temporaly = StringUtil.Replace(Language.TranslateText("<0>に投資計画を追加",true),Language.TranslateText(JString.ValueOf(AREA_NAME[next_project.area_id_]),true));
-					apdat_.frmTest_.Regist_topHelp(local_temporaly);
+					string message = StringUtil.Replace(Language.TranslateText("<0>に投資計画を追加",true),Language.TranslateText(JString.ValueOf(AREA_NAME[next_project.area_id_]),true));
+					apdat_.frmTest_.Regist_topHelp(message);
 					p_data.flg_newMark = BitUtil.On(p_data.flg_newMark, 1);
 					//初回はメッセージ
 					if(!BitUtil.Check(p_data.flg_game, 1)){
@@ -297,9 +293,9 @@ public class ApartArea : BaseData{
 							form.humanCharaIndex_ = next_project.c_id;
 						}
 						else if(next_project.term_tenantId_.Length>0 && next_project.term_tenantId_[0] != -1){
-							string temp = apdat_.chipModels_K_[next_project.term_tenantId_[0]].name_ + '\t' + apdat_.save_.strs[0]
+							string talk_arg = apdat_.chipModels_K_[next_project.term_tenantId_[0]].name_ + '\t' + apdat_.save_.strs[0]
 							                       + '\t' + Language.TranslateText( AREA_NAME[next_project.area_id_], true);
-							SubForm form = SubForm.MakeTalkForm(63, temp );
+							SubForm form = SubForm.MakeTalkForm(63, talk_arg );
 							apdat_.frmTest_.Push(form);	
 							form.humanCharaIndex_ = next_project.c_id;
 							// Bit 1048576 of flg_eventAct makes talk 69 play only once.
@@ -461,8 +457,8 @@ public class ApartArea : BaseData{
 		int wk_eva = 0;
 		appearRate_eva_business = data.business_value;
 		// A step_business of 100 gives 150, so a business_value of 40 becomes 60.
-		int tempbis = game_kasa.GameUtil.RateConvert(step_business, 0, 100, 100, 150 );
-		appearRate_eva_business = appearRate_eva_business * tempbis / 100;
+		int business_percent = game_kasa.GameUtil.RateConvert(step_business, 0, 100, 100, 150 );
+		appearRate_eva_business = appearRate_eva_business * business_percent / 100;
 		
 		appearRate_eva_popular = game_kasa.GameUtil.RateConvert(PlayerData.depart_popularPoint, 0, data.GetFeverPoint(), 0, 100 );
 		
@@ -471,23 +467,23 @@ public class ApartArea : BaseData{
 		//総合評価
 		appearRate_eva = (int)((0.6f * appearRate_eva_departTopic + 0.6f * wk_eva) / 1 );
 		
-		int temp = game_kasa.GameUtil.RateConvert( appearRate_eva, 0, 100, base_appearRate_[0], base_appearRate_[1]);
+		int base_rate = game_kasa.GameUtil.RateConvert( appearRate_eva, 0, 100, base_appearRate_[0], base_appearRate_[1]);
 		
 		//来客数レートを変化させる
 		appearRate_weatherMulti = 1.0f;
 		// Weather multiplies the threshold. Under weather 3 it is 2.5 with step_rain 0 and 1.3
 		// with step_rain 100, so a threshold of 200 becomes 500 or 260.
 		if(data.now_weather== 3){
-			appearRate_weatherMulti = game_kasa.GameUtil.RateConvert( (float)step_rain, 0.0f,  100.0f, 2.5f,  1.3f);
+			appearRate_weatherMulti = game_kasa.GameUtil.RateConvert( step_rain, 0.0f,  100.0f, 2.5f,  1.3f);
 		}
 		else if(data.now_weather== 2){
-			appearRate_weatherMulti = game_kasa.GameUtil.RateConvert( (float)step_rain, 0.0f,  100.0f, 2.0f,  1.2f);
+			appearRate_weatherMulti = game_kasa.GameUtil.RateConvert( step_rain, 0.0f,  100.0f, 2.0f,  1.2f);
 		}
 		else if(data.now_weather== 1){
-			appearRate_weatherMulti = game_kasa.GameUtil.RateConvert( (float)step_rain, 0.0f,  100.0f, 1.5f,  1.1f);
+			appearRate_weatherMulti = game_kasa.GameUtil.RateConvert( step_rain, 0.0f,  100.0f, 1.5f,  1.1f);
 		}
 		
-		appear_rate = (int)((float)temp * appearRate_weatherMulti);
+		appear_rate = (int)(base_rate * appearRate_weatherMulti);
 
 		
 	}

@@ -280,12 +280,10 @@ public class ChipModel : BaseData{
 	}
 
 	public int GetWidthNum(){
-		int easy = size_yoko_;
-		return easy;
+		return size_yoko_;
 	}
 	public int GetHeightNum(){
-		int easy = size_tate_;
-		return easy;
+		return size_tate_;
 	}
 }
 }

@@ -37,8 +37,8 @@ namespace game_kasa
 		void Init()
 			{
 			py =init_py;
-			vy = (int)GameUtil.SetVStop(DIS,TIME);
-			ay = (int)GameUtil.SetAStop(DIS,TIME);
+			vy = GameUtil.SetVStop(DIS,TIME);
+			ay = GameUtil.SetAStop(DIS,TIME);
 			// Starting negative makes Update hold still through the wait; wait 10 gives ten
 			// motionless calls.
 			frame = -wait;
@@ -71,8 +71,8 @@ namespace game_kasa
 			{
 
 			// frame starts at minus wait, so adding wait counts from the start of the cycle.
-			int a = (frame + wait) % (wait+TIME * 2);
-			if(a< wait)
+			int cycle_frame = (frame + wait) % (wait+TIME * 2);
+			if(cycle_frame< wait)
 				return false;
 			else 
 				return true;
