@@ -520,7 +520,7 @@ public class PlayerData{
 	/// <summary>
 	/// Checks the targets of ranking_eva[depart_lv] for month (0-11) of this year: shop sales,
 	/// number of shops, regulars and the required building. The first argument is 0 at the only
-	/// call (the rank-up window 82 as it opens) and changes nothing.
+	/// call (the TYPE_MONTH_RANKUP window as it opens) and changes nothing.
 	/// </summary>
 	public void Ch_monthRankUp(int mode, int month){
 		AppData apdat = AppData.GetInstance();
@@ -546,8 +546,8 @@ public class PlayerData{
 	}
 
 	/// <summary>
-	/// One more star, then the rank-up window (71), which announces what the new rank unlocks; an
-	/// advertisement it unlocks marks 宣伝する new.
+	/// One more star, then the TYPE_SALE_RESULT_RANKUP window, which announces what the new rank
+	/// unlocks; an advertisement it unlocks marks 宣伝する new.
 	/// </summary>
 	public void DepartRankUp(SubForm caller){
 		if(depart_lv < DEPART_LV_MAX){

@@ -39,7 +39,7 @@ namespace form
         private int cursorHouse_;
         // Move mode: the tenant picked up.
         private Tenant moveTenant_;
-        // Destruct mode: window 21, read once it has closed.
+        // Destruct mode: the TYPE_DESTRUCT window, read once it has closed.
         private SubForm destructForm_;
         private Tenant destructTenant_;
 
@@ -74,7 +74,7 @@ namespace form
             {
                 if (canvas.CheckKeyPulse(Canvas.KEY_SOFT1))
                 {
-                    Push(new SubForm(3));
+                    Push(new SubForm(SubForm.TYPE_MAIN_MENU));
                     return true;
                 }
                 if (canvas.CheckKeyPulse(Canvas.KEY_SELECT))
@@ -266,7 +266,7 @@ namespace form
             p_data.CalNumDepartObj();
         }
 
-        // Removes what stands at the cursor; a cell with a tenant and a step asks which (21).
+        // Removes what stands at the cursor; a cell with a tenant and a step asks which (TYPE_DESTRUCT).
         private void Destruct()
         {
             Tenant t = GetTenantAt(cursorFloor_, cursorHouse_);
@@ -283,7 +283,8 @@ namespace form
             RemoveTenant(t);
         }
 
-        // Window 21 has closed: 0 removes the tenant (its step stays), 1 the step, -1 nothing.
+        // The TYPE_DESTRUCT window has closed: 0 removes the tenant (its step stays), 1 the step,
+        // -1 nothing.
         private void EndDestructWindow()
         {
             int result = destructForm_.result_;

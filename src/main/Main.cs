@@ -19,7 +19,7 @@ public class Main : MonoBehaviour{
 
 	// The app's screen orientation: 0 is portrait, the host's only one.
 	private int orientation_;
-	// The start's save menu (type 18) while it is open.
+	// The start's save menu (TYPE_SAVE_MENU) while it is open.
 	private SubForm saveMenu_;
 
 	public void Start(){
@@ -37,7 +37,7 @@ public class Main : MonoBehaviour{
 		fm.Push(apdat.frmTest_);
 		// With a game save, the save menu asks first; Update acts on its choice once it has closed.
 		if(apdat.HasGameSave()){
-			saveMenu_ = new SubForm(18);
+			saveMenu_ = new SubForm(SubForm.TYPE_SAVE_MENU);
 			fm.Push(saveMenu_);
 		}
 	}
@@ -79,7 +79,7 @@ public class Main : MonoBehaviour{
 			apdat.NewGame();
 		}
 		else{
-			saveMenu_ = new SubForm(18);
+			saveMenu_ = new SubForm(SubForm.TYPE_SAVE_MENU);
 			FormManager.GetInstance().Push(saveMenu_);
 		}
 	}

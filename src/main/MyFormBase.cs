@@ -2,6 +2,7 @@ using bririlin.unity.form;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using form;
+using MyModel.Enum;
 
 namespace main{
 /// <summary>
@@ -130,7 +131,7 @@ public class MyFormBase : FormBase{
 	/// (sysSave_.ints[14] == 1) at \100 = $1.
 	/// </summary>
 	public static string YEN(string unit, long amount){
-		if(AppData.GetInstance().sysSave_.ints[14] == 1){
+		if(AppData.GetInstance().sysSave_.ints[(int)SysPropies.UsdConvertRate] == 1){
 			long d = amount * 100;
 			return (d < 0 ? "-$" : "$") + AppData.CommaSeparate(System.Math.Abs(d));
 		}
