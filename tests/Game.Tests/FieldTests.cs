@@ -97,9 +97,9 @@ public class FieldTests
         Start();
         Frame(Canvas.KEY_SOFT1);
         Frame(Canvas.KEY_SELECT);                       // 建築: talk 50 first
-        while (Window.type_ == 0)
+        while (Window.type_ == SubForm.TYPE_TALK)
             Frame(Canvas.KEY_SELECT);
-        Assert.Equal(19, Window.type_);
+        Assert.Equal(SubForm.TYPE_BUILD, Window.type_);
         Frame(0);
         Frame(Canvas.KEY_RIGHT);                        // 店舗 tab: 婦人服店 first
         Frame(Canvas.KEY_SELECT);
@@ -130,13 +130,13 @@ public class FieldTests
         for (int i = 0; i < menuRow; i++)
             Frame(Canvas.KEY_DOWN);
         Frame(Canvas.KEY_SELECT);
-        while (Window != null && Window.type_ == 0)
+        while (Window != null && Window.type_ == SubForm.TYPE_TALK)
             Frame(Canvas.KEY_SELECT);
         Frame(0);
         for (int i = 0; i < row; i++)
             Frame(Canvas.KEY_DOWN);
         Frame(Canvas.KEY_SELECT);
-        while (Window != null && Window.type_ == 0)
+        while (Window != null && Window.type_ == SubForm.TYPE_TALK)
             Frame(Canvas.KEY_SELECT);
         Assert.Same(Field, Top);
     }
@@ -311,8 +311,8 @@ public class FieldTests
             Frame(0);
         Frame(Canvas.KEY_SELECT);
         Assert.Equal(basements + 3, PlayerData.now_BFNum);
-        Assert.Equal(0, Window.type_);
-        string page = AppData.talks_[SubForm.TYPE_EVENT_NEWCUSTOMER].Split('\t')[2];
+        Assert.Equal(SubForm.TYPE_TALK, Window.type_);
+        string page = AppData.talks_[74].Split('\t')[2];
         for (int i = 0; i < 10; i++)
             Frame(0);
         Assert.Contains(Texts(), t => t.Length >= 3 && page.StartsWith(t));
@@ -339,7 +339,7 @@ public class FieldTests
         Frame(Canvas.KEY_SOFT1);
         Frame(Canvas.KEY_DOWN);
         Frame(Canvas.KEY_SELECT);                       // 行動
-        Assert.Equal(5, Window.type_);
+        Assert.Equal(SubForm.TYPE_ACTION_MENU, Window.type_);
         Frame(Canvas.KEY_SELECT);                       // ﾗﾝｸｱｯﾌﾟ
         Assert.Equal(SubForm.TYPE_MONTH_RANKUP, Window.type_);
     }
@@ -378,7 +378,7 @@ public class FieldTests
         Frame(Canvas.KEY_DOWN);
         Frame(Canvas.KEY_SELECT);
         Frame(0);
-        Assert.Equal(5, Window.type_);
+        Assert.Equal(SubForm.TYPE_ACTION_MENU, Window.type_);
         Assert.Contains("SALE開催", Texts());
     }
 

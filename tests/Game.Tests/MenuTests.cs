@@ -33,11 +33,11 @@ public class MenuTests
 
         GameRunner.Frame(SOFT1);
         GameRunner.Frame(0);
-        Assert.Equal(3, TopType());
+        Assert.Equal(SubForm.TYPE_MAIN_MENU, TopType());
         Assert.Contains("建築", GameRunner.Texts());
         Assert.Contains("ｼｽﾃﾑ", GameRunner.Texts());
 
-        int[] children = { 5, 7, 8 };
+        int[] children = { SubForm.TYPE_ACTION_MENU, SubForm.TYPE_INFO_MENU, SubForm.TYPE_SYSTEM_MENU };
         string[] firstItems = { "ﾗﾝｸｱｯﾌﾟ", "全体情報", "セーブ" };
         for (int i = 0; i < children.Length; i++)
         {
@@ -47,7 +47,7 @@ public class MenuTests
             Assert.Equal(children[i], TopType());
             Assert.Contains(firstItems[i], GameRunner.Texts());
             GameRunner.Frame(SOFT2);
-            Assert.Equal(3, TopType());
+            Assert.Equal(SubForm.TYPE_MAIN_MENU, TopType());
         }
         GameRunner.Frame(SOFT2);
         Assert.IsType<TestForm>(GameRunner.TopForm);
@@ -57,7 +57,7 @@ public class MenuTests
     public void EachInfoWindowOpensDrawsAndClosesWithSoft2()
     {
         GameRunner.Start();
-        int[] windows = { 22, 1, 50, 33, 27 };    // 施設一覧 with no tenant says so in a dialog
+        int[] windows = { SubForm.TYPE_DEPART_INFO, SubForm.TYPE_DIALOG, SubForm.TYPE_CUSTOMER_LIST, SubForm.TYPE_TENANT_INCOME, SubForm.TYPE_SPFLOOR_DICTIONARY };    // 施設一覧 with no tenant says so in a dialog
         string[] own = { "全国ﾗﾝｸ", "施設は存在しません。", "お客リスト 1/", "収支一覧 1/", "専門フロア辞典 1/" };
         for (int i = 0; i < windows.Length; i++)
         {
@@ -67,7 +67,7 @@ public class MenuTests
             GameRunner.Frame(SELECT);
             GameRunner.Frame(0);
             // The floor dictionary's first opening shows a talk above it.
-            for (int n = 0; n < 10 && TopType() == 0; n++)
+            for (int n = 0; n < 10 && TopType() == SubForm.TYPE_TALK; n++)
                 GameRunner.Frame(SELECT);
             GameRunner.Frame(0);
             Assert.Equal(windows[i], TopType());
@@ -83,15 +83,15 @@ public class MenuTests
     {
         GameRunner.Start();
         OpenMainMenuItem(0);
-        Assert.Equal(0, TopType());
+        Assert.Equal(SubForm.TYPE_TALK, TopType());
         string seen = "";
-        for (int i = 0; i < 20 && TopType() == 0; i++)
+        for (int i = 0; i < 20 && TopType() == SubForm.TYPE_TALK; i++)
         {
             GameRunner.Frame(SELECT);
             seen += string.Join("", GameRunner.Texts());
         }
         Assert.Contains("ここでは設備やお店を建てられます。", seen);
-        Assert.Equal(19, TopType());
+        Assert.Equal(SubForm.TYPE_BUILD, TopType());
         GameRunner.Frame(0);
         // The list draws all forms inside its Update too; a frame still records each text once.
         Assert.Single(GameRunner.Texts(), "撤去");
@@ -162,13 +162,13 @@ public class MenuTests
         OpenMainMenuItem(3);
         GameRunner.Frame(SELECT);
         GameRunner.Frame(0);
-        Assert.Equal(12, TopType());
+        Assert.Equal(SubForm.TYPE_SAVE, TopType());
         GameRunner.Frame(0);                       // it saves in its second frame
         Assert.Contains("ゲームセーブ完了", GameRunner.Texts());
         GameRunner.Frame(SELECT);
         Assert.IsType<TestForm>(GameRunner.TopForm);
         GameRunner.Start(dir);
-        Assert.Equal(18, TopType());
+        Assert.Equal(SubForm.TYPE_SAVE_MENU, TopType());
         Assert.Contains("続きから", GameRunner.Texts());
         return dir;
     }
@@ -209,7 +209,7 @@ public class MenuTests
         GameRunner.Frame(SELECT);                  // いいえ
         GameRunner.Frame(SOFT2);                   // cancel: the save menu opens again
         GameRunner.Frame(0);
-        Assert.Equal(18, TopType());
+        Assert.Equal(SubForm.TYPE_SAVE_MENU, TopType());
         Assert.True(AppData.GetInstance().HasGameSave());
 
         GameRunner.Frame(UP);
@@ -230,14 +230,14 @@ public class MenuTests
         GameRunner.Frame(DOWN);
         GameRunner.Frame(SELECT);
         GameRunner.Frame(0);
-        Assert.Equal(11, TopType());
+        Assert.Equal(SubForm.TYPE_MANUAL, TopType());
         Assert.Contains(GameRunner.Texts(), t => t.StartsWith("遊び方 1/"));
         GameRunner.Frame(SELECT);
         GameRunner.Frame(0);
-        Assert.Equal(11, TopType());
+        Assert.Equal(SubForm.TYPE_MANUAL, TopType());
         Assert.Contains(GameRunner.Texts(), t => t.StartsWith("遊び方 2/"));
         GameRunner.Frame(SOFT2);
-        Assert.NotEqual(11, TopType());
+        Assert.NotEqual(SubForm.TYPE_MANUAL, TopType());
     }
 
     [Fact]
@@ -249,7 +249,7 @@ public class MenuTests
         GameRunner.Frame(DOWN);
         GameRunner.Frame(SELECT);
         GameRunner.Frame(0);
-        Assert.Equal(50, TopType());
+        Assert.Equal(SubForm.TYPE_CUSTOMER_LIST, TopType());
         Assert.Contains(GameRunner.Texts(), t => t == "お客リスト 1/3");
         var view = bririlin.unity.surface.GameView.GetInstance();
         int right = view.touches.FindIndex(c => c.id == 1 && c.value == 18);

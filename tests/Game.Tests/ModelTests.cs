@@ -41,11 +41,11 @@ public class ModelTests
         PlayerData p = PlayerData.GetInstance();
         RankingEva eva = apdat.ranking_eva[p.depart_lv];
         int month = 3;
-        p.player_income[0][1][month][(int)income_.INPUT] = (int)eva.monthRankUp_term_income - 1;
+        p.player_income[0][1][month][(int)income_.INPUT] = eva.monthRankUp_term_income - 1;
         p.Ch_monthRankUp(0, month);
         Assert.Equal(new[] { false, false, false, false }, p.flg_rup);
 
-        p.player_income[0][1][month][(int)income_.INPUT] = (int)eva.monthRankUp_term_income;
+        p.player_income[0][1][month][(int)income_.INPUT] = eva.monthRankUp_term_income;
         for (int i = 0; i < eva.monthRankUp_term_tenantRootNum; i++)
             Place(eva.monthRankUp_term_tenantId, 5 + i % 3, i / 3);
         for (int i = 0; i < eva.monthRankUp_term_regularNum; i++)

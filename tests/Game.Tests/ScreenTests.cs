@@ -29,7 +29,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void MessagesRegisteredInOneTickShowInTurn()
+    public void MessagesRegisteredInOneTickShowInTurnAndALaterOneReplacesTheOneShowing()
     {
         GameRunner.Start();
         Apdat.save_.ints[2] = 5;                        // a week's end in the sixth month
@@ -43,12 +43,12 @@ public class ScreenTests
         PlayerData.GetInstance().chipModel_haveNum[11] = 0;
         GameRunner.Frame(Canvas.KEY_SOFT1);
         GameRunner.Frame(Canvas.KEY_SELECT);            // 建築: talk 50 first
-        while (GameRunner.TopForm is form.SubForm { type_: 0 })
+        while (GameRunner.TopForm is form.SubForm { type_: form.SubForm.TYPE_TALK })
             GameRunner.Frame(Canvas.KEY_SELECT);
         GameRunner.Frame(0);
         GameRunner.Frame(Canvas.KEY_RIGHT);             // 店舗 tab: 婦人服店 first
         GameRunner.Frame(Canvas.KEY_SELECT);
-        Assert.Equal(19, ((form.SubForm)GameRunner.TopForm).type_);
+        Assert.Equal(form.SubForm.TYPE_BUILD, ((form.SubForm)GameRunner.TopForm).type_);
         Assert.Contains("これ以上建てられません", Texts());
     }
 

@@ -29,7 +29,7 @@ public class WindowJobTests
     // SELECT through the talks on top, then a frame to draw the window beneath.
     static void PastTalks()
     {
-        for (int i = 0; i < 30 && TopType() == 0; i++)
+        for (int i = 0; i < 30 && TopType() == SubForm.TYPE_TALK; i++)
             GameRunner.Frame(SELECT);
         GameRunner.Frame(0);
     }
@@ -176,7 +176,7 @@ public class WindowJobTests
         ActionMenu(0);
         Assert.Equal(SubForm.TYPE_MONTH_RANKUP, TopType());
         Keys(SELECT, 0);                                // 申請する
-        Assert.Equal(0, TopType());                     // talk 124: one condition is missing
+        Assert.Equal(SubForm.TYPE_TALK, TopType());                     // talk 124: one condition is missing
         Assert.Equal(0, P.depart_lv);
 
         Apdat.customer[0].regular_info = 1;
@@ -214,11 +214,11 @@ public class WindowJobTests
         {
             for (int i = 0; i < 61; i++)
                 GameRunner.Frame(0);
-            Assert.Equal(9, TopType());
+            Assert.Equal(SubForm.TYPE_EVENT, TopType());
             Assert.Contains(GameRunner.Texts(), t => t.StartsWith(text));
             Keys(SELECT, 0);
         }
-        Assert.NotEqual(9, TopType());
+        Assert.NotEqual(SubForm.TYPE_EVENT, TopType());
     }
 
     [Fact]
@@ -227,7 +227,7 @@ public class WindowJobTests
         GameRunner.Start();
         SystemMenu(3);
         Keys(SELECT, 0);
-        Assert.Equal(0, TopType());
+        Assert.Equal(SubForm.TYPE_TALK, TopType());
         Assert.Contains("正式版でご利用頂けます!!", GameRunner.Texts());
         Keys(SELECT, 0);
         Assert.Equal(SubForm.TYPE_SYSTEM_MENU, TopType());
