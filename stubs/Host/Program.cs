@@ -14,15 +14,15 @@ if (Frame(0))
 	return;
 string line;
 while ((line = Console.ReadLine()) != null) {
-	string[] w = line.Split((char[]) null, StringSplitOptions.RemoveEmptyEntries);
-	if (w.Length == 0) {
+	string[] words = line.Split((char[]) null, StringSplitOptions.RemoveEmptyEntries);
+	if (words.Length == 0) {
 		continue;
 	}
 	int n = 0;
-	bool num = w.Length > 1 && int.TryParse(w[1], out n);
-	int mask = KeyMask(w.Length > 1 ? w[1] : "");
+	bool hasNumber = words.Length > 1 && int.TryParse(words[1], out n);
+	int mask = KeyMask(words.Length > 1 ? words[1] : "");
 	bool end = false;
-	switch (w[0]) {
+	switch (words[0]) {
 	case "quit":
 		return;
 	case "key":
@@ -34,7 +34,7 @@ while ((line = Console.ReadLine()) != null) {
 		end = Frame(mask);
 		break;
 	case "touch":
-		if (!num) {
+		if (!hasNumber) {
 			goto default;
 		}
 		canvas.SetKeyState(0);
@@ -42,7 +42,7 @@ while ((line = Console.ReadLine()) != null) {
 		end = Frame(0);
 		break;
 	case "frames":
-		if (!num) {
+		if (!hasNumber) {
 			goto default;
 		}
 		for (int i = 0; i < n && !end; i++) {
