@@ -176,7 +176,7 @@ public class WindowJobTests
         ActionMenu(0);
         Assert.Equal(SubForm.TYPE_MONTH_RANKUP, TopType());
         Keys(SELECT, 0);                                // 申請する
-        Assert.Equal(SubForm.TYPE_TALK, TopType());                     // talk 124: one condition is missing
+        Assert.Equal(SubForm.TYPE_TALK, TopType());     // talk 124: one condition is missing
         Assert.Equal(0, P.depart_lv);
 
         Apdat.customer[0].regular_info = 1;
