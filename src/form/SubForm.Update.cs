@@ -271,7 +271,7 @@ namespace form
                     {
                         Push(new form.SubForm(TYPE_TENANT_INCOME));
                     }
-                    else if (i == MENU_DICTONARY)
+                    else if (i == MENU_DICTIONARY)
                     {
                         Push(new form.SubForm(TYPE_SPFLOOR_DICTIONARY));
                     }
