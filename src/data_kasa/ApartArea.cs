@@ -202,7 +202,7 @@ public class ApartArea : BaseData{
 					// whose appearApart_taskId_ equals the level just finished.
 					if( task_lv == apdat_.customer[i].appearApart_taskId_ ){
 						if(!p_data.customer_find[i]){
-							p_data.DiscovertCustomer( apdat_.customer[i] );
+							p_data.DiscoverCustomer( apdat_.customer[i] );
 							SubForm.customer_v.AddElement( apdat_.customer[i] );
 						}
 					}

@@ -88,7 +88,7 @@ public class PlayerData{
 	/// </summary>
 	public bool[] flg_rup = new bool[4];
 	public bool[] flg_adverUse;
-	public bool flg_serviceDevelopSccess;
+	public bool flg_serviceDevelopSuccess;
 	/// <summary>
 	/// {value, points} for final money, regulars, visitors, hearts got and shop models found.
 	/// </summary>
@@ -148,7 +148,7 @@ public class PlayerData{
 	/// </summary>
 	public int[][][][] player_income;
 	public int numCustomer_year;
-	public int[] depart_month_numCostomer = new int[12];
+	public int[] depart_month_numCustomer = new int[12];
 	/// <summary>
 	/// Bustle (the economy), 0 to 100; the clock moves it each week.
 	/// </summary>
@@ -164,7 +164,7 @@ public class PlayerData{
 	/// <summary>
 	/// Share of each tenant kind among the shops, in percent.
 	/// </summary>
-	public int[] depart_kindParsent;
+	public int[] depart_kindPercent;
 	/// <summary>
 	/// Share against the rival in the house, office and park districts, in percent.
 	/// </summary>
@@ -213,7 +213,7 @@ public class PlayerData{
 		flg_nextRankWatch = false;
 		flg_rup = new bool[4];
 		flg_adverUse = new bool[ADVER_VALUE.Length];
-		flg_serviceDevelopSccess = false;
+		flg_serviceDevelopSuccess = false;
 		clear_point = JTool.MakeArray<long[][]>(new int[]{5, 2});
 
 		int n = apdat.chipModels_K_.Length;
@@ -282,14 +282,14 @@ public class PlayerData{
 
 		player_income = JTool.MakeArray<int[][][][]>(new int[]{INCOME_YEARS, 6, 12, 2});
 		numCustomer_year = 0;
-		depart_month_numCostomer = new int[12];
+		depart_month_numCustomer = new int[12];
 		business_value = 50;
 		depart_topic = 0;
 		depart_averageIncome = 0;
 		depart_upkeep = 0;
 		depart_topMonthIncome = 0;
 		depart_numRegular = 0;
-		depart_kindParsent = new int[TenantData.KIND_NAME.Length];
+		depart_kindPercent = new int[TenantData.KIND_NAME.Length];
 		depart_share = new int[]{100, 100, 100};
 		depart_benefit_month = new int[12];
 		num_heart = 0;
@@ -323,7 +323,7 @@ public class PlayerData{
 	/// <summary>
 	/// Recomputes every tenant, the special floors and the store-wide totals.
 	/// </summary>
-	public void SetDapartData(){
+	public void SetDepartData(){
 		for(int i=0; i<tenantData_v.Size(); ++i){
 			((TenantData)tenantData_v.ElementAt(i)).SetParamData();
 		}
@@ -333,7 +333,7 @@ public class PlayerData{
 		int upkeep = 0;
 		int income = 0;
 		int shops = 0;
-		int[] kinds = new int[depart_kindParsent.Length];
+		int[] kinds = new int[depart_kindPercent.Length];
 		for(int i=0; i<tenantData_v.Size(); ++i){
 			TenantData td = (TenantData)tenantData_v.ElementAt(i);
 			topic += td.GetTopic();
@@ -351,7 +351,7 @@ public class PlayerData{
 		depart_upkeep = upkeep;
 		depart_averageIncome = shops > 0 ? income / shops : 0;
 		for(int k=0; k<kinds.Length; ++k){
-			depart_kindParsent[k] = shops > 0 ? kinds[k] * 100 / shops : 0;
+			depart_kindPercent[k] = shops > 0 ? kinds[k] * 100 / shops : 0;
 		}
 
 		depart_numRegular = CountRegulars();
@@ -435,7 +435,7 @@ public class PlayerData{
 		}
 	}
 
-	public void DiscovertCustomer(Customer c){
+	public void DiscoverCustomer(Customer c){
 		customer_find[c.id_] = true;
 	}
 
@@ -738,7 +738,7 @@ public class PlayerData{
 			}
 		}
 		StreamUtil.WriteInt(os, numCustomer_year);
-		WriteInts(os, depart_month_numCostomer);
+		WriteInts(os, depart_month_numCustomer);
 		StreamUtil.WriteInt(os, business_value);
 		StreamUtil.WriteInt(os, num_heart);
 		StreamUtil.WriteInt(os, num_heartTotal);
@@ -834,7 +834,7 @@ public class PlayerData{
 			}
 		}
 		numCustomer_year = StreamUtil.ReadInt(stream);
-		ReadInts(stream, depart_month_numCostomer);
+		ReadInts(stream, depart_month_numCustomer);
 		business_value = StreamUtil.ReadInt(stream);
 		num_heart = StreamUtil.ReadInt(stream);
 		num_heartTotal = StreamUtil.ReadInt(stream);
@@ -881,7 +881,7 @@ public class PlayerData{
 		}
 
 		// The stock read back is kept: SetParamData only cuts it to the maximum.
-		SetDapartData();
+		SetDepartData();
 		for(int i=0; i<clerk_id.Length; ++i){
 			if(clerk_id[i] != -1){
 				HumanManager.GetInstance().SetClerkData(i, apdat.clerk[clerk_id[i]]);

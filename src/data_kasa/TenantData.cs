@@ -42,7 +42,7 @@ public class TenantData{
 	/// {quality, topic} added when a tenant stands on one of its model's liked floors, by floor
 	/// index (0-4 basements, 5 = 1F, up to the top row 19).
 	/// </summary>
-	public static readonly int[][] FLOOR_BOUNUS_LIKE = new int[][]{
+	public static readonly int[][] FLOOR_BONUS_LIKE = new int[][]{
 		new int[]{15, 5},
 		new int[]{15, 5},
 		new int[]{15, 5},
@@ -305,8 +305,8 @@ public class TenantData{
 		if(m.like_floor != null){
 			for(int i=0; i<m.like_floor.Length; ++i){
 				if(m.like_floor[i] == floor){
-					param_[P_QUALITY] += FLOOR_BOUNUS_LIKE[floor][0];
-					param_[P_TOPIC] += FLOOR_BOUNUS_LIKE[floor][1];
+					param_[P_QUALITY] += FLOOR_BONUS_LIKE[floor][0];
+					param_[P_TOPIC] += FLOOR_BONUS_LIKE[floor][1];
 					bonus_num++;
 				}
 			}

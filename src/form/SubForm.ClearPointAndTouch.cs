@@ -684,7 +684,7 @@ namespace form
 			return -1;
 		}
 
-		public void SetNextComeCustoemr(int area_number)
+		public void SetNextComeCustomer(int area_number)
 		{
 			var area = apdat_.apart_area[area_number];
 			

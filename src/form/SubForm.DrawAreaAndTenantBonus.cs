@@ -588,9 +588,9 @@ namespace form
                         4,
                         tenant.floor,
                         0,
-                        TenantData.FLOOR_BOUNUS_LIKE[tenant.floor][0],
+                        TenantData.FLOOR_BONUS_LIKE[tenant.floor][0],
                         1,
-                        TenantData.FLOOR_BOUNUS_LIKE[tenant.floor][1]
+                        TenantData.FLOOR_BONUS_LIKE[tenant.floor][1]
                     });
                 }
             }

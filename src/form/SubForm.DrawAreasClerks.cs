@@ -174,8 +174,8 @@ if( select_ + internal_count < p_data.clerk_id.Length )
 					apdat_.DrawBox( g , 17 , 66 + 25 * 1 , 224 , 171 ) ;
 			    	// frame_ % 20 / 5 steps 0..3 every 5 frames, so the two page arrows move apart
 			    	// by up to 3 px each and then snap back.
-			    	int leftArrowX=120 - ARROR_WIDTH - 6 - ( frame_ % 20 / 5 ) ;
-			    	int rightArrowX=120 + ARROR_WIDTH + 3 + ( frame_ % 20 / 5 ) ;
+			    	int leftArrowX=120 - ARROW_WIDTH - 6 - ( frame_ % 20 / 5 ) ;
+			    	int rightArrowX=120 + ARROW_WIDTH + 3 + ( frame_ % 20 / 5 ) ;
 			    	surface.GameView.AddTouch( g , 1 , leftArrowX , 52 , apdat_.resCom2_.seb[11] , 3 , 16 );
 			    	surface.GameView.AddTouch( g , 1 , rightArrowX , 52 , apdat_.resCom2_.seb[11] , 2 , 18 );
 		    	}else{

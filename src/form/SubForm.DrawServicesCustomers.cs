@@ -443,7 +443,7 @@ namespace form
 					if (tempAnime_cnt < serviceDevelop_animeTime[3])
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						if (p_data.flg_serviceDevelopSccess)
+						if (p_data.flg_serviceDevelopSuccess)
 						{
 							g.DrawString("成功", 120, posY, 2);
 						}
@@ -455,7 +455,7 @@ namespace form
 					else if (tempAnime_cnt >= serviceDevelop_animeTime[4])
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						if (p_data.flg_serviceDevelopSccess)
+						if (p_data.flg_serviceDevelopSuccess)
 						{
 							// Total width is the 18 px icon slot, the name, a 12 px gap and the
 							// suffix width, centred on x 120.
@@ -700,8 +700,8 @@ namespace form
 				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>人"), java.lang.JString.ValueOf( customer_v.Size() - 1 + 1)), 172, posY, 4);
 
 				// The arrows drift 0 to 3 px outward, stepping every 5 frames in a 20-frame cycle.
-				surface.GameView.AddTouch(g, 1, 120 - ARROR_WIDTH - 6 - (frame_ % 20 / 5), TYPE_DEPART_POLICY_EVENT_T, apdat_.resCom2_.seb[11], 3, 16);
-				surface.GameView.AddTouch(g, 1, 120 + ARROR_WIDTH + 3 + (frame_ % 20 / 5), TYPE_DEPART_POLICY_EVENT_T, apdat_.resCom2_.seb[11], 2, 18);
+				surface.GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), TYPE_DEPART_POLICY_EVENT_T, apdat_.resCom2_.seb[11], 3, 16);
+				surface.GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), TYPE_DEPART_POLICY_EVENT_T, apdat_.resCom2_.seb[11], 2, 18);
 
 			}
 			else if (type_ == TYPE_CUSTOMER_APART_LIST)

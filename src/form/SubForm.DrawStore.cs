@@ -174,8 +174,8 @@ namespace form
                 {
                     // (frame_ % 20) / 5 runs 0..3, so each arrow drifts up to 3 pixels outward.
                     // The arrows appear only on page 2, where they switch the year.
-                    GameView.AddTouch(g, 1, ((120 - ARROR_WIDTH) - 6) - ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 3, 0x10);
-                    GameView.AddTouch(g, 1, ((120 + ARROR_WIDTH) + 3) + ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 2, 0x12);
+                    GameView.AddTouch(g, 1, ((120 - ARROW_WIDTH) - 6) - ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 3, 0x10);
+                    GameView.AddTouch(g, 1, ((120 + ARROW_WIDTH) + 3) + ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 2, 0x12);
                 }
                 int num10 = 0x3b;
                 if (this.page_ == 0)
@@ -296,7 +296,7 @@ namespace form
                         g.SetColor(SC_WINDOW_BLUE);
                         g.DrawString(this.LF("10,-3,+1"), data_kasa.TenantData.KIND_NAME[k], (float) (0x25 + (0x5e * (k / 3))), (float) (num12 + (0x10 * (k % 3))));
                         // Maps the 0..100 percentage range onto a bar width range of 0..50.
-                        int width = GameUtil.RateConvert(this.p_data.depart_kindParsent[k], 0x0, 100, 0, 0x32, true);
+                        int width = GameUtil.RateConvert(this.p_data.depart_kindPercent[k], 0x0, 100, 0, 0x32, true);
                         g.DrawImage(this.apdat_.resCom2_.img[0x5f], (float) ((0x25 + (0x5e * (k / 3))) + 0x1d), (float) ((num12 + (0x10 * (k % 3))) + 1), 0, 0x10, width, 8);
                     }
                     string[] strArray2 = new string[] { "住宅街", "ｵﾌｨｽ街", "公園" };
@@ -486,8 +486,8 @@ namespace form
                     // list size, and page_ must be below spFloor_v.Size().
                     this.apdat_.DrawWindow(g, 0xde, 170, 0, str2 + " " + (this.page_ + 1) + "/" + spFloor_v.Size());
                     this.apdat_.DrawBox(g, 0x11, 0x4a, 0xe0, 0xb8);
-                    GameView.AddTouch(g, 1, ((120 - ARROR_WIDTH) - 6) - ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 3, 0x10);
-                    GameView.AddTouch(g, 1, ((120 + ARROR_WIDTH) + 3) + ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 2, 0x12);
+                    GameView.AddTouch(g, 1, ((120 - ARROW_WIDTH) - 6) - ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 3, 0x10);
+                    GameView.AddTouch(g, 1, ((120 + ARROW_WIDTH) + 3) + ((this.frame_ % 20) / 5), 0x2a, this.apdat_.resCom2_.seb[11], 2, 0x12);
                 }
                 else
                 {

@@ -574,8 +574,8 @@ namespace form
                 }
 
                 apdat_.DrawWindow(g, 180 + subX, 180, 0, LT("遊び方") + " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
-                GameView.AddTouch(g, 1, 135 - ARROR_WIDTH - 6 - frame_ % 20 / 5 - subX / 2, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 3, 16);
-                GameView.AddTouch(g, 1, 105 + ARROR_WIDTH + 3 + frame_ % 20 / 5 + subX / 2, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 2, 18);
+                GameView.AddTouch(g, 1, 135 - ARROW_WIDTH - 6 - frame_ % 20 / 5 - subX / 2, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 3, 16);
+                GameView.AddTouch(g, 1, 105 + ARROW_WIDTH + 3 + frame_ % 20 / 5 + subX / 2, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 2, 18);
                 apdat_.DrawBox(g, TYPE_SKILL_EQUIP - subX / 2, TYPE_CUSTOMER_ITIGEN_INFO_DEPART, 203 + subX / 2, 202);
 
                 // The last manual page shows the about text instead of the manual layout.
@@ -603,8 +603,8 @@ namespace form
 
                 // Page arrows appear only when there is more than one page.
                 if (pagesNum_ > 1) {
-                    GameView.AddTouch(g, 1, 120 - ARROR_WIDTH - 6 - frame_ % 20 / 5, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 3, 16);
-                    GameView.AddTouch(g, 1, 120 + ARROR_WIDTH + 3 + frame_ % 20 / 5, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 2, 18);
+                    GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - frame_ % 20 / 5, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 3, 16);
+                    GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + frame_ % 20 / 5, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 2, 18);
                 }
 
                 apdat_.DrawBox(g, TYPE_TENANT_INFO_BUILD, TYPE_MONTH_RANKUP, 210, 209);
@@ -912,8 +912,8 @@ namespace form
                 int lrY = posY + TYPE_TENANT_INFO_BUILD + 4 - size;
                 // Enlarged margins let the small category arrows be hit from a wider area. Their x
                 // positions bob with loopCounter_ like the settings arrows.
-                GameView.AddTouch(g, 18, posX + ARROR_WIDTH + 10 - loopCounter_ % 20 / 5 - 5 - 20, lrY, apdat_.resCom2_.seb[11], 3, 16, TouchOption.Create().Margin(20, 5, 20, 5));
-                GameView.AddTouch(g, 18, posX + ARROR_WIDTH + subX + loopCounter_ % 20 / 5 - 20, lrY, apdat_.resCom2_.seb[11], 1, 18, TouchOption.Create().Margin(5, 20, 20, 5));
+                GameView.AddTouch(g, 18, posX + ARROW_WIDTH + 10 - loopCounter_ % 20 / 5 - 5 - 20, lrY, apdat_.resCom2_.seb[11], 3, 16, TouchOption.Create().Margin(20, 5, 20, 5));
+                GameView.AddTouch(g, 18, posX + ARROW_WIDTH + subX + loopCounter_ % 20 / 5 - 20, lrY, apdat_.resCom2_.seb[11], 1, 18, TouchOption.Create().Margin(5, 20, 20, 5));
                 int sel2 = select_ - scrollValue_;
                 // The cursor sprite follows the visible-relative selection, the same as sel above.
                 apdat_.resCom2_.seb[1].Draw(g, baseX + 2 + 8 + TYPE_AREA_BATTLE - 3, TYPE_AREA_ATTRACT + TYPE_SKILL_EQUIP * sel2, apdat_.resCom2_.img, -1);

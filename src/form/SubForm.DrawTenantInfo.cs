@@ -24,8 +24,8 @@ namespace form
 				data_kasa.TenantData tenantData = SubForm.tenant.tenantData;
 				if (this.page_ == pageCount - 1)
 				{
-					surface.GameView.AddTouch(g, 1, 120 - SubForm.ARROR_WIDTH - 6 - this.frame_ % 20 / 5, 35, this.apdat_.resCom2_.seb[11], 3, 16);
-					surface.GameView.AddTouch(g, 1, 120 + SubForm.ARROR_WIDTH + 3 + this.frame_ % 20 / 5, 35, this.apdat_.resCom2_.seb[11], 2, 18);
+					surface.GameView.AddTouch(g, 1, 120 - SubForm.ARROW_WIDTH - 6 - this.frame_ % 20 / 5, 35, this.apdat_.resCom2_.seb[11], 3, 16);
+					surface.GameView.AddTouch(g, 1, 120 + SubForm.ARROW_WIDTH + 3 + this.frame_ % 20 / 5, 35, this.apdat_.resCom2_.seb[11], 2, 18);
 				}
 				if (this.page_ == 0)
 				{

@@ -28,8 +28,8 @@ namespace form {
 				apdat_.DrawBox(g, 13, TYPE_AREA_RIVAL_INFO, 228, 199);
 				TenantData data = null;
 				// スクロールボタン
-				surface.GameView.AddTouch(g, 1, 120 - ARROR_WIDTH - 6 - (frame_ % 20 / 5), TYPE_TENANT_INFO_BUILD, apdat_.resCom2_.seb[11], 3, 16);
-				surface.GameView.AddTouch(g, 1, 120 + ARROR_WIDTH + 3 + (frame_ % 20 / 5), TYPE_TENANT_INFO_BUILD, apdat_.resCom2_.seb[11], 2, 18);
+				surface.GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), TYPE_TENANT_INFO_BUILD, apdat_.resCom2_.seb[11], 3, 16);
+				surface.GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), TYPE_TENANT_INFO_BUILD, apdat_.resCom2_.seb[11], 2, 18);
 				int y = 0;
 				y = TYPE_SERVICE_DEVELOP;
 				g.DrawImage(apdat_.resCom2_.img[101], 28, y - 4, 16, 0, 16, 20);
@@ -297,8 +297,8 @@ namespace form {
 				apdat_.DrawWindow(g, 221, 161, 0, title + " " + (page_ + 1) + "/2");
 				apdat_.DrawBox(g, 18, TYPE_EVENT_NEWREGULAR, 224, 180);
 				// スクロールボタン
-				GameView.AddTouch(g, 1, 120 - ARROR_WIDTH - 6 - (frame_ % 20 / 5), TYPE_SERVICE_ONOFF, apdat_.resCom2_.seb[11], 3, 16);
-				GameView.AddTouch(g, 1, 120 + ARROR_WIDTH + 3 + (frame_ % 20 / 5), TYPE_SERVICE_ONOFF, apdat_.resCom2_.seb[11], 2, 18);
+				GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), TYPE_SERVICE_ONOFF, apdat_.resCom2_.seb[11], 3, 16);
+				GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), TYPE_SERVICE_ONOFF, apdat_.resCom2_.seb[11], 2, 18);
 
 				int y = TYPE_AREA_INVEST_SALE;
 				g.SetColor(SC_WINDOW_BLACK);
@@ -359,7 +359,7 @@ namespace form {
 					y = 184;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("来客数", 48, y);
-					g.DrawString(StringUtil.Replace(LT("<0>人"), JString.ValueOf(p_data.depart_month_numCostomer[apdat_.save_.ints[2]])), 194, y, 4);
+					g.DrawString(StringUtil.Replace(LT("<0>人"), JString.ValueOf(p_data.depart_month_numCustomer[apdat_.save_.ints[2]])), 194, y, 4);
 					#endregion
 				}
 				else

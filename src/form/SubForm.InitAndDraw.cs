@@ -208,7 +208,7 @@ namespace form
             else if (type_ == TYPE_DEPART_INFO)
             {
                 this.value1_ = this.apdat_.save_.ints[2];
-                this.p_data.SetDapartData();
+                this.p_data.SetDepartData();
                 this.p_data.SetDepartSharePoint();
             }
             else if (type_ == TYPE_DEPART_POLICY)
@@ -453,15 +453,15 @@ namespace form
                 tempAnime_cnt = 0;
                 service_change = apdat_.service[value1_];
                 // The result is cleared first, so an earlier success never carries over.
-                p_data.flg_serviceDevelopSccess = false;
+                p_data.flg_serviceDevelopSuccess = false;
                 int x = this.GetRateServiceIntroduce(service_change, tenant.tenantData);
                 // The roll succeeds when Random(100) is below twice the introduce rate. With a
                 // rate of 20, the threshold is 40.
                 if (game_kasa.GameUtil.Random(100) < x * 2)
-                    p_data.flg_serviceDevelopSccess = true;
+                    p_data.flg_serviceDevelopSuccess = true;
                 // When FLG_SERVICE_DEVELOP is 1, success is forced whatever the roll gave.
                 if (TenantData.FLG_SERVICE_DEVELOP == 1)
-                    p_data.flg_serviceDevelopSccess = true;
+                    p_data.flg_serviceDevelopSuccess = true;
             }
             else if (type_ == TYPE_CUSTOMER_LIST)
             {
@@ -507,7 +507,7 @@ namespace form
             }
             else if (type_ == TYPE_AREA_TOP)
             {
-                p_data.SetDapartData();
+                p_data.SetDepartData();
                 for (int i = 0; i < apdat_.apart_area.Length; i++)
                     apdat_.apart_area[i].SetNumCustomer();
                 // The total is reset before summing, so reopening the window does not add the
@@ -521,7 +521,7 @@ namespace form
             }
             else if (type_ == TYPE_AREA_TOP2)
             {
-                p_data.SetDapartData();
+                p_data.SetDepartData();
                 for (int i = 0; i < apdat_.apart_area.Length; i++)
                     apdat_.apart_area[i].SetNumCustomer();
                 this.SetAreaPosData();
@@ -540,7 +540,7 @@ namespace form
                 }
 
                 // This runs after page_ is set, so it uses the goal area.
-                this.SetNextComeCustoemr(this.page_);
+                this.SetNextComeCustomer(this.page_);
                 p_data.flg_newMark = BitUtil.Off(p_data.flg_newMark, 1);
             }
             else if (type_ == TYPE_AREA_ATTRACT)

@@ -1640,7 +1640,7 @@ namespace form
                         p_data.item_numHave[dialogResult]--;
                         td.service_id[select_] = dialogResult;
                         tenant.tenantData.SetParamData();
-                        p_data.SetDapartData();
+                        p_data.SetDepartData();
                     }
                 }
                 // Equip slots sit in rows of five, up to ten in all, and these two keys move
@@ -1733,7 +1733,7 @@ namespace form
                     }
                     td.service_id[select_] = -1;
                     tenant.tenantData.SetParamData();
-                    p_data.SetDapartData();
+                    p_data.SetDepartData();
                 }
                 else if (apdat_.IsPushSoftLabel(3))
                 {

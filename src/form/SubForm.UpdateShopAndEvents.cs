@@ -459,7 +459,7 @@ namespace form
 				//アニメ時間
 				tempAnime_cnt = (tempAnime_cnt + 1) % int.MaxValue;
 				//失敗の場合は途中で終了する
-				if (!p_data.flg_serviceDevelopSccess) {
+				if (!p_data.flg_serviceDevelopSuccess) {
 					// On failure the animation jumps from stage [3] straight to its final frame,
 					// so the success part is never shown.
 					if (tempAnime_cnt == serviceDevelop_animeTime [3]) {
@@ -468,7 +468,7 @@ namespace form
 				}
 
 				//効果音
-				if (p_data.flg_serviceDevelopSccess) {
+				if (p_data.flg_serviceDevelopSuccess) {
 					if (tempAnime_cnt == serviceDevelop_animeTime [2]) {
 						apdat_.PlaySe (FormBase.SE_KEIHINSHUTOKU);
 					}
@@ -485,7 +485,7 @@ namespace form
 						tenant.tenantData.service_knowhow++;
 
 						//  ↓成功
-						if (p_data.flg_serviceDevelopSccess) {
+						if (p_data.flg_serviceDevelopSuccess) {
 							apdat_.PlaySe (FormBase.SE_KEIHINSHUTOKU);
 
 							//新サービスを解禁する
@@ -794,7 +794,7 @@ namespace form
 							page_ = main.AppData.ClampMax (page_ + 1, 3);
 						}
 						if (prePage != page_) {
-							SetNextComeCustoemr (page_);
+							SetNextComeCustomer (page_);
 						}
 					}
 				} else if (value1_ == 1) {
@@ -1207,7 +1207,7 @@ namespace form
 					Clerk c = apdat_.clerk [p_data.clerk_id [value1_]];
 					p_data.clerk_id [value1_] = -1;
 					HumanManager.GetInstance ().human_k [value1_].flg_exist = 0;
-					p_data.SetDapartData ();
+					p_data.SetDepartData ();
 					formMng.Pop ();
 
 					if (c.talkId_sack_ != -1) {
@@ -1416,7 +1416,7 @@ namespace form
 						if (customer_select.regularBonus_id_ == 1) {
 							p_data.DiscoverTenant (apdat_.chipModels_K_ [customer_select.regularBonus_param_]);
 						} else if (customer_select.regularBonus_id_ == 2) {
-							p_data.DiscovertCustomer (apdat_.customer [customer_select.regularBonus_param_]);
+							p_data.DiscoverCustomer (apdat_.customer [customer_select.regularBonus_param_]);
 						} else if (customer_select.regularBonus_id_ == 3) {
 							p_data.AddHeart (customer_select.regularBonus_param_);
 						} else if (customer_select.regularBonus_id_ == 4) {

@@ -125,7 +125,7 @@ namespace form
 		public static int newTouchBuildTab = 0;
 		public static bool value_reset = false;
 		public static int huwatype_ = 0;
-		internal static readonly int ARROR_WIDTH = 84;
+		internal static readonly int ARROW_WIDTH = 84;
 		internal static readonly int NEW_ZURE_Y = 4;
 		/// <summary>
 		/// Entries written as new int[2] hold {0, 0}.
@@ -438,7 +438,7 @@ namespace form
 
 		private const int TBONUSINFO_ADDMODE_ADD = 0;
 
-		private const int TBONUSINFO_ADDMODE_PARSENT = 1;
+		private const int TBONUSINFO_ADDMODE_PERCENT = 1;
 
 		/// <summary>
 		/// param needs at least three entries, read in the order PARAM_INIT_PY, PARAM_DIS,

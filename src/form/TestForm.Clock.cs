@@ -147,7 +147,7 @@ namespace form
             int month = apdat.save_.ints[2];
             c.num_comeDepart++;
             p_data.numCustomer_year++;
-            p_data.depart_month_numCostomer[month]++;
+            p_data.depart_month_numCustomer[month]++;
             TenantData td = ChooseTenant(c);
             if (td == null)
                 return;
@@ -170,7 +170,7 @@ namespace form
                 td.tenant_lv++;
                 td.tenant_numCustomer = 0;
                 td.tenant_bonusParam[5] += t.chip_tenant.GetLvUpBonus(td.tenant_lv);
-                p_data.SetDapartData();
+                p_data.SetDepartData();
                 SubForm sub = new SubForm(SubForm.TYPE_TENANT_LVUP, t.chip_tenant.id_);
                 sub.SetTenant(t);
                 Push(sub);
@@ -397,7 +397,7 @@ namespace form
                 td.report_month_minus[0] = new int[12];
             }
             p_data.numCustomer_year = 0;
-            p_data.depart_month_numCostomer = new int[12];
+            p_data.depart_month_numCustomer = new int[12];
             apdat.save_.ints[1]++;
             apdat.save_.ints[2] = 0;
             apdat.save_.ints[3] = 0;

@@ -262,7 +262,7 @@ namespace form
                 t.chip_step = m;
             else
                 p_data.tenantData_v.AddElement(new Tenant(m, cursorFloor_, cursorHouse_).tenantData);
-            p_data.SetDapartData();
+            p_data.SetDepartData();
             p_data.CalNumDepartObj();
         }
 
@@ -303,7 +303,7 @@ namespace form
                 p_data.chipModel_haveNum[t.chip_step.id_]++;
                 t.chip_step = null;
             }
-            p_data.SetDapartData();
+            p_data.SetDepartData();
             p_data.CalNumDepartObj();
         }
 
@@ -315,7 +315,7 @@ namespace form
             p_data.chipModel_haveNum[t.chip_tenant.id_]++;
             if (t.tenantData == saleTenant_)
                 saleTenant_ = null;
-            p_data.SetDapartData();
+            p_data.SetDepartData();
             p_data.CalNumDepartObj();
         }
 
@@ -354,7 +354,7 @@ namespace form
             mt.floor = cursorFloor_;
             mt.house_number = cursorHouse_;
             moveTenant_ = null;
-            p_data.SetDapartData();
+            p_data.SetDepartData();
             p_data.CalNumDepartObj();
         }
 

@@ -65,7 +65,7 @@ public class HumanManager{
 		human_k[slot].c_data = null;
 		human_k[slot].c_data_id = -1;
 		human_k[slot].flg_exist = 1;
-		PlayerData.GetInstance().SetDapartData();
+		PlayerData.GetInstance().SetDepartData();
 	}
 }
 }

@@ -79,7 +79,7 @@ public class FieldTests
     {
         Tenant t = new Tenant(Apdat.chipModels_K_[modelId], floor, house);
         P.tenantData_v.AddElement(t.tenantData);
-        P.SetDapartData();
+        P.SetDepartData();
         return t;
     }
 
@@ -193,7 +193,7 @@ public class FieldTests
         RunUntil(() => P.numCustomer_year >= 3 && td.report_month_plus[0][0] > 0, 3000);
         Assert.Equal(money + td.report_month_plus[0][0], Apdat.save_.lngs[0]);
         Assert.Equal(td.report_month_plus[0][0], P.player_income[0][1][0][0]);
-        Assert.Equal(P.numCustomer_year, P.depart_month_numCostomer[0]);
+        Assert.Equal(P.numCustomer_year, P.depart_month_numCustomer[0]);
         Assert.Equal(P.numCustomer_year, Apdat.customer.Sum(c => c.num_comeDepart));
         Assert.True(td.tenant_numCustomer > 0);
     }
@@ -331,7 +331,7 @@ public class FieldTests
         Assert.Equal(td.GetUpkeep(), td.report_month_minus[0][0]);
         Assert.Equal(600, P.depart_topMonthIncome);     // 全体情報's 月間最高売上
         P.player_income[0][1][0][0] = 0;                // as when the month's year is no longer stored
-        P.SetDapartData();
+        P.SetDepartData();
         Assert.Equal(600, P.depart_topMonthIncome);
         Assert.Equal(SubForm.TYPE_NEWS, Window.type_);
         Assert.True(P.flg_nextRankWatch);

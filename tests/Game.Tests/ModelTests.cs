@@ -61,7 +61,7 @@ public class ModelTests
         PlayerData p = PlayerData.GetInstance();
         TenantData low = Place(12, 5, 0);
         TenantData high = Place(13, 5, 1);
-        p.SetDapartData();
+        p.SetDepartData();
         low.report_month_plus[0][0] = 600;
         high.report_month_plus[0][0] = 24000;
         int lowRank = p.GetDepartRanking(low);
@@ -80,7 +80,7 @@ public class ModelTests
         Assert.True(reputed < plain);
         low.tenant_bonusParam[0] = 999;
         high.tenant_bonusParam[0] = 999;
-        p.SetDapartData();
+        p.SetDepartData();
         p.depart_topic = 10000;
         Assert.True(p.GetDepartRanking(low) < reputed);
         Assert.True(p.GetDepartRankingPrice(1) > p.GetDepartRankingPrice(highRank < 500 ? 500 : highRank));

@@ -99,7 +99,7 @@ public class RulesTests
     {
         Tenant t = new Tenant(Apdat.chipModels_K_[modelId], floor, house);
         P.tenantData_v.AddElement(t.tenantData);
-        P.SetDapartData();
+        P.SetDepartData();
         return t.tenantData;
     }
 }

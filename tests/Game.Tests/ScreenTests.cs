@@ -71,7 +71,7 @@ public class ScreenTests
         string dir = System.IO.Directory.CreateTempSubdirectory("screen-test").FullName;
         GameRunner.Start(dir);
         PlayerData.GetInstance().tenantData_v.AddElement(new Tenant(Apdat.chipModels_K_[11], 5, 0).tenantData);
-        PlayerData.GetInstance().SetDapartData();
+        PlayerData.GetInstance().SetDepartData();
         Apdat.frmTest_.ChangeState(5);
         GameRunner.Frame(Canvas.KEY_SELECT);           // the sale at 1F
         Apdat.frmTest_.Push(form.SubForm.MakeShareWindow(1));
