@@ -331,7 +331,7 @@ namespace form
                 }
                 else if (this.page_ == 2)
                 {
-                    int num18 = TYPE_SPFLOOR_DICTIONARY;
+                    int num18 = 0x1b;
                     int num13 = 0x4d;
                     g.SetColor(Graphics.GetColorOfRGB(0x8e, 0xcc, 0xce));
                     g.DrawRect(23f, 77f, 193f, 103f);
@@ -398,7 +398,7 @@ namespace form
                         num22 = GameUtil.RateConvert(JMath.Abs(this.p_data.depart_benefit_month[num23 + 1]), 0, maxMagnitude, 0, height, true);
                         g.DrawLine((float) ((num18 + 3) + (0x10 * num23)), (float) (((num13 + 2) + height) - num21), (float) ((num18 + 3) + (0x10 * (num23 + 1))), (float) (((num13 + 2) + height) - num22), 1f);
                     }
-                    int num24 = TYPE_SALE_RESULT;
+                    int num24 = 0x46;
                     g.SetColor(Graphics.GetColorOfRGB(0xff, 0xff, 0));
                     // num25 cycles 0..6 over 12 frames, so the month cursor bobs vertically. Its x
                     // is 29 + 16 * value1_, one bar column per month.

@@ -6,6 +6,7 @@ using bririlin.common.cfg;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using surface;
+using MyModel.Enum;
 using FormBase = bririlin.unity.form.FormBase;
 using JInteger = java.lang.JInteger;
 using JString = java.lang.JString;
@@ -61,7 +62,7 @@ namespace form
                 err_line = 205;
                 apdat_.DrawWindow(g, 210, 110, 0, "メッセージ");
                 apdat_.DrawBox(g, 26, 90, 213, 148);
-                TextLayout.Draw(g, text_, 26, 105, 187, 32, SC_WINDOW_BLACK, 6, TYPE_TENANT_LVUP);
+                TextLayout.Draw(g, text_, 26, 105, 187, 32, SC_WINDOW_BLACK, 6, 34);
                 err_line = 206;
 
                 // Type 12 shows buttons only once saveState_ is 2. Types 1 and 17 always show
@@ -80,7 +81,7 @@ namespace form
                     }
 
                     btnWidth += 2;
-                    int btnDist = TYPE_AREA_BATTLE;
+                    int btnDist = 64;
 
                     for (int i = 0; i < selectButtons_.Length; i++) {
                         // Buttons are centred on x 120 and spaced btnDist apart. With spacing 48
@@ -108,8 +109,8 @@ namespace form
                 err_line = 207;
             } else if (type_ == TYPE_DIALOG_CHARA) {
                 apdat_.DrawWindow(g, 210, 128, 0, "メッセージ");
-                apdat_.DrawBox(g, 26, TYPE_EVENT_PROJECT_BUSINESS, 213, 157);
-                TextLayout.Draw(g, text_, 26, 81, 187, 76, SC_WINDOW_BLACK, 6, TYPE_TENANT_LVUP);
+                apdat_.DrawBox(g, 26, 81, 213, 157);
+                TextLayout.Draw(g, text_, 26, 81, 187, 76, SC_WINDOW_BLACK, 6, 34);
 
                 if (type_ != TYPE_SAVE || saveState_ == 2) {
                     int btnWidth = 0;
@@ -155,14 +156,14 @@ namespace form
                     // appear only once frame_ reaches flashFrame, when the box is fully open.
                     int width = GameUtil.RateConvert(frame_, 0, flashFrame, 0, 175, true);
                     int height = GameUtil.RateConvert(frame_, 0, flashFrame, 0, 20, true);
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_SERVICE_DEVELOP, TYPE_ADVERTISE, 166));
-                    g.DrawRect(TYPE_AREA_LVUP + margin + marginX2, TYPE_DEPART_POLICY_RANKUP + xx - 2, width - margin, height + yy);
+                    g.SetColor(Graphics.GetColorOfRGB(49, 72, 166));
+                    g.DrawRect(62 + margin + marginX2, 24 + xx - 2, width - margin, height + yy);
                     g.SetColor(Graphics.GetColorOfRGB(252, 252, 254));
-                    g.DrawRect(TYPE_AREA_CONST_SELECT + margin + marginX2, TYPE_DEPART_POLICY_EVENT_T + xx - 2, width - 2 - margin, height - 2 + yy);
+                    g.DrawRect(63 + margin + marginX2, 25 + xx - 2, width - 2 - margin, height - 2 + yy);
                     g.SetColor(Graphics.GetColorOfRGB(138, 200, 232));
-                    g.DrawRect(TYPE_AREA_BATTLE + margin + marginX2, 26 + xx - 2, width - 4 - margin, height - 4 + yy);
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_AREA_CONST_SELECT, 116, 240));
-                    g.FillRect(TYPE_AREA_RIVAL_INFO + margin + marginX2, TYPE_SPFLOOR_DICTIONARY + xx - 2, width - 5 - margin, height - 5 + yy);
+                    g.DrawRect(64 + margin + marginX2, 26 + xx - 2, width - 4 - margin, height - 4 + yy);
+                    g.SetColor(Graphics.GetColorOfRGB(63, 116, 240));
+                    g.FillRect(65 + margin + marginX2, 27 + xx - 2, width - 5 - margin, height - 5 + yy);
 
                     if (frame_ >= flashFrame) {
                         g.SetColor(Graphics.GetColorOfRGB(255, 236, 245));
@@ -174,14 +175,14 @@ namespace form
 
                 DrawMenu(g, 0);
                 Image img_r_button = apdat_.resCom_.img[135]; // 右ボタン
-                int iXx = view_.GetGameWidth() - TYPE_CUSTOMER_LIST;
+                int iXx = view_.GetGameWidth() - 50;
                 Image img_l_button = apdat_.resCom_.img[133]; // 左ボタン
 
                 if (GameDefines.isshowbutton) {
                     g.DrawScaledImage(img_r_button, iXx, 30, 43, 43, 0, 0, 215, 215);
-                    GameView.AddTouch(g, 4, iXx, TYPE_TENANT_INFO_2, TYPE_SKILL_SELL, TYPE_SKILL_SELL, 1114112); // 右ボタン
+                    GameView.AddTouch(g, 4, iXx, 30, 43, 43, 1114112); // 右ボタン
                     g.DrawScaledImage(img_l_button, iXx, 80, 43, 43, 0, 0, 215, 215);
-                    GameView.AddTouch(g, 4, iXx, TYPE_EVENT_PROJECT_WEATHER, TYPE_SKILL_SELL, TYPE_SKILL_SELL, 983040); // 左ボタン（右ボタンのIDと同じ番号が存在するので紛らわしい）
+                    GameView.AddTouch(g, 4, iXx, 80, 43, 43, 983040); // 左ボタン（右ボタンのIDと同じ番号が存在するので紛らわしい）
                 }
 
                 bool hasNewModel = false;
@@ -205,7 +206,7 @@ namespace form
                 }
 
                 if (hasNewModel && frame_ >= 3) {
-                    g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_LVUP], 3, NEW_ZURE_Y);
+                    g.DrawImage(apdat_.resCom2_.img[34], 3, NEW_ZURE_Y);
                 }
 
                 // The bottom bar has three parts: a left cap, a middle piece stretched to width2,
@@ -215,14 +216,14 @@ namespace form
                 int plusX = view_.GetSideSoftWidth();
                 int width2 = view_.GetGameWidth() - 240 - 2 * plusX;
                 g.DrawImage(apdat_.resCom2_.img[112], plusX, posY);
-                g.DrawImage(apdat_.resCom2_.img[113], plusX + 96, posY, 0, 0, width2, TYPE_SKILL_EQUIP);
+                g.DrawImage(apdat_.resCom2_.img[113], plusX + 96, posY, 0, 0, width2, 37);
                 g.DrawImage(apdat_.resCom2_.img[114], plusX + 96 + width2, posY);
                 saleResult = p_data.player_income[0][1][apdat_.save_.ints[2]][0];
 
-                // Outside Japanese, sales are shown ×10 when sysSave_.ints[14] is 0 and unscaled
+                // Outside Japanese, sales are shown ×10 when the currency setting is 0 and unscaled
                 // otherwise. Japanese always shows the stored value.
                 if (!Jp()) {
-                    if (apdat_.sysSave_.ints[14] == 0) {
+                    if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0) {
                         apdat_.DrawMoneyNumImage(g, 6, saleResult * 10, 175 + plusX + width2, posY + 7, 0, 20);
                     } else {
                         apdat_.DrawMoneyNumImage(g, 6, saleResult, 175 + plusX + width2, posY + 7, 0, 20);
@@ -249,7 +250,7 @@ namespace form
                     businessValue = 4;
                 }
 
-                apdat_.DrawSeb(g, TYPE_SKILL_GET + plusX, posY + 22, apdat_.resSale_.seb[3], apdat_.resSale_.img[8], businessValue);
+                apdat_.DrawSeb(g, 44 + plusX, posY + 22, apdat_.resSale_.seb[3], apdat_.resSale_.img[8], businessValue);
                 int adjustX = 0;
 
                 // Levels 1 and 2 move the second sprite 4 px left. Its frame is 2 + level, which
@@ -259,9 +260,9 @@ namespace form
                 }
 
                 if (Jp()) {
-                    apdat_.DrawSeb(g, TYPE_EVENT_NEWREGULAR_BONUS + adjustX + plusX, posY + 22, apdat_.resSale_.seb[2], apdat_.resSale_.img[4], 2 + businessValue);
+                    apdat_.DrawSeb(g, 76 + adjustX + plusX, posY + 22, apdat_.resSale_.seb[2], apdat_.resSale_.img[4], 2 + businessValue);
                 } else {
-                    apdat_.DrawSeb(g, TYPE_EVENT_NEWREGULAR_BONUS + adjustX + plusX + 6, posY + 22, apdat_.resSale_.seb[2], apdat_.resSale_.img[4], 2 + businessValue);
+                    apdat_.DrawSeb(g, 76 + adjustX + plusX + 6, posY + 22, apdat_.resSale_.seb[2], apdat_.resSale_.img[4], 2 + businessValue);
                 }
 
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
@@ -285,10 +286,10 @@ namespace form
                 GameView.AddTouch(4, 22, TouchOption.Create(2));
             } else if (type_ == TYPE_TALK) {
                 apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ");
-                apdat_.DrawBox(g, TYPE_SPFLOOR_DICTIONARY, TYPE_MONTH_RANKUP, 214, 159);
+                apdat_.DrawBox(g, 27, 82, 214, 159);
                 g.DrawImage(apdat_.resCom2_.img[12], 174, 157);
                 textLay_.Draw(g, 37, 90);
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_SPFLOOR_DICTIONARY_TBUY, TYPE_AREA_INVEST_SALE, TYPE_DEPART_POLICY_EVENT_T));
+                g.SetColor(Graphics.GetColorOfRGB(28, 61, 25));
 
                 // -1 and -2 are fixed speakers. Values from 0 to 999 index customer. Values of
                 // 1000 and above index clerk after subtracting 1000; for example, 1003 gives
@@ -333,22 +334,22 @@ namespace form
                 page_ = 0;
                 int evId = eventIds_[page_];
                 apdat_.DrawWindow(g, 204, 176, 0, "イベント");
-                apdat_.DrawBox(g, 26, TYPE_CUSTOMER_REGULAR_INFO, 215, 202);
+                apdat_.DrawBox(g, 26, 52, 215, 202);
                 int eventY = 0;
-                eventY = TYPE_AREA_INVEST_SALE;
+                eventY = 61;
                 
                 // Only event ids 0 and 1 draw art and animation. Any other id shows just the empty
                 // window and text.
                 if (evId == 0) {
-                    g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_INFO_BUILD], 30, eventY);
-                    Draw_miniC(g, 0, TYPE_SERVICE_INTRODUCE);
-                    Draw_miniC(g, 1, TYPE_AREA_RIVAL_INFO);
+                    g.DrawImage(apdat_.resCom2_.img[31], 30, eventY);
+                    Draw_miniC(g, 0, 45);
+                    Draw_miniC(g, 1, 65);
                     Draw_miniC(g, 2, 175);
                     Draw_miniC(g, 3, 195);
                 } else if (evId == 1) {
                     g.DrawImage(apdat_.resEvent_.img[5], 30, eventY);
-                    Draw_miniC_sad(g, 0, TYPE_SERVICE_INTRODUCE);
-                    Draw_miniC_sad(g, 1, TYPE_AREA_RIVAL_INFO);
+                    Draw_miniC_sad(g, 0, 45);
+                    Draw_miniC_sad(g, 1, 65);
                     Draw_miniC_sad(g, 2, 175);
                     Draw_miniC_sad(g, 3, 195);
                 }
@@ -360,16 +361,16 @@ namespace form
                 // Each ClipRect here is paired with a PopClip. Adding a return between them would
                 // leave the clip pushed.
                 g.ClipRect(0, eventY, 240, height, true);
-                TextLayout.Draw(g, eventTexts_[page_], 28, eventY, 182, 49, Graphics.GetColorOfRGB(TYPE_SKILL_EQUIP, TYPE_TENANT_BONUS, TYPE_CUSTOMER_ITIGEN_INFO), 4, 2);
+                TextLayout.Draw(g, eventTexts_[page_], 28, eventY, 182, 49, Graphics.GetColorOfRGB(37, 35, 54), 4, 2);
                 g.PopClip();
 
                 // After frame 60, the prompt blinks: it is visible when frame_ % 40 is 21–39 and
                 // hidden for the rest of each 40-frame cycle.
                 if (frame_ >= 60 && frame_ % 40 > 20) {
-                    apdat_.DrawSeb(g, 203, 192, apdat_.resCom2_.seb[TYPE_DEPART_POLICY_RANKUP], apdat_.resCom2_.img[TYPE_SERVICE_ONOFF], 0);
+                    apdat_.DrawSeb(g, 203, 192, apdat_.resCom2_.seb[24], apdat_.resCom2_.img[47], 0);
                 }
 
-                eventY = TYPE_AREA_INVEST_SALE;
+                eventY = 61;
                 g.ClipRect(0, eventY, 240, 79, true);
                 // The bounce advances one offset every two frames and stays on the last entry once
                 // the table runs out.
@@ -396,7 +397,7 @@ namespace form
                 g.PopClip();
                 GameView.AddTouch(2);
             } else if (type_ == TYPE_CONFIG) { // 設定
-                int dist = TYPE_DEPART_POLICY_RANKUP;
+                int dist = 24;
                 int plus;
                 plus = 0;
 
@@ -406,10 +407,10 @@ namespace form
                     plus = dist;
                 }
 
-                int[] a = DrawWindow(g, 210, 210 - plus, "設定", 4, 4, TYPE_SKILL_BUY_TOP, TYPE_EVENT_PROJECT_WEATHER, 4);
+                int[] a = DrawWindow(g, 210, 210 - plus, "設定", 4, 4, 39, 80, 4);
                 int subX = a[7] + 10;
                 int configY = a[4] + 10;
-                int subX2 = subX + TYPE_AREA_RIVAL_INFO;
+                int subX2 = subX + 65;
                 int lastX = a[5] - 15;
 
                 for (int i = 0; i < 6; i++, configY += dist) {
@@ -419,10 +420,10 @@ namespace form
                         continue;
                     }
 
-                    int width = TYPE_SKILL_ALL;
+                    int width = 36;
 
                     if (i == CONFIG_BGM || i == CONFIG_SE) {
-                        width = TYPE_CUSTOMER_ITIGEN_INFO;
+                        width = 54;
                     } else if (i == CONFIG_CURRENCY || i == CONFIG_ORIENTATION) {
                         width = 48;
                     }
@@ -437,11 +438,11 @@ namespace form
                         }
                     }
 
-                    int touchX2 = subX + TYPE_TENANT_INFO_2;
+                    int touchX2 = subX + 30;
                     // The row touch starts at x -120 so the left margin also selects the row. Its
                     // value is 131072 | row index.
                     GameView.AddTouch(g, 6, -120, configY - 6, 120 + touchX2, dist, 131072 | i);
-                    g.SetColor(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2);
+                    g.SetColor(30, 30, 30);
                     g.DrawString(CONFIG_NAMES[i], subX, configY);
                     int val = GetTouchValue(CONFIG_VALUES[i], 0);
 
@@ -454,11 +455,11 @@ namespace form
                     // The volume rows get a number, left and right step touches (21 and 20), and a
                     // drag area (19) that spans the slider track.
                     if (i == CONFIG_BGM || i == CONFIG_SE) {
-                        g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                        g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                         g.DrawString(val, subX2 - 12, configY, 4);
                         GameView.AddTouch(g, 21, touchX2, configY - 6, subX2 + 20 - touchX2, dist, 131072 | i, TouchOption.Create().ExtendValues(65552));
                         GameView.AddTouch(g, 20, lastX - 20, configY - 6, 240, dist, 131072 | i, TouchOption.Create().ExtendValues(65554));
-                        GameView.AddTouch(g, 19, subX2 + TYPE_DEPART_POLICY_EVENT_T, configY - 6, lastX - subX2 - TYPE_CUSTOMER_LIST, dist, CONFIG_VALUES[i], TouchOption.Drag(subX2 + TYPE_DEPART_POLICY_EVENT_T, 0, lastX - subX2 - TYPE_CUSTOMER_LIST, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
+                        GameView.AddTouch(g, 19, subX2 + 25, configY - 6, lastX - subX2 - 50, dist, CONFIG_VALUES[i], TouchOption.Drag(subX2 + 25, 0, lastX - subX2 - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
                     } else {
                         for (int j = 0; j < CONFIG_VALUE_NAMES[i].Length; j++) {
                             // This splits subX2..lastX into two equal areas, one per choice, and
@@ -486,7 +487,7 @@ namespace form
                                 g.FillRect(plusX2[0] + (plusX2[1] - plusX2[0]) / 2 - 26 - 1, configY - 1, 54, 14);
                             }
 
-                            g.SetColor(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2);
+                            g.SetColor(30, 30, 30);
 
                             // The first speed choice is greyed out and gets no touch area while
                             // sysSave_.ints[11] is 0, matching the footer note about clearing the
@@ -539,20 +540,20 @@ namespace form
                 configY = GetBoxFooterY(a[6]);
 
                 if (select_ == CONFIG_QUALITY) {
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                    g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     g.DrawString("速度優先にすると一部の演出や", a[7] + 15, configY, 17);
                     g.DrawString("表示が削除されます", a[7] + 15, configY + 18, 17);
                 } else if (select_ == CONFIG_SPEED) {
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                    g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     g.DrawString("ゲームの動作速度を変更します", a[7] + 15, configY, 17);
                     g.SetColor(Graphics.GetColorOfRGB(200, 0, 0));
                     g.DrawString("ｹﾞｰﾑをｸﾘｱすると変更できます", a[7] + 15, configY + 18);
                 } else if (select_ == CONFIG_BGM || select_ == CONFIG_SE) {
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                    g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     g.DrawString("ゲーム中のボリュームを", a[7] + 15, configY, 17);
                     g.DrawString("設定します", a[7] + 15, configY + 18, 17);
                 } else if (select_ == CONFIG_CURRENCY) {
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                    g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     g.DrawString("お金の表記を変更できます", a[7] + 15, configY, 17);
                     g.DrawString("\\100 = $1というレートです", a[7] + 15, configY + 18, 17);
                 } else if (select_ == CONFIG_ORIENTATION) {
@@ -561,7 +562,7 @@ namespace form
                         g.DrawString("横画面モードは", a[7] + 15, configY, 17);
                         g.DrawString("正式版でご利用頂けます!!", a[7] + 15, configY + 18, 17);
                     } else {
-                        g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                        g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                         g.DrawString("本体の向きに合わせて", a[7] + 15, configY, 17);
                         g.DrawString("画面を回転するか設定します", a[7] + 15, configY + 18, 17);
                     }
@@ -574,13 +575,13 @@ namespace form
                 }
 
                 apdat_.DrawWindow(g, 180 + subX, 180, 0, LT("遊び方") + " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
-                GameView.AddTouch(g, 1, 135 - ARROW_WIDTH - 6 - frame_ % 20 / 5 - subX / 2, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 3, 16);
-                GameView.AddTouch(g, 1, 105 + ARROW_WIDTH + 3 + frame_ % 20 / 5 + subX / 2, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 2, 18);
-                apdat_.DrawBox(g, TYPE_SKILL_EQUIP - subX / 2, TYPE_CUSTOMER_ITIGEN_INFO_DEPART, 203 + subX / 2, 202);
+                GameView.AddTouch(g, 1, 135 - ARROW_WIDTH - 6 - frame_ % 20 / 5 - subX / 2, 37, apdat_.resCom2_.seb[11], 3, 16);
+                GameView.AddTouch(g, 1, 105 + ARROW_WIDTH + 3 + frame_ % 20 / 5 + subX / 2, 37, apdat_.resCom2_.seb[11], 2, 18);
+                apdat_.DrawBox(g, 37 - subX / 2, 55, 203 + subX / 2, 202);
 
                 // The last manual page shows the about text instead of the manual layout.
                 if (page_ == apdat_.manualTexts_.Length - 1) {
-                    g.SetColor(Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                    g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     g.DrawString("このゲームについて", 120, 70, 2);
                     g.DrawString(LT("開店デパート日記") + (Config.TRIAL_VERSION ? " Lite" : string.Empty), 120, 162, 2);
                     g.DrawString("(C)callelin", 120, 178, 2);
@@ -603,11 +604,11 @@ namespace form
 
                 // Page arrows appear only when there is more than one page.
                 if (pagesNum_ > 1) {
-                    GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - frame_ % 20 / 5, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 3, 16);
-                    GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + frame_ % 20 / 5, TYPE_SKILL_EQUIP, apdat_.resCom2_.seb[11], 2, 18);
+                    GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - frame_ % 20 / 5, 37, apdat_.resCom2_.seb[11], 3, 16);
+                    GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + frame_ % 20 / 5, 37, apdat_.resCom2_.seb[11], 2, 18);
                 }
 
-                apdat_.DrawBox(g, TYPE_TENANT_INFO_BUILD, TYPE_MONTH_RANKUP, 210, 209);
+                apdat_.DrawBox(g, 31, 82, 210, 209);
                 // The text scrolls by 108 px per page; for example, page_ 2 gives an offset of
                 // 216.
                 textLay_.Draw(g, 41, 96, page_ * 18 * 6);
@@ -631,15 +632,15 @@ namespace form
                     frame_ = moveFrame;
                 }
 
-                int baseX = TYPE_TENANT_ALL;
-                int baseY = TYPE_DEPART_POLICY_EVENT_T;
+                int baseX = 32;
+                int baseY = 25;
                 g.SetColor(Graphics.GetColorOfRGB(138, 200, 232));
                 g.DrawRect(baseX, baseY, 175, 210);
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_SERVICE_DEVELOP, TYPE_ADVERTISE, 166));
+                g.SetColor(Graphics.GetColorOfRGB(49, 72, 166));
                 g.DrawRect(baseX + 1, baseY + 1, 173, 208);
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_EVENT_PROJECT_WEATHER, 168, 251));
+                g.SetColor(Graphics.GetColorOfRGB(80, 168, 251));
                 g.DrawLine(baseX + 2, baseY + 2, baseX + 2, baseY + 208, 1);
-                int categoryW = TYPE_AREA_TOP;
+                int categoryW = 56;
                 int categoryH = 16;
                 string[] categoryNames = new []{"設備", "店舗", "特殊"};
 
@@ -648,12 +649,12 @@ namespace form
                 g.SetColor(Graphics.GetColorOfRGB(144, 201, 255));
                 g.DrawLine(cateX, cateY - 1, cateX + 171, cateY - 1, 1.0f);
                 g.DrawLine(cateX, cateY + 1, cateX + 171, cateY + 1, 1.0f);
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_EVENT_DEPART_RANKUP, 116, 150));
+                g.SetColor(Graphics.GetColorOfRGB(79, 116, 150));
                 g.DrawLine(cateX, cateY, cateX + 171, cateY, 1.0f);
 
                 int listX = baseX + 2;
                 int listY = baseY + categoryH + 6;
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_EVENT_PROJECT_WEATHER, 168, 251));
+                g.SetColor(Graphics.GetColorOfRGB(80, 168, 251));
                 g.DrawRect(listX, listY, 165, 186);
                 g.SetColor(Graphics.GetColorOfRGB(130, 184, 217));
                 g.DrawRect(listX + 1, listY, 163, 185);
@@ -662,7 +663,7 @@ namespace form
                 g.SetColor(Graphics.GetColorOfRGB(130, 184, 217));
 
                 for (int i = 0; i < 4; i++) {
-                    g.DrawLine(listX + 2, listY + TYPE_SKILL_EQUIP + TYPE_SKILL_EQUIP * i, listX + 2 + 162, listY + TYPE_SKILL_EQUIP + TYPE_SKILL_EQUIP * i, 1);
+                    g.DrawLine(listX + 2, listY + 37 + 37 * i, listX + 2 + 162, listY + 37 + 37 * i, 1);
                 }
 
                 ChipModel cm = null;
@@ -674,7 +675,7 @@ namespace form
                     // The touch is added before the bounds check, so the first empty row below a
                     // short list still gets an area. Its value is 131072 | absolute index; for
                     // example, scrollValue_ 2 and i 1 give 131075.
-                    GameView.AddTouch(g, 11, baseX + 1, 11 + TYPE_SKILL_EQUIP * (i + 1), 168, TYPE_SKILL_EQUIP * frame_ / moveFrame, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(0, 0, 0, 0));
+                    GameView.AddTouch(g, 11, baseX + 1, 11 + 37 * (i + 1), 168, 37 * frame_ / moveFrame, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(0, 0, 0, 0));
                     int bIdx = scrollValue_ + i;
 
                     if (bIdx >= buildList_[buildCategory_].Length) {
@@ -685,7 +686,7 @@ namespace form
                     // -2 is the rearrange row, and any other value uses the model id.
                     int j = buildList_[buildCategory_][bIdx][0];
                     int instX = baseX + 2 + 8;
-                    int instY = baseY + categoryH + 6 + 3 + TYPE_SKILL_EQUIP * i;
+                    int instY = baseY + categoryH + 6 + 3 + 37 * i;
                     g.SetColor(Graphics.GetColorOfRGB(187, 229, 242));
                     g.FillRect(instX, instY, 64, 32);
                     // The clip keeps icons of any size inside the 64x32 cell. ClearClip below must
@@ -703,7 +704,7 @@ namespace form
                         int size_x = cm.size_yoko_;
                         // This centres the icon by model width. It is clamped at 0 so wide models
                         // start at the cell's left edge instead of going negative.
-                        int ax = TYPE_TENANT_ALL - TYPE_TENANT_ALL * size_x / 2;
+                        int ax = 32 - 32 * size_x / 2;
 
                         if (ax < 0) {
                             ax = 0;
@@ -720,21 +721,21 @@ namespace form
                                 sp = r.seb[2].GetSprite(0, 0);
                                 // Sprite models are centred in the 64x32 cell using sp[4] and
                                 // sp[5]. The 16 is half the cell height.
-                                ax = TYPE_TENANT_ALL - sp[4] / 2;
+                                ax = 32 - sp[4] / 2;
                                 ay = 16 - sp[5] / 2;
                                 r.seb[2].DrawFrame(g, instX + ax, instY + ay, r.img, 0, -1);
                             }
 
                             if (cm.id_ == 2) {
                                 sp = r.seb[3].GetSprite(0, 0);
-                                ax = TYPE_TENANT_ALL - sp[4] / 2;
+                                ax = 32 - sp[4] / 2;
                                 ay = 16 - sp[5] / 2;
                                 r.seb[3].DrawFrame(g, instX + ax, instY + ay, r.img, 0, -1);
                             }
                         } else if (cm.type_ == 3) {
                             int[] sp;
                             sp = r.seb[1].GetSprite(0, 0);
-                            ax = TYPE_TENANT_ALL - sp[4] / 2;
+                            ax = 32 - sp[4] / 2;
                             ay = 16 - sp[5] / 2;
                             r.seb[1].DrawFrame(g, instX + ax, instY + ay, r.img, 0, -1);
                         } else if (cm.type_ == 4) {
@@ -749,7 +750,7 @@ namespace form
                     // j is tested before cm is read. For remove (-1) and rearrange (-2) rows, cm
                     // is either null or left over from an earlier row, so this order must stay.
                     if (j != -1 && j != -2 && cm.type_ != 2 && cm.type_ != 3 && cm.type_ != 4 && !p_data.ChTenantExistDepart(cm.id_) && cm.id_ != 0) {
-                        g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_LVUP], instX + TYPE_SALE_RESULT, instY + 20); // 「new」フォント
+                        g.DrawImage(apdat_.resCom2_.img[34], instX + 70, instY + 20); // 「new」フォント
                     }
 
                     string name = String.Empty;
@@ -760,7 +761,7 @@ namespace form
                         price = 0;
                     } else if (j == -2) {
                         name = "配置替え";
-                        price = TYPE_CUSTOMER_LIST;
+                        price = 50;
                     } else {
                         name = apdat_.chipModels_K_[mId].name_;
                         price = apdat_.chipModels_K_[mId].build_cost_;
@@ -768,7 +769,7 @@ namespace form
 
                     if (sel == i) {
                         g.SetColor(248, 193, 108);
-                        g.FillRect(instX + TYPE_AREA_BATTLE + 13 - 8, instY + 2 - 2, GetStringLength(g, name) + 16, 15);
+                        g.FillRect(instX + 64 + 13 - 8, instY + 2 - 2, GetStringLength(g, name) + 16, 15);
 
                         if (j != -1 && j != -2) {
                             cm = apdat_.chipModels_K_[mId];
@@ -776,13 +777,13 @@ namespace form
                             if (cm.type_ == 0 || cm.type_ == 6 || cm.type_ == 8) {
                                 // The size strip is cut at y = 11 * (size_yoko_ - 1); for example,
                                 // size 3 reads from y 22.
-                                g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_EVENT_T], instX - 4, instY + 22, 0, 11 * (cm.size_yoko_ - 1), TYPE_DEPART_POLICY_RANKUP, 11);
+                                g.DrawImage(apdat_.resCom2_.img[25], instX - 4, instY + 22, 0, 11 * (cm.size_yoko_ - 1), 24, 11);
                             }
                         }
                     }
 
                     g.SetColor(SC_BUILD_NAME);
-                    g.DrawString(name, instX + TYPE_AREA_BATTLE + 13, instY + 2);
+                    g.DrawString(name, instX + 64 + 13, instY + 2);
                     // Every row except remove draws its price 12 px further left and adds a tilde
                     // or dash after it. Price-0 rows take the else branch and are always drawn in
                     // the normal colour.
@@ -811,18 +812,18 @@ namespace form
                     }
                 }
 
-                int posX = baseX - TYPE_AREA_LVUP;
+                int posX = baseX - 62;
                 int posY = 4;
                 int subX = 164;
 
                 for (int i = 0; i < 3; i++) {
-                    int tabX = posX + TYPE_CLERK_MANAGER + categoryW * i;
-                    GameView.AddTouch(g, 3, tabX, posY + 20 + 6, TYPE_CUSTOMER_ITIGEN_INFO, 20, 327680 | i, TouchOption.Create().Margin(0, 0, TYPE_TENANT_INFO_2, 0));
+                    int tabX = posX + 66 + categoryW * i;
+                    GameView.AddTouch(g, 3, tabX, posY + 20 + 6, 54, 20, 327680 | i, TouchOption.Create().Margin(0, 0, 30, 0));
                 }
 
                 int scrlX = baseX + 170;
-                int scrlY = TYPE_SERVICE_INTRODUCE2;
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_EVENT_DEPART_RANKUP, 116, 150));
+                int scrlY = 46;
+                g.SetColor(Graphics.GetColorOfRGB(79, 116, 150));
                 g.DrawLine(scrlX - 1, 47, scrlX - 1, 233, 1);
                 g.SetColor(Graphics.GetColorOfRGB(144, 201, 255));
                 g.DrawLine(scrlX - 2, 47, scrlX - 2, 233, 1);
@@ -840,7 +841,7 @@ namespace form
                         g.SetColor(Graphics.GetColorOfRGB(228, 116, 250));
                         g.FillRect(catX + 1, catY + 1, categoryW - 1, categoryH - 1);
                     } else {
-                        g.SetColor(Graphics.GetColorOfRGB(TYPE_EVENT_DEPART_RANKUP, 193, 227));
+                        g.SetColor(Graphics.GetColorOfRGB(79, 193, 227));
                         g.DrawRect(catX, catY, categoryW, categoryH);
                         g.SetColor(Graphics.GetColorOfRGB(166, 214, 240));
                         g.FillRect(catX + 1, catY + 1, categoryW - 1, categoryH - 1);
@@ -905,18 +906,18 @@ namespace form
                     }
 
                     if (findNew) {
-                        g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_LVUP], catX + i + categoryW / 2 - TYPE_TENANT_INFO, catY - size); // new
+                        g.DrawImage(apdat_.resCom2_.img[34], catX + i + categoryW / 2 - 29, catY - size); // new
                     }
                 }
 
-                int lrY = posY + TYPE_TENANT_INFO_BUILD + 4 - size;
+                int lrY = posY + 31 + 4 - size;
                 // Enlarged margins let the small category arrows be hit from a wider area. Their x
                 // positions bob with loopCounter_ like the settings arrows.
                 GameView.AddTouch(g, 18, posX + ARROW_WIDTH + 10 - loopCounter_ % 20 / 5 - 5 - 20, lrY, apdat_.resCom2_.seb[11], 3, 16, TouchOption.Create().Margin(20, 5, 20, 5));
                 GameView.AddTouch(g, 18, posX + ARROW_WIDTH + subX + loopCounter_ % 20 / 5 - 20, lrY, apdat_.resCom2_.seb[11], 1, 18, TouchOption.Create().Margin(5, 20, 20, 5));
                 int sel2 = select_ - scrollValue_;
                 // The cursor sprite follows the visible-relative selection, the same as sel above.
-                apdat_.resCom2_.seb[1].Draw(g, baseX + 2 + 8 + TYPE_AREA_BATTLE - 3, TYPE_AREA_ATTRACT + TYPE_SKILL_EQUIP * sel2, apdat_.resCom2_.img, -1);
+                apdat_.resCom2_.seb[1].Draw(g, baseX + 2 + 8 + 64 - 3, 58 + 37 * sel2, apdat_.resCom2_.img, -1);
             } else {
                 // Any other type, including unknown ones, is drawn by DrawStore.
                 DrawStore(g);

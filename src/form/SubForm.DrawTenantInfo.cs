@@ -2,6 +2,7 @@ using main;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using java.util;
+using MyModel.Enum;
 
 namespace form
 {
@@ -123,7 +124,7 @@ namespace form
 					this.apdat_.DrawSeb(g, num7, num4 - 9, this.apdat_.resCom2_.seb[42], this.apdat_.resCom2_.img[80], 2);
 					if (!MyFormBase.Jp())
 					{
-						if (this.apdat_.sysSave_.ints[14] == 0)
+						if (this.apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 						{
 							this.apdat_.DrawMoneyNumImage(g, 6, (long)(tenantData.GetIncome() * 10), num7 + 65, num4 - 9, 0, 20);
 						}
@@ -172,7 +173,7 @@ namespace form
 					this.apdat_.DrawSeb(g, 123, num4 - 9, this.apdat_.resCom2_.seb[42], this.apdat_.resCom2_.img[80], 4);
 					if (!MyFormBase.Jp())
 					{
-						if (this.apdat_.sysSave_.ints[14] == 0)
+						if (this.apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 						{
 							this.apdat_.DrawMoneyNumImage(g, 6, (long)(tenantData.GetUpkeep() * 10), 191, num4 - 9, 0, 20);
 						}
@@ -371,7 +372,7 @@ namespace form
 					this.apdat_.DrawSeb(g, num21, num18 - 9, this.apdat_.resCom2_.seb[42], this.apdat_.resCom2_.img[80], 2);
 					if (!MyFormBase.Jp())
 					{
-						if (this.apdat_.sysSave_.ints[14] == 0)
+						if (this.apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 						{
 							this.apdat_.DrawMoneyNumImage(g, 6, (long)(SubForm.temp_model.income_[0] * 10), num21 + 57, num18 - 9, 0, 20);
 						}
@@ -408,7 +409,7 @@ namespace form
 					this.apdat_.DrawSeb(g, 123, num18 - 9, this.apdat_.resCom2_.seb[42], this.apdat_.resCom2_.img[80], 4);
 					if (!MyFormBase.Jp())
 					{
-						if (this.apdat_.sysSave_.ints[14] == 0)
+						if (this.apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 						{
 							this.apdat_.DrawMoneyNumImage(g, 6, (long)(tenantBaseParam[3] * 10), 191, num18 - 9, 0, 20);
 						}

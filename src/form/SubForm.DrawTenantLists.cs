@@ -7,6 +7,7 @@ namespace form {
 	using bririlin.unity.util;
 	using main;
 	using surface;
+	using MyModel.Enum;
 	using GameView = bririlin.unity.surface.GameView;
 	using Graphics = bririlin.unity.ui.Graphics;
 	using StringBuffer = java.lang.StringBuffer;
@@ -25,13 +26,13 @@ namespace form {
 				// page_ is zero-based, and this view has seven pages (0 to 6) matching the column
 				// headers below.
 				apdat_.DrawWindow(g, 230, 192, 0, title + " " + (page_ + 1) + "/7");
-				apdat_.DrawBox(g, 13, TYPE_AREA_RIVAL_INFO, 228, 199);
+				apdat_.DrawBox(g, 13, 65, 228, 199);
 				TenantData data = null;
 				// スクロールボタン
-				surface.GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), TYPE_TENANT_INFO_BUILD, apdat_.resCom2_.seb[11], 3, 16);
-				surface.GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), TYPE_TENANT_INFO_BUILD, apdat_.resCom2_.seb[11], 2, 18);
+				surface.GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), 31, apdat_.resCom2_.seb[11], 3, 16);
+				surface.GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), 31, apdat_.resCom2_.seb[11], 2, 18);
 				int y = 0;
-				y = TYPE_SERVICE_DEVELOP;
+				y = 49;
 				g.DrawImage(apdat_.resCom2_.img[101], 28, y - 4, 16, 0, 16, 20);
 				g.SetColor(SC_WINDOW_GRAY);
 				g.DrawString(LF("11,-6,"), "店舗名", 69, y);
@@ -92,7 +93,7 @@ namespace form {
 				{
 					g.DrawString("" + p_data.num_elevator, 230, y, 4);
 				}
-				y = TYPE_CLERK_INFO_DEPART;
+				y = 69;
 				for (int i = 0; i < 8; i++)
 				{
 					// At most 8 rows from scrollValue_; the loop stops early at the end of the
@@ -113,7 +114,7 @@ namespace form {
 					// level-up icon even if a slot could also be released.
 					if (data.tenant_numCustomer >= next_lv)
 					{
-						g.DrawImage(apdat_.resCom2_.img[TYPE_SKILL_GET], 17, y + i * 16, 0, 0, 14, 14);
+						g.DrawImage(apdat_.resCom2_.img[44], 17, y + i * 16, 0, 0, 14, 14);
 					}
 					else if (data.ChSlotRelease())
 					{
@@ -171,7 +172,7 @@ namespace form {
 					int wid = 10;
 					if (page_ == 0)
 					{
-						apdat_.DrawNumImage(g, 6, (long)(data.tenant_lv + 1), base_x - TYPE_SERVICE_ONOFF + wid, y + i * 16 + 1);
+						apdat_.DrawNumImage(g, 6, (long)(data.tenant_lv + 1), base_x - 47 + wid, y + i * 16 + 1);
 						apdat_.DrawNumImage(g, 6, (long)(data.GetStock_max()), base_x + wid, y + i * 16 + 1);
 					}
 					else if (page_ == 1)
@@ -183,29 +184,29 @@ namespace form {
 					}
 					else if (page_ == 2)
 					{
-						apdat_.DrawNumImage(g, 6, (long)(data.GetQuality()), base_x - TYPE_SERVICE_ONOFF + wid, y + i * 16 + 1);
+						apdat_.DrawNumImage(g, 6, (long)(data.GetQuality()), base_x - 47 + wid, y + i * 16 + 1);
 						apdat_.DrawNumImage(g, 6, (long)(data.GetTopic()), base_x + wid, y + i * 16 + 1);
 					}
 					else if (page_ == 3)
 					{
-						// Outside Japanese, money is ×10 unless sysSave_.ints[14] is nonzero
+						// Outside Japanese, money is ×10 unless the currency setting is nonzero
 						// (income 35 draws as 350). The columns also move 6 pixels right.
 						if (!Jp())
 						{
-							if (apdat_.sysSave_.ints[14] == 0)
+							if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 							{
-								apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetIncome() * 10), base_x - TYPE_SERVICE_ONOFF + 6, y + i * 16 + 1);
+								apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetIncome() * 10), base_x - 47 + 6, y + i * 16 + 1);
 								apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetUpkeep() * 10), base_x + 6, y + i * 16 + 1);
 							}
 							else
 							{
-								apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetIncome()), base_x - TYPE_SERVICE_ONOFF + 6, y + i * 16 + 1);
+								apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetIncome()), base_x - 47 + 6, y + i * 16 + 1);
 								apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetUpkeep()), base_x + 6, y + i * 16 + 1);
 							}
 						}
 						else
 						{
-							apdat_.DrawMoneyNumImage2(g, 6, data.GetIncome(), base_x - TYPE_SERVICE_ONOFF, y + i * 16 + 1);
+							apdat_.DrawMoneyNumImage2(g, 6, data.GetIncome(), base_x - 47, y + i * 16 + 1);
 							apdat_.DrawMoneyNumImage2(g, 6, data.GetUpkeep(), base_x, y + i * 16 + 1);
 						}
 					}
@@ -219,14 +220,14 @@ namespace form {
 								on_off_num += 1;
 							}
 						}
-						apdat_.DrawNumImage(g, 6, (long)(on_off_num), base_x - TYPE_SERVICE_ONOFF + wid, y + i * 16 + 1);
+						apdat_.DrawNumImage(g, 6, (long)(on_off_num), base_x - 47 + wid, y + i * 16 + 1);
 						apdat_.DrawNumImage(g, 6, (long)(data.bonus_num), base_x + wid, y + i * 16 + 1);
 					}
 					else if (page_ == 5)
 					{
 						if (!Jp())
 						{
-							if (apdat_.sysSave_.ints[14] == 0)
+							if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 							{
 								// save_.ints[2] selects the current month's column; profit is plus
 								// minus minus for that month only.
@@ -252,7 +253,7 @@ namespace form {
 						}
 						if (!Jp())
 						{
-							if (apdat_.sysSave_.ints[14] == 0)
+							if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 							{
 								apdat_.DrawMoneyNumImage(g, 6, (long)(num * 10), base_x, y + i * 16 + 1);
 							}
@@ -280,7 +281,7 @@ namespace form {
 				}
 				// スクロールバー
 				int scroll_x = 229;
-				int scroll_y = TYPE_CLERK_SELECT_INFO;
+				int scroll_y = 67;
 				// The scroll bar is skipped for an empty list, where its maximum would be -1.
 				if (tenant_v != null && tenant_v.Size() > 0)
 				{
@@ -288,19 +289,19 @@ namespace form {
 				}
 				// 選択カーソル
 				int select_line = select_ - scrollValue_;
-				apdat_.resCom2_.seb[0].Draw(g, 220, TYPE_EVENT_RIVALAPPEAR + select_line * 16, apdat_.resCom2_.img);
+				apdat_.resCom2_.seb[0].Draw(g, 220, 77 + select_line * 16, apdat_.resCom2_.img);
 			}
 			else if (type_ == TYPE_TENANT_INCOME)
 			{
 				//収支報告用
 				string title = Language.TranslateText("収支一覧", true);// translator
 				apdat_.DrawWindow(g, 221, 161, 0, title + " " + (page_ + 1) + "/2");
-				apdat_.DrawBox(g, 18, TYPE_EVENT_NEWREGULAR, 224, 180);
+				apdat_.DrawBox(g, 18, 75, 224, 180);
 				// スクロールボタン
-				GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), TYPE_SERVICE_ONOFF, apdat_.resCom2_.seb[11], 3, 16);
-				GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), TYPE_SERVICE_ONOFF, apdat_.resCom2_.seb[11], 2, 18);
+				GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), 47, apdat_.resCom2_.seb[11], 3, 16);
+				GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), 47, apdat_.resCom2_.seb[11], 2, 18);
 
-				int y = TYPE_AREA_INVEST_SALE;
+				int y = 61;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (page_ == 0)
 				{
@@ -313,7 +314,7 @@ namespace form {
 				g.SetColor(SC_WINDOW_GRAY);
 				g.DrawString(LF(",+8"), "収入", 98, y);
 				g.DrawString(LF(",-8"), "支出", 174, y);
-				y = TYPE_MONTH_RANKUP;
+				y = 82;
 				string[] str_item = new string[] { "建設費", "店舗", "店員", "投資", "その他", "合計" };
 				int num1 = 0;
 				int total_p = 0, total_m = 0;
@@ -422,31 +423,31 @@ namespace form {
 			else if (type_ == TYPE_TENANT_LVUP)
 			{
 				apdat_.DrawWindow(g, 222, 155, 0, "レベルアップ");
-				apdat_.DrawBox(g, 19, TYPE_AREA_CONST_SELECT, 224, 176);
-				apdat_.DrawBox2(g, TYPE_DEPART_POLICY_EVENT_T, 114, 217, 167, 0);
+				apdat_.DrawBox(g, 19, 63, 224, 176);
+				apdat_.DrawBox2(g, 25, 114, 217, 167, 0);
 				#region 表示
 				TenantData data = tenant.tenantData;
 				int x = -1;
-				int y = TYPE_EVENT_EXPAND;
+				int y = 73;
 				int lv = data.tenant_lv;
 				// param is the tenant's parameter set at the current level and param_pre at the
 				// level before, so their difference is the gain shown.
 				int[] param = GetTenantParamLv(data, lv);
 				int[] param_pre = GetTenantParamLv(data, lv - 1);
 				// 建物
-				int view_x = TYPE_SKILL_GET;
-				int view_y = TYPE_EVENT_NEWCUSTOMER;
+				int view_x = 44;
+				int view_y = 74;
 				g.SetClip(view_x, view_y, 64, 32);
 				// Centres the model image in the 64×32 clip by its width size_yoko_. A negative
 				// offset is pinned to 0 and the clip crops the overflow.
-				x = TYPE_TENANT_ALL - TYPE_TENANT_ALL * temp_model.size_yoko_ / 2;
+				x = 32 - 32 * temp_model.size_yoko_ / 2;
 				if (x < 0)
 				{
 					x = 0;
 				}
 				g.DrawImage(apdat_.resCom_.img[temp_model.img_], view_x + x, view_y);
 				g.ClearClip();
-				g.DrawImage(apdat_.resCom2_.img[TYPE_SPFLOOR_DICTIONARY], view_x + TYPE_TENANT_ALL - TYPE_DEPART_POLICY_EVENT_T, view_y - 6);
+				g.DrawImage(apdat_.resCom2_.img[27], view_x + 32 - 25, view_y - 6);
 				// 店名
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(temp_model.name_, 167, 77, 2);
@@ -457,8 +458,8 @@ namespace form {
 				x = 60;
 				y = 124;
 				apdat_.DrawSeb(g, x, y,
-						apdat_.resCom2_.seb[TYPE_SKILL_BUY_SECRET],
-						apdat_.resCom2_.img[TYPE_EVENT_PROJECT_WEATHER], 2);
+						apdat_.resCom2_.seb[42],
+						apdat_.resCom2_.img[80], 2);
 				y += 23;
 				int add = 0;
 				// Korean shifts the second label 5 pixels right.
@@ -467,10 +468,10 @@ namespace form {
 					add = 5;
 				}
 				apdat_.DrawSeb(g, x - 5 + add, y,
-						apdat_.resCom2_.seb[TYPE_SKILL_BUY_SECRET],
-						apdat_.resCom2_.img[TYPE_EVENT_PROJECT_WEATHER], 3);
+						apdat_.resCom2_.seb[42],
+						apdat_.resCom2_.img[80], 3);
 				// 月間コスト
-				if (apdat_.sysSave_.ints[14] == 0)
+				if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 				{
 					AppData.GetInstance().DrawSeb(g, 130, 124,
 						AppData.GetInstance().resCom2_.seb[6],
@@ -480,12 +481,12 @@ namespace form {
 				int clamp = 999;
 				int prev_lv = param_pre[2];
 				int next_lv = param[2];
-				// For en-US and ja-JP the shown value is scaled. When sysSave_.ints[14] is 1 it is
+				// For en-US and ja-JP the shown value is scaled. When the currency setting is 1 it is
 				// ×100 (param 12 shows 1200, clamp 99900). Otherwise, outside Japanese, it is ×10
 				// (120, clamp 9990). The delta below uses the same scaled, unclamped values.
 				if (Language.GetLanguageCode() == "en-US" || Language.GetLanguageCode() == "ja-JP")
 				{
-					if (apdat_.sysSave_.ints[14] == 1)
+					if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 1)
 					{
 						prev_lv *= 100;
 						clamp *= 100;
@@ -495,7 +496,7 @@ namespace form {
 						prev_lv *= 10;
 						clamp *= 10;
 					}
-					if (apdat_.sysSave_.ints[14] == 1)
+					if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 1)
 					{
 						next_lv *= 100;
 					}
@@ -505,7 +506,7 @@ namespace form {
 					}
 				}
 				y = 124;
-				int xp = x + TYPE_CLERK_SELECT_INFO;
+				int xp = x + 67;
 				// Animation phases by tempAnime_cnt: before animeTime[2] the old values show, up
 				// to animeTime[3] they count toward the new ones, then the new values stay.
 				// param[1] is always clamped at a flat 999, unscaled.
@@ -568,16 +569,16 @@ namespace form {
 			else if (type_ == TYPE_TENANT_BONUS)
 			{
 				apdat_.DrawWindow(g, 222, 172, 0, "ボーナス配分");
-				apdat_.DrawBox(g, 17, TYPE_SALE_RESULT, 224, 188);
-				apdat_.DrawBox2(g, 96, TYPE_EVENT_NEWCUSTOMER, 220, 163, 0);
+				apdat_.DrawBox(g, 17, 70, 224, 188);
+				apdat_.DrawBox2(g, 96, 74, 220, 163, 0);
 				#region 表示
 				TenantData data = tenant.tenantData;
 				int[] param = GetTenantParamLv(data, data.tenant_lv);
-				int x = TYPE_EVENT_PROJECT_WEATHER;
-				int y = TYPE_SPFLOOR_DICTIONARY_TBUY;
+				int x = 80;
+				int y = 28;
 				// Same centring as the level-up view, pinned to 0 when negative. Here y holds the
 				// horizontal origin of the preview.
-				int view_x = TYPE_TENANT_ALL - TYPE_TENANT_ALL * temp_model.size_yoko_ / 2;
+				int view_x = 32 - 32 * temp_model.size_yoko_ / 2;
 				int view_y = 105;
 				g.SetClip(y, view_y, 64, 32);
 				if (view_x < 0)
@@ -586,13 +587,13 @@ namespace form {
 				}
 				g.DrawImage(apdat_.resCom_.img[temp_model.img_], y + view_x, view_y);
 				g.ClearClip();
-				g.DrawImage(apdat_.resCom2_.img[TYPE_SKILL_GET], y + TYPE_TENANT_ALL - TYPE_SPFLOOR_DICTIONARY, view_y - 10);
-				x = TYPE_CUSTOMER_APART_LIST;
+				g.DrawImage(apdat_.resCom2_.img[44], y + 32 - 27, view_y - 10);
+				x = 51;
 				int point = -1;
 				#region 残り
 				string str = "ﾎﾞｰﾅｽﾎﾟｲﾝﾄを割り振れます";
 				int str_length = GetStringLength(g, str);
-				point = TYPE_SKILL_ALL;
+				point = 36;
 				g.DrawImage(apdat_.resCom2_.img[101], point, x, 16, 0, 16, 19);
 				point += 16 + 7;
 				g.SetColor(SC_WINDOW_BLUE);
@@ -601,7 +602,7 @@ namespace form {
 				// 残りの数値
 				g.DrawString("残り", 135, 80);
 				// temp_paramArray[5] holds the points still left to hand out.
-				apdat_.DrawNumImage(g, 6, (temp_paramArray[5]), 186, TYPE_EVENT_PROJECT_BUSINESS);
+				apdat_.DrawNumImage(g, 6, (temp_paramArray[5]), 186, 81);
 				#endregion
 				#region 区切り線
 				x = 96;
@@ -613,47 +614,47 @@ namespace form {
 				for (int i = 0; i < TBONUS_ELEMENT_ID.Length; i++)
 				{
 					int tbonus = TBONUS_ELEMENT_ID[i];
-					apdat_.DrawSeb(g, 108, x + TYPE_DEPART_POLICY_RANKUP * i,
-							apdat_.resCom2_.seb[TYPE_SKILL_BUY_SECRET],
-							apdat_.resCom2_.img[TYPE_EVENT_PROJECT_WEATHER],
+					apdat_.DrawSeb(g, 108, x + 24 * i,
+							apdat_.resCom2_.seb[42],
+							apdat_.resCom2_.img[80],
 							TBONUS_IMG_ID[tbonus]);
 					g.SetColor(SC_WINDOW_SELECT);
-					g.DrawRect(140, x - 3 + TYPE_DEPART_POLICY_RANKUP * i,
+					g.DrawRect(140, x - 3 + 24 * i,
 							40, 16);
 					if (i == select_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
-						g.FillRect(140, x - 3 + TYPE_DEPART_POLICY_RANKUP
+						g.FillRect(140, x - 3 + 24
 								* i, 40, 16);
 					}
-					int height = TYPE_TENANT_INFO_2;
+					int height = 30;
 					// Left and right arrow touches share the row id 0x20000 | i and differ only in
 					// the extend values 0x10010 and 0x10012.
-					GameView.AddTouch(g, TYPE_SPFLOOR_DICTIONARY, 119 - (frame_ % 20 / 5), x + 4
-							+ TYPE_DEPART_POLICY_RANKUP * i - 15, 60, height,
+					GameView.AddTouch(g, 27, 119 - (frame_ % 20 / 5), x + 4
+							+ 24 * i - 15, 60, height,
 							0x20000 | i, TouchOption.Create()
 									.ExtendValues(0x10010)
-									.Margin(TYPE_CUSTOMER_LIST, -10, 0, 0));
-					GameView.AddTouch(g, TYPE_SPFLOOR_DICTIONARY_TBUY, 168 + (frame_ % 20 / 5), x + 4
-							+ TYPE_DEPART_POLICY_RANKUP * i - 15, 60, height,
+									.Margin(50, -10, 0, 0));
+					GameView.AddTouch(g, 28, 168 + (frame_ % 20 / 5), x + 4
+							+ 24 * i - 15, 60, height,
 							0x20000 | i, TouchOption.Create()
 									.ExtendValues(0x10012)
-									.Margin(10, TYPE_CUSTOMER_LIST, 0, 0));
+									.Margin(10, 50, 0, 0));
 					// The shown value is the base parameter plus the points assigned so far,
 					// capped at 999.
 					apdat_.DrawNumImage(g, 6, main.AppData.ClampMax(param[tbonus] + temp_paramArray[tbonus], 999), 172,
-							x + TYPE_DEPART_POLICY_RANKUP * i);
+							x + 24 * i);
 					if (temp_paramArray[tbonus] > 0)
 					{
 						str = string.Empty + temp_paramArray[tbonus];
 						// The added amount is right-aligned to 204 at 8 pixels per digit, so "12"
 						// starts at 188.
 						point = 204 - StringEx.Length(str) * 8;
-						apdat_.DrawSeb(g, point, x + TYPE_DEPART_POLICY_RANKUP * i,
-								apdat_.resCom2_.seb[21], apdat_.resCom2_.img[TYPE_SKILL_SELL],
+						apdat_.DrawSeb(g, point, x + 24 * i,
+								apdat_.resCom2_.seb[21], apdat_.resCom2_.img[43],
 								10);
 						apdat_.DrawNumImage(g, 21, (temp_paramArray[tbonus]),
-								215, x + TYPE_DEPART_POLICY_RANKUP * i);
+								215, x + 24 * i);
 					}
 				}
 				#endregion
@@ -703,7 +704,7 @@ namespace form {
 				{
 					g.FillRect(101, x, 40, 16);
 				}
-				GameView.AddTouch(g, 11, TYPE_EVENT_PROJECT_WEATHER, x - 2, (90 - 10) + (10), (16 + 4),
+				GameView.AddTouch(g, 11, 80, x - 2, (90 - 10) + (10), (16 + 4),
 						0x20002);
 				g.DrawRect(101, x, 40, 16);
 				g.SetColor(0, 0, 0);
@@ -728,9 +729,9 @@ namespace form {
 			else if (type_ == TYPE_SKILL_ALL)
 			{
 				apdat_.DrawWindow(g, 222, 170, 0, "ｽｷﾙ一覧");
-				apdat_.DrawBox(g, 17, TYPE_CUSTOMER_ITIGEN_INFO_DEPART, 224, 168);
+				apdat_.DrawBox(g, 17, 55, 224, 168);
 				#region 表示
-				int y = TYPE_AREA_RIVAL_INFO;
+				int y = 65;
 				Service info = null;
 				// Six skill rows per screen from scrollValue_, ending early at the end of the
 				// list.
@@ -744,7 +745,7 @@ namespace form {
 					info = ((Service)service_v.ElementAt(now_sel));
 					g.SetColor(SC_WINDOW_GRAY);
 					g.DrawString("No," + (info.id_ + 1), 30, y + i * 16 + 1);
-					g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], 66, y + i
+					g.DrawImage(apdat_.resCom2_.img[24], 66, y + i
 							* 16 - 2, 16 * (info.kind_ + 1), 0, 16, 16);
 					if (i == select_ - scrollValue_)
 					{
@@ -781,18 +782,18 @@ namespace form {
 					g.DrawString("話題", 85, y);
 					g.DrawString("在庫", 156, y);
 					g.SetColor(SC_WINDOW_BLACK);
-					Draw_equipParam(g, TYPE_EVENT_EXPAND, y + 1, param[0]);
+					Draw_equipParam(g, 73, y + 1, param[0]);
 					Draw_equipParam(g, 144, y + 1, param[1]);
 					Draw_equipParam(g, 227, y + 1, param[2]);
 				}
 				// スクロールバー
 				int view_x = 225;
-				int view_y = TYPE_AREA_TOP2;
+				int view_y = 57;
 				apdat_.DrawVerticalScroll2(g, view_x, view_y, 4, 110, scrollValue_,
 						service_v.Size() - 1, 6);
 				// 選択カーソル
 				int select_line = select_ - scrollValue_;
-				apdat_.resCom2_.seb[0].Draw(g, 220, TYPE_SALE_RESULT_RANKUP + select_line * 16,
+				apdat_.resCom2_.seb[0].Draw(g, 220, 71 + select_line * 16,
 						apdat_.resCom2_.img);
 				#endregion
 			}

@@ -4,6 +4,7 @@ using bririlin.unity.ui;
 using java.lang;
 using main;
 using data_kasa;
+using MyModel.Enum;
 
 
 namespace form {
@@ -18,7 +19,7 @@ namespace form {
 			if(Jp()){
 				// A value of 1 here selects the dollar wording. Outside Japan it also needs the
 				// en-US language code.
-				if (appData.sysSave_.ints[14] == 1) {
+				if (appData.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 1) {
 					
 					if (msgId == 113) {
 						talk = "84\t-1\t" +LT("どうも、こんにちわ。") +"\t"+LT("先日まで熱海の温泉でバナナを食べワニを観察する日々を送ってたのですが追い出されてしまいました…")+"\t"+LT("なんとか歩いて近くまで来ましたが、さっき宝くじが$6,000,000ほど当たっていたので今後は買い物を満喫しようと思ってます。")+"\t"+LT("よろしくね。");
@@ -50,7 +51,7 @@ namespace form {
 			} else {
 			//海外
 
-			if (appData.sysSave_.ints[14] == 1 && Language.GetLanguageCode() =="en-US"){
+			if (appData.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 1 && Language.GetLanguageCode() =="en-US"){
 
 					if (msgId == 113) {
 						talk = "84\t-1\t" +LT("どうも、こんにちわ。") +"\t"+LT("先日まで熱海の温泉でバナナを食べワニを観察する日々を送ってたのですが追い出されてしまいました…")+"\t"+LT("なんとか歩いて近くまで来ましたが、さっき宝くじが$6,000,000ほど当たっていたので今後は買い物を満喫しようと思ってます。")+"\t"+LT("よろしくね。");

@@ -104,9 +104,7 @@ namespace form
                     this.textLay_.SetLineSpace(8);
                     this.textLay_.SetFontSize(10);
                 }
-                // The RGB components are type constants, so renumbering those constants also
-                // changes this text colour.
-                this.textLay_.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2, TYPE_TENANT_INFO_2));
+                this.textLay_.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
                 this.textLay_.SetText(this.apdat_.manualTexts_[this.page_]);
                 this.textLay_.Flush();
             }
@@ -243,14 +241,14 @@ namespace form
                 }
                 SpFloor.SetDepartSpFloorBuild();
 
-                // The type constant doubles as the bit mask on flg_newMark here.
-                this.p_data.flg_newMark = BitUtil.Off(p_data.flg_newMark, TYPE_TENANT_ALL);
+                // Clears mask 32 (bit 5) of flg_newMark.
+                this.p_data.flg_newMark = BitUtil.Off(p_data.flg_newMark, 32);
                 // The flag is set before talk 87 is pushed, so the talk shows only once. The TBUY
                 // variant never shows it.
                 if ((type_ == TYPE_SPFLOOR_DICTIONARY) &&
-                    (!BitUtil.Check(p_data.flg_eventAct2, TYPE_AREA_BATTLE)))
+                    (!BitUtil.Check(p_data.flg_eventAct2, 64)))
                 {
-                    p_data.flg_eventAct2 = BitUtil.On(p_data.flg_eventAct2, TYPE_AREA_BATTLE);
+                    p_data.flg_eventAct2 = BitUtil.On(p_data.flg_eventAct2, 64);
                     this.Push(MakeTalkForm(87));
                 }
             }
@@ -389,7 +387,7 @@ namespace form
                     if (!BitUtil.Check(p_data.flg_eventAct, 67108864))
                     {
                         p_data.flg_eventAct = BitUtil.On(p_data.flg_eventAct, 67108864);
-                        this.Push(MakeTalkForm(TYPE_EVENT_NEWREGULAR_BONUS));
+                        this.Push(MakeTalkForm(76));
                     }
                     else
                         this.Push(MakeTalkForm(9));
@@ -501,7 +499,7 @@ namespace form
                 this.textLay_ = new bririlin.unity.ui.TextLayout();
                 this.textLay_.SetSize(180, 60);
                 this.textLay_.SetSpeed(3000);
-                this.textLay_.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_SKILL_EQUIP, TYPE_TENANT_BONUS, TYPE_CUSTOMER_ITIGEN_INFO));
+                this.textLay_.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(37, 35, 54));
                 this.textLay_.SetLineSpace(6);
                 this.textLay_.SetText(this.textAry_[this.textIdx_]);
             }
@@ -533,10 +531,10 @@ namespace form
                 AREA_CAMERA_AX = 0;
 
                 // The first opening sets this flag bit and plays the intro talk once.
-                if (!BitUtil.Check(p_data.flg_eventAct, TYPE_AREA_BATTLE))
+                if (!BitUtil.Check(p_data.flg_eventAct, 64))
                 {
-                    p_data.flg_eventAct = BitUtil.On(p_data.flg_eventAct, TYPE_AREA_BATTLE);
-                    Push(MakeTalkForm(TYPE_CUSTOMER_ITIGEN_INFO));
+                    p_data.flg_eventAct = BitUtil.On(p_data.flg_eventAct, 64);
+                    Push(MakeTalkForm(54));
                 }
 
                 // This runs after page_ is set, so it uses the goal area.
@@ -592,11 +590,11 @@ namespace form
                 temp_flgSetClerk[2] = true;
                 if (PlayerData.now_BFNum >= 1)
                     temp_flgSetClerk[3] = true;
-                // 32768 is bit 15. It makes talk TYPE_AREA_LVUP play only on the first opening.
+                // 32768 is bit 15. It makes talk 62 play only on the first opening.
                 if (!BitUtil.Check(p_data.flg_eventAct, 32768))
                 {
                     p_data.flg_eventAct = BitUtil.On(p_data.flg_eventAct, 32768);
-                    Push(MakeTalkForm(TYPE_AREA_LVUP));
+                    Push(MakeTalkForm(62));
                 }
 
                 p_data.flg_newMark = BitUtil.Off(p_data.flg_newMark, 4);
@@ -638,7 +636,7 @@ namespace form
                 // Bit 25 is set on every opening, and the talk carries the number of hireable
                 // clerks as its text.
                 p_data.flg_eventAct = BitUtil.On(p_data.flg_eventAct, 33554432);
-                Push(MakeTalkForm(TYPE_EVENT_NEWREGULAR, string.Empty + clerk_v.Size()));
+                Push(MakeTalkForm(75, string.Empty + clerk_v.Size()));
             }
             else if (type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_DEPART)
             {
