@@ -70,7 +70,7 @@ g.DrawString( "準備完了" , 120 , py + 3  , Graphics.CENTER ) ;
 			}else if( type_ == TYPE_CLERK_MANAGER ){
 apdat_.DrawWindow( g , 222 , 181 , 0 , "ﾌﾛｱﾏﾈｰｼﾞｬｰ設定" ) ;
 
-apdat_.DrawBox( g , 17 , TYPE_CLERK_SELECT_INFO , 224 , 174 ) ;
+apdat_.DrawBox( g , 17 , 67 , 224 , 174 ) ;
 int __y = 52 ; 
 
 g.SetColor( SC_WINDOW_BLACK ) ;
@@ -236,7 +236,7 @@ if( select_ + internal_count < p_data.clerk_id.Length )
    if( !MyFormBase.Jp() )	//海外版なら金額の通貨処理を変更
 	{
 		// Contract fee and salary are multiplied by 10 only when the build is not Japanese and
-		// sysSave_.ints[14] is 0. Every other case draws the stored value.
+		// SysPropies.UsdConvertRate is 0. Every other case draws the stored value.
 		if( apdat_.sysSave_.ints[ (int)SysPropies.UsdConvertRate ] == 0 )
 		{
 			apdat_.DrawMoneyNumImage( g , 6 , c.contract_ * 10 , 106 , cy + 1 , 0 , 20 ) ;
@@ -301,7 +301,7 @@ apdat_.DrawWindow( g , 222 , 162 , 0 , "結果発表" ) ;
 
 apdat_.DrawBox( g , 17 , 41 + 19 , 224 , 182 ) ;
 int _y = 81 ;
-g.DrawImage( apdat_.resCom2_.img[ TYPE_TENANT_INFO_BUILD ] , 30 , _y ) ;
+g.DrawImage( apdat_.resCom2_.img[ 31 ] , 30 , _y ) ;
 
 
 g.SetColor( Graphics.GetColorOfRGB( 41 , 15 , 10 ) ) ;

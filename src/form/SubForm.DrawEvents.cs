@@ -184,7 +184,7 @@ namespace form
 						unlockedCount++;
 					}
 				}
-				drawY = TYPE_EVENT_PROJECT_WEATHER - addY;
+				drawY = 80 - addY;
 				g.SetColor(SC_WINDOW_BLUE);
                 g.DrawString("合計広告費", 40, drawY, 1);
 				// Sums column 5 over every enabled flag, including flags on rows beyond unlockedCount. For
@@ -199,7 +199,7 @@ namespace form
 				}
                 g.DrawString(YEN("万円", total), 201, drawY, Graphics.RIGHT);
 				
-				drawY = TYPE_EVENT_PROJECT_BUSINESS - addY;
+				drawY = 81 - addY;
 				for(int i = 0; i < unlockedCount; i++)
 				{
 					// dis is 6, so every (dis - 6) * i term is zero. The rows are spaced by drawY

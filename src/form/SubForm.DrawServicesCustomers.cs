@@ -26,10 +26,10 @@ namespace form
 			if (type_ == TYPE_SERVICE_ONOFF)
 			{
 				apdat_.DrawWindow(g, 222, 170, 0, "ｻｰﾋﾞｽ導入");
-				apdat_.DrawBox(g, 17, TYPE_EVENT_NEWCUSTOMER, 224, 185);
+				apdat_.DrawBox(g, 17, 74, 224, 185);
 
 				var tenantData = tenant.tenantData;
-				var posY = TYPE_AREA_INVEST_INFO;
+				var posY = 59;
 
 				g.SetColor(SC_WINDOW_BLACK);
 				String floorText = string.Empty;
@@ -126,16 +126,16 @@ namespace form
 							{
 								if (serviceId == 0)
 								{
-									apdat_.DrawSeb(g, 23, posY - 2, apdat_.resCom2_.seb[48], apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], 2);
+									apdat_.DrawSeb(g, 23, posY - 2, apdat_.resCom2_.seb[48], apdat_.resCom2_.img[24], 2);
 								}
 								else
 								{
-									apdat_.DrawSeb(g, 23, posY - 2, apdat_.resCom2_.seb[48], apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], 1);
+									apdat_.DrawSeb(g, 23, posY - 2, apdat_.resCom2_.seb[48], apdat_.resCom2_.img[24], 1);
 								}
 							}
 							else
 							{
-								apdat_.DrawSeb(g, 23, posY - 2, apdat_.resCom2_.seb[48], apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], 0);
+								apdat_.DrawSeb(g, 23, posY - 2, apdat_.resCom2_.seb[48], apdat_.resCom2_.img[24], 0);
 							}
 						}
 
@@ -163,7 +163,7 @@ namespace form
 						{
 							if (MyFormBase.Jp() == false)
 							{
-								// Outside Japanese, a zero in sysSave_.ints[14] shows upkeep ten
+								// Outside Japanese, a zero in SysPropies.UsdConvertRate shows upkeep ten
 								// times larger. Upkeep 50 is drawn as 500.
 								if (apdat_.sysSave_.ints[(int)SysPropies.UsdConvertRate] == 0)
 								{
@@ -190,7 +190,7 @@ namespace form
 						posY += 16;
 						// The touch id is 131072 OR'd with scrollValue_ * 2 + slot, because |
 						// binds after + and *. With scrollValue_ 1 and slot 0 the id is 131074.
-						surface.GameView.AddTouch(g, 11, TYPE_SKILL_BUY_TOP, 99 + 16 * slot, 170, 17, 131072 | scrollValue_ * 2 + slot, TouchOption.Create(16).Margin((slot == 0) ? 0 : 0, 0, 0, 0));
+						surface.GameView.AddTouch(g, 11, 39, 99 + 16 * slot, 170, 17, 131072 | scrollValue_ * 2 + slot, TouchOption.Create(16).Margin((slot == 0) ? 0 : 0, 0, 0, 0));
 					}
 				}
 
@@ -219,31 +219,31 @@ namespace form
 			else if (type_ == TYPE_SERVICE_CHANGE)
 			{
 				apdat_.DrawWindow(g, 222, 145, 0, "ｻｰﾋﾞｽ導入");
-				apdat_.DrawBox(g, 17, TYPE_CLERK_INFO, 224, 189);
+				apdat_.DrawBox(g, 17, 68, 224, 189);
 
-				int posY = TYPE_EVENT_EXPAND;
+				int posY = 73;
 				int posX;
 
 				int nameWidth = font.StringWidth(service_change.name_);
 				// Centres the service name on x 120. The 16 px icon plus a 3 px gap sits before
 				// the text, hence the 19 added next.
-				posX = 120 - nameWidth / 2 - TYPE_CUSTOMER_LIST;
-				g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], posX, posY - 2, 16 * (service_change.kind_ + 1), 0, 16, 16);
+				posX = 120 - nameWidth / 2 - 50;
+				g.DrawImage(apdat_.resCom2_.img[24], posX, posY - 2, 16 * (service_change.kind_ + 1), 0, 16, 16);
 				posX += 19;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>を導入しました。"), java.lang.JString.ValueOf((object)service_change.name_)), posX, posY);
 
 				int tenantX = 88;
 				int tenantY = 93;
-				// Shifts the tenant image left by half its width in units of TYPE_TENANT_ALL, so
+				// Shifts the tenant image left by half its width in units of 32, so
 				// wider tenants stay centred.
-				posX = TYPE_TENANT_ALL - TYPE_TENANT_ALL * tenant.size_yoko[0] / 2;
+				posX = 32 - 32 * tenant.size_yoko[0] / 2;
 				g.DrawImage(apdat_.resCom_.img[tenant.chip_tenant.img_], tenantX + posX, tenantY);
 
 				g.SetColor(SC_WINDOW_BLUE);
-				posX = TYPE_CLERK_INFO;
+				posX = 68;
 				posY = 132;
-				apdat_.DrawSeb(g, posX, posY, apdat_.resCom2_.seb[TYPE_SKILL_BUY_SECRET], apdat_.resCom2_.img[TYPE_EVENT_PROJECT_WEATHER], 1);
+				apdat_.DrawSeb(g, posX, posY, apdat_.resCom2_.seb[42], apdat_.resCom2_.img[80], 1);
 
 				posY += 17;
 				int koOffset = 0;
@@ -252,10 +252,10 @@ namespace form
 				{
 					koOffset = 5;
 				}
-				apdat_.DrawSeb(g, posX - 5 + koOffset, posY, apdat_.resCom2_.seb[TYPE_SKILL_BUY_SECRET], apdat_.resCom2_.img[TYPE_EVENT_PROJECT_WEATHER], 3);
+				apdat_.DrawSeb(g, posX - 5 + koOffset, posY, apdat_.resCom2_.seb[42], apdat_.resCom2_.img[80], 3);
 
 				posY += 17;
-				apdat_.DrawSeb(g, posX, posY, apdat_.resCom2_.seb[TYPE_SKILL_BUY_SECRET], apdat_.resCom2_.img[TYPE_EVENT_PROJECT_WEATHER], 5);
+				apdat_.DrawSeb(g, posX, posY, apdat_.resCom2_.seb[42], apdat_.resCom2_.img[80], 5);
 
 				posY = 132;
 				int currentX = 132;
@@ -268,7 +268,7 @@ namespace form
 
 					Draw_paramEffect(g, currentX, posY + 17, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetTopic(), null);
 
-					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetStock_max(), null);
+					Draw_paramEffect(g, currentX, posY + 34, ANIME_DISP_MODE_NORMAL, tenant.tenantData.GetStock_max(), null);
 				}
 				else if (tempAnime_cnt < equipChange_animeTime[3])
 				{
@@ -279,7 +279,7 @@ namespace form
 
 					Draw_paramEffect(g, currentX, posY + 17, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetTopic(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetTopic(false) + service_change.topic_, 999) });
 
-					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetStock_max(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999) });
+					Draw_paramEffect(g, currentX, posY + 34, ANIME_DISP_MODE_COUNTER, tenant.tenantData.GetStock_max(), new int[] { elapsed, duration, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999) });
 				}
 				else
 				{
@@ -287,7 +287,7 @@ namespace form
 
 					Draw_paramEffect(g, currentX, posY + 17, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetTopic(false) + service_change.topic_, 999), null);
 
-					Draw_paramEffect(g, currentX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999), null);
+					Draw_paramEffect(g, currentX, posY + 34, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetStock_max(false) + service_change.stockMax_, 999), null);
 				}
 
 				posY = 132;
@@ -315,7 +315,7 @@ namespace form
 
 						Draw_paramEffect(g, addX, jumpY + 17, ANIME_DISP_MODE_CLIPLINE, service_change.topic_, new int[] { posY + 10 + 17 }, true, 21);
 
-						Draw_paramEffect(g, addX, jumpY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_CLIPLINE, service_change.stockMax_, new int[] { posY + 10 + TYPE_TENANT_LVUP }, true, 21);
+						Draw_paramEffect(g, addX, jumpY + 34, ANIME_DISP_MODE_CLIPLINE, service_change.stockMax_, new int[] { posY + 10 + 34 }, true, 21);
 					}
 					else if (tempAnime_cnt < equipChange_animeTime[2])
 					{
@@ -323,7 +323,7 @@ namespace form
 
 						Draw_paramEffect(g, addX, posY + 17, ANIME_DISP_MODE_NORMAL, service_change.topic_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + 34, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
 					}
 					else if (tempAnime_cnt < equipChange_animeTime[3])
 					{
@@ -331,7 +331,7 @@ namespace form
 
 						Draw_paramEffect(g, addX, posY + 17, ANIME_DISP_MODE_NORMAL, service_change.topic_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + 34, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
 					}
 					else
 					{
@@ -339,7 +339,7 @@ namespace form
 
 						Draw_paramEffect(g, addX, posY + 17, ANIME_DISP_MODE_NORMAL, service_change.topic_, null, true, 21);
 
-						Draw_paramEffect(g, addX, posY + TYPE_TENANT_LVUP, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
+						Draw_paramEffect(g, addX, posY + 34, ANIME_DISP_MODE_NORMAL, service_change.stockMax_, null, true, 21);
 					}
 				}
 
@@ -349,7 +349,7 @@ namespace form
 					// 40.
 					if (frame_ % 40 > 20)
 					{
-						apdat_.DrawSeb(g, 211, 181, apdat_.resCom2_.seb[TYPE_DEPART_POLICY_RANKUP], apdat_.resCom2_.img[TYPE_SERVICE_ONOFF], 0);
+						apdat_.DrawSeb(g, 211, 181, apdat_.resCom2_.seb[24], apdat_.resCom2_.img[47], 0);
 					}
 				}
 
@@ -359,9 +359,9 @@ namespace form
 			else if (type_ == TYPE_SERVICE_DEVELOP)
 			{
 				apdat_.DrawWindow(g, 222, 155, 0, "ｻｰﾋﾞｽ導入");
-				apdat_.DrawBox(g, 17, TYPE_EVENT_PROJECT_BUSINESS, 224, 195);
+				apdat_.DrawBox(g, 17, 81, 224, 195);
 
-				int posY = TYPE_CLERK_INFO;
+				int posY = 68;
 
 				g.SetColor(SC_WINDOW_BLACK);
 
@@ -419,15 +419,15 @@ namespace form
 				int tenantX = 88;
 				int tenantY = 109;
 				// Same half-width centring as in the add-service panel.
-				offsetX = TYPE_TENANT_ALL - TYPE_TENANT_ALL * tenant.size_yoko[0] / 2;
+				offsetX = 32 - 32 * tenant.size_yoko[0] / 2;
 				g.DrawImage(apdat_.resCom_.img[tenant.chip_tenant.img_], tenantX + offsetX, tenantY);
 
 				posY = 151;
-				g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_INCOME], 69, posY, 0, 0, 102, 10);
+				g.DrawImage(apdat_.resCom2_.img[33], 69, posY, 0, 0, 102, 10);
 				// Maps the count 0 to serviceDevelop_animeTime[0] - 1 onto a fill of 0 to 100 px.
 				// The fill sits 1 px inside the 102 px frame drawn just above.
 				int gaugeWidth = GameUtil.RateConvert(tempAnime_cnt, 0, serviceDevelop_animeTime[0] - 1, 0, 100, true);
-				g.DrawImage(apdat_.resCom2_.img[TYPE_TENANT_INCOME], 70, posY + 1, 1, 10, gaugeWidth, 8);
+				g.DrawImage(apdat_.resCom2_.img[33], 70, posY + 1, 1, 10, gaugeWidth, 8);
 
 				posY = 173;
 				// The text follows the phases. Before [1] the in-progress message shows. From [2]
@@ -459,15 +459,15 @@ namespace form
 						{
 							// Total width is the 18 px icon slot, the name, a 12 px gap and the
 							// suffix width, centred on x 120.
-							offsetX = 120 - (18 + font.StringWidth(service_change.name_) + 12 + TYPE_TENANT_INFO_2) / 2;
+							offsetX = 120 - (18 + font.StringWidth(service_change.name_) + 12 + 30) / 2;
 
-							g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], offsetX, posY - 2, 16 * (service_change.kind_ + 1), 0, 16, 16);
+							g.DrawImage(apdat_.resCom2_.img[24], offsetX, posY - 2, 16 * (service_change.kind_ + 1), 0, 16, 16);
 
 							offsetX += 18;
 
 							g.DrawString(service_change.name_, offsetX, posY);
 
-							offsetX += font.StringWidth(service_change.name_) + TYPE_DEPART_POLICY_RANKUP;
+							offsetX += font.StringWidth(service_change.name_) + 24;
 
 
 							if (Language.GetLanguageCode() != "en-US")
@@ -489,7 +489,7 @@ namespace form
 						{
 							if (frame_ % 40 > 20)
 							{
-								apdat_.DrawSeb(g, 212, 186, apdat_.resCom2_.seb[TYPE_DEPART_POLICY_RANKUP], apdat_.resCom2_.img[TYPE_SERVICE_ONOFF], 0);
+								apdat_.DrawSeb(g, 212, 186, apdat_.resCom2_.seb[24], apdat_.resCom2_.img[47], 0);
 							}
 						}
 					}
@@ -503,7 +503,7 @@ namespace form
 				String title = Language.TranslateText("お客リスト", true);
 				// The title shows the page as 1 of 3 to 3 of 3.
 				apdat_.DrawWindow(g, 222, 206, 0, title + " " + (page_ + 1) + "/3");
-				apdat_.DrawBox(g, 17, TYPE_CUSTOMER_REGULAR_INFO_DEPART, 224, 203);
+				apdat_.DrawBox(g, 17, 53, 224, 203);
 
 				int posY = 0;
 
@@ -522,7 +522,7 @@ namespace form
 					g.DrawString("常連一覧", 120, posY, 2);
 				}
 
-				posY = TYPE_AREA_TOP;
+				posY = 56;
 
 				Customer customer = null;
 
@@ -549,7 +549,7 @@ namespace form
 					}
 
 					g.SetColor(Graphics.GetColorOfRGB(206, 208, 232));
-					g.DrawRect(20 + col * 100, posY + row * TYPE_SKILL_ALL, 99, 35);
+					g.DrawRect(20 + col * 100, posY + row * 36, 99, 35);
 
 					if (customer == null)
 					{
@@ -568,7 +568,7 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(177, 226, 244));
 					}
 
-					g.FillRect(20 + col * 100 + 2, posY + row * TYPE_SKILL_ALL + 2, 18, 33);
+					g.FillRect(20 + col * 100 + 2, posY + row * 36 + 2, 18, 33);
 					if (customer != null)
 					{
 						int sebIndex = 0;
@@ -577,23 +577,23 @@ namespace form
 						{
 							// Cycles walk frames 0 to 3, changing every 3 frames.
 							int animFrame = frame_ % 12 / 3;
-							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * TYPE_SKILL_ALL + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], animFrame);
+							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * 36 + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], animFrame);
 							if (customer.regular_info == 1)
 							{
-								g.DrawImage(apdat_.resCom2_.img[TYPE_CLERK_INFO], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * TYPE_SKILL_ALL + 6 + 23 - TYPE_DEPART_POLICY_RANKUP);
+								g.DrawImage(apdat_.resCom2_.img[68], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * 36 + 6 + 23 - 24);
 
 							}
 						}
 						else
 						{
-							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * TYPE_SKILL_ALL + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], 0);
+							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * 36 + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], 0);
 							if (customer.regular_info == 1)
 							{
-								g.DrawImage(apdat_.resCom2_.img[TYPE_CLERK_INFO], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * TYPE_SKILL_ALL + 6 + 23 - TYPE_DEPART_POLICY_RANKUP);
+								g.DrawImage(apdat_.resCom2_.img[68], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * 36 + 6 + 23 - 24);
 							}
 						}
 						// Only the first cell gets a 10 px extra margin.
-						surface.GameView.AddTouch(g, 2, 20 + col * 100, posY + row * TYPE_SKILL_ALL, 99, TYPE_TENANT_BONUS, 131072 | scrollValue_ * 2 + i, TouchOption.Create(16).Margin((i == 0) ? 10 : 0, 0, 0, 0));
+						surface.GameView.AddTouch(g, 2, 20 + col * 100, posY + row * 36, 99, 35, 131072 | scrollValue_ * 2 + i, TouchOption.Create(16).Margin((i == 0) ? 10 : 0, 0, 0, 0));
 
 					}
 
@@ -605,26 +605,26 @@ namespace form
 					{
 						g.SetColor(Graphics.GetColorOfRGB(240, 242, 251));
 					}
-					g.FillRect(20 + col * 100 + 2 + 18, posY + row * TYPE_SKILL_ALL + 2, 79, 33);
+					g.FillRect(20 + col * 100 + 2 + 18, posY + row * 36 + 2, 79, 33);
 					if (select_ == scrollValue_ * 2 + i)
 					{
-						apdat_.resCom2_.seb[0].Draw(g, col * 100 + 111, posY + row * TYPE_SKILL_ALL + 10, apdat_.resCom2_.img, -1);
+						apdat_.resCom2_.seb[0].Draw(g, col * 100 + 111, posY + row * 36 + 10, apdat_.resCom2_.img, -1);
 					}
 
 					if (index < customer_v.Size())
 					{
 						g.SetColor(SC_WINDOW_GRAY);
-						g.DrawString(MyFormBase.LT("No.<0>", customer.id_), 20 + col * 100 + 23, posY + row * TYPE_SKILL_ALL + 4);
+						g.DrawString(MyFormBase.LT("No.<0>", customer.id_), 20 + col * 100 + 23, posY + row * 36 + 4);
 						if (customer.regular_info == 1)
 						{
-							g.DrawString(customer.name_, 20 + col * 100 + 23, posY + row * TYPE_SKILL_ALL + 20);
+							g.DrawString(customer.name_, 20 + col * 100 + 23, posY + row * 36 + 20);
 						}
 					}
 					if (customer != null)
 					{
 						if (customer.flg_inRivalDepart == true)
 						{	//ライバル店の人である。
-							g.DrawImage(apdat_.resCom2_.img[106], 20 + col * 100 + TYPE_DEPART_POLICY_RANKUP, posY + row * TYPE_SKILL_ALL + 11);
+							g.DrawImage(apdat_.resCom2_.img[106], 20 + col * 100 + 24, posY + row * 36 + 11);
 						}
 
 					}
@@ -632,7 +632,7 @@ namespace form
 
 				//スクロール表示のための背景
 				int barX = 224;
-				int barY = TYPE_CUSTOMER_ITIGEN_INFO_DEPART;
+				int barY = 55;
 				int barWidth = 4;
 				int barHeight = 148;
 				int scrollPos = scrollValue_;
@@ -641,7 +641,7 @@ namespace form
 				int scrollMax = (customer_v.Size() + 2 - 1) / 2 - 1;
 				int visibleRows = 4;
 
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_CUSTOMER_REGULAR_INFO, 109, 163));
+				g.SetColor(Graphics.GetColorOfRGB(52, 109, 163));
 				g.FillRect(barX, barY + 1, barWidth, barHeight - 2);
 
 				// Lists that fit in 4 rows are treated as exactly 4 rows, so the thumb fills the
@@ -678,7 +678,7 @@ namespace form
 				for (int line = 0; line < 4; line++)
 				{
 
-					g.DrawLine(20, posY + line * TYPE_SKILL_ALL, 219, posY + line * TYPE_SKILL_ALL, 1);
+					g.DrawLine(20, posY + line * 36, 219, posY + line * 36, 1);
 				}
 
 				posY = 207;
@@ -700,8 +700,8 @@ namespace form
 				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>人"), java.lang.JString.ValueOf( customer_v.Size() - 1 + 1)), 172, posY, 4);
 
 				// The arrows drift 0 to 3 px outward, stepping every 5 frames in a 20-frame cycle.
-				surface.GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), TYPE_DEPART_POLICY_EVENT_T, apdat_.resCom2_.seb[11], 3, 16);
-				surface.GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), TYPE_DEPART_POLICY_EVENT_T, apdat_.resCom2_.seb[11], 2, 18);
+				surface.GameView.AddTouch(g, 1, 120 - ARROW_WIDTH - 6 - (frame_ % 20 / 5), 25, apdat_.resCom2_.seb[11], 3, 16);
+				surface.GameView.AddTouch(g, 1, 120 + ARROW_WIDTH + 3 + (frame_ % 20 / 5), 25, apdat_.resCom2_.seb[11], 2, 18);
 
 			}
 			else if (type_ == TYPE_CUSTOMER_APART_LIST)
@@ -710,9 +710,9 @@ namespace form
 				// Same 2-column grid and scroll math as the customer list, for apart_area's
 				// residents.
 				apdat_.DrawWindow(g, 222, 189, 0, "利用者一覧");
-				apdat_.DrawBox(g, 17, TYPE_SKILL_GET, 224, 194);
+				apdat_.DrawBox(g, 17, 44, 224, 194);
 
-				int posY = TYPE_SERVICE_ONOFF;
+				int posY = 47;
 
 
 				Customer customer = null;
@@ -735,7 +735,7 @@ namespace form
 					}
 
 					g.SetColor(Graphics.GetColorOfRGB(206, 208, 232));
-					g.DrawRect(20 + col * 100, posY + row * TYPE_SKILL_ALL, 99, 35);
+					g.DrawRect(20 + col * 100, posY + row * 36, 99, 35);
 
 					if (customer == null)
 					{
@@ -754,7 +754,7 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(177, 226, 244));
 					}
 
-					g.FillRect(20 + col * 100 + 2, posY + row * TYPE_SKILL_ALL + 2, 18, 33);
+					g.FillRect(20 + col * 100 + 2, posY + row * 36 + 2, 18, 33);
 					if (customer != null)
 					{
 						int sebIndex = 0;
@@ -762,19 +762,19 @@ namespace form
 						if (select_ == scrollValue_ * 2 + i)
 						{
 							int animFrame = frame_ % 12 / 3;
-							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * TYPE_SKILL_ALL + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], animFrame);
+							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * 36 + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], animFrame);
 							if (customer.regular_info == 1)
 							{
-								g.DrawImage(apdat_.resCom2_.img[TYPE_CLERK_INFO], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * TYPE_SKILL_ALL + 6 + 23 - TYPE_DEPART_POLICY_RANKUP);
+								g.DrawImage(apdat_.resCom2_.img[68], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * 36 + 6 + 23 - 24);
 
 							}
 						}
 						else
 						{
-							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * TYPE_SKILL_ALL + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], 0);
+							apdat_.DrawSeb(g, 20 + col * 100 + 3 + 7, posY + row * 36 + 6 + 23, apdat_.resHuman_.seb[sebIndex], apdat_.resHuman_.img[customer.imgId_], 0);
 							if (customer.regular_info == 1)
 							{
-								g.DrawImage(apdat_.resCom2_.img[TYPE_CLERK_INFO], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * TYPE_SKILL_ALL + 6 + 23 - TYPE_DEPART_POLICY_RANKUP);
+								g.DrawImage(apdat_.resCom2_.img[68], 20 + col * 100 + 3 + 7 - 8 + 7 * sebIndex, posY + row * 36 + 6 + 23 - 24);
 							}
 						}
 					}
@@ -787,36 +787,36 @@ namespace form
 					{
 						g.SetColor(Graphics.GetColorOfRGB(240, 242, 251));
 					}
-					g.FillRect(20 + col * 100 + 2 + 18, posY + row * TYPE_SKILL_ALL + 2, 79, 33);
+					g.FillRect(20 + col * 100 + 2 + 18, posY + row * 36 + 2, 79, 33);
 					if (select_ == scrollValue_ * 2 + i)
 					{
-						apdat_.resCom2_.seb[0].Draw(g, col * 100 + 111, posY + row * TYPE_SKILL_ALL + 10, apdat_.resCom2_.img, -1);
+						apdat_.resCom2_.seb[0].Draw(g, col * 100 + 111, posY + row * 36 + 10, apdat_.resCom2_.img, -1);
 					}
 
 					if (index < customer_v.Size())
 					{
 						g.SetColor(SC_WINDOW_GRAY);
-						g.DrawString(MyFormBase.LT("No.<0>", customer.id_), 20 + col * 100 + 23, posY + row * TYPE_SKILL_ALL + 4);
+						g.DrawString(MyFormBase.LT("No.<0>", customer.id_), 20 + col * 100 + 23, posY + row * 36 + 4);
 						if (customer.regular_info == 1)
 						{
-							g.DrawString(customer.name_, 20 + col * 100 + 23, posY + row * TYPE_SKILL_ALL + 20);
+							g.DrawString(customer.name_, 20 + col * 100 + 23, posY + row * 36 + 20);
 						}
 					}
 					if (customer != null)
 					{
 						if (customer.flg_inRivalDepart == true)
 						{	//ライバル店の人である。
-							g.DrawImage(apdat_.resCom2_.img[106], 20 + col * 100 + TYPE_DEPART_POLICY_RANKUP, posY + row * TYPE_SKILL_ALL + 11);
+							g.DrawImage(apdat_.resCom2_.img[106], 20 + col * 100 + 24, posY + row * 36 + 11);
 						}
 					}
 					// Unlike the customer list, every one of the 8 cells registers a touch here,
 					// including empty ones.
-					surface.GameView.AddTouch(g, 2, 20 + col * 100, posY + row * TYPE_SKILL_ALL, 99, TYPE_TENANT_BONUS, 131072 | scrollValue_ * 2 + i, TouchOption.Create(16).Margin((i == 0) ? 10 : 0, 0, 0, 0));
+					surface.GameView.AddTouch(g, 2, 20 + col * 100, posY + row * 36, 99, 35, 131072 | scrollValue_ * 2 + i, TouchOption.Create(16).Margin((i == 0) ? 10 : 0, 0, 0, 0));
 				}
 
 				//スクロール表示のための背景
 				int barX = 224;
-				int barY = TYPE_CUSTOMER_ITIGEN_INFO_DEPART ;
+				int barY = 55 ;
 				int barWidth = 4;
 				int barHeight = 148;
 				int scrollPos = scrollValue_;
@@ -824,7 +824,7 @@ namespace form
 				int visibleRows = 4;
 
 
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_CUSTOMER_REGULAR_INFO, 109, 163));
+				g.SetColor(Graphics.GetColorOfRGB(52, 109, 163));
 				g.FillRect(barX, barY + 1, barWidth, barHeight - 2);
 				if (scrollMax < visibleRows - 1)
 				{
@@ -854,7 +854,7 @@ namespace form
 				for (int line = 0; line < 4; line++)
 				{
 
-					g.DrawLine(20, posY + line * TYPE_SKILL_ALL, 219, posY + line * TYPE_SKILL_ALL, 1);
+					g.DrawLine(20, posY + line * 36, 219, posY + line * 36, 1);
 				}
 
 				posY = 198;
@@ -868,9 +868,9 @@ namespace form
 			{
 
 				apdat_.DrawWindow(g, 222, 151, 0, "常連情報");
-				apdat_.DrawBox(g, 17, TYPE_AREA_RIVAL_INFO, 224, 175);
+				apdat_.DrawBox(g, 17, 65, 224, 175);
 
-				int posY = TYPE_AREA_CONST_SELECT;
+				int posY = 63;
 				posY += 10;
 				g.SetColor(SC_WINDOW_GRAY);
 				g.DrawString(MyFormBase.LT("No.<0>", customer_select.id_), 140, posY);
@@ -918,7 +918,7 @@ namespace form
 				g.DrawString(TenantData.KIND_NAME[customer_select.hobby_[2]], 51, posY);
 
 				g.DrawImage(apdat_.resHuman_.img[customer_select.imgId_], 61, 75, 0, 0, 14, 23);
-				g.DrawImage(apdat_.resCom2_.img[TYPE_CLERK_INFO], 60, 74);
+				g.DrawImage(apdat_.resCom2_.img[68], 60, 74);
 
 				posY = 178;
 				// The plain view has a single close button with id 131072. The depart view has two
@@ -927,7 +927,7 @@ namespace form
 				if (type_ == TYPE_CUSTOMER_REGULAR_INFO)
 				{
 					String closeLabel;
-					int buttonWidth = TYPE_CUSTOMER_LIST;
+					int buttonWidth = 50;
 					g.SetColor(SC_WINDOW_SELECT);
 					g.FillRect(120 - (buttonWidth / 2), posY, buttonWidth, 17);
 					closeLabel = "閉じる";
@@ -950,7 +950,7 @@ namespace form
 
 					label = "追跡する";
 
-					int[] rect = DrawCommand(g, label, TYPE_TWITTED, posY, 2, false, 1, true);
+					int[] rect = DrawCommand(g, label, 83, posY, 2, false, 1, true);
 					surface.GameView.AddTouch(g, 2, rect[0], rect[1], rect[2], rect[3], 131072, TouchOption.Create(2));
 
 					if (select_ == 1)
@@ -972,10 +972,10 @@ namespace form
 			{
 
 				apdat_.DrawWindow(g, 222, 151, 0, "一見情報");
-				apdat_.DrawBox(g, 17, TYPE_AREA_RIVAL_INFO, 224, 175);
-				apdat_.DrawBox2(g, TYPE_DEPART_POLICY_RANKUP, 91, 219, 140, 0);
+				apdat_.DrawBox(g, 17, 65, 224, 175);
+				apdat_.DrawBox2(g, 24, 91, 219, 140, 0);
 
-				int posY = TYPE_EVENT_NEWREGULAR;
+				int posY = 75;
 
 				int numCome = 0;
 
@@ -984,7 +984,7 @@ namespace form
 
 				// Each digit of the count takes 8 px. A count of 12 adds 16 px. The whole line is
 				// centred on x 120.
-				int textWidth = GetStringLength(g, customer_select.toRegular_hintParam) + java.lang.StringEx.Length(java.lang.JString.ValueOf(numCome)) * 8 + 8 + 6 + TYPE_ADVERTISE;
+				int textWidth = GetStringLength(g, customer_select.toRegular_hintParam) + java.lang.StringEx.Length(java.lang.JString.ValueOf(numCome)) * 8 + 8 + 6 + 72;
 				int posX = 120 - textWidth / 2;
 
 				g.SetColor(SC_WINDOW_GRAY);
@@ -1046,13 +1046,13 @@ namespace form
 				apart_area = apdat_.apart_area[value1_];
 
 				apdat_.DrawWindow(g, 222, 151, 0, "施設を誘致");
-				apdat_.DrawBox(g, 17, TYPE_AREA_RIVAL_INFO, 224, 175);
+				apdat_.DrawBox(g, 17, 65, 224, 175);
 
 				int posY = 141;
 
-				// The clip grows as frame_ moves from 5 to TYPE_CUSTOMER_LIST, so the message is
+				// The clip grows as frame_ moves from 5 to 50, so the message is
 				// revealed from the top down.
-				int clipHeight = GameUtil.RateConvert(frame_, 5, TYPE_CUSTOMER_LIST, 0, TYPE_SPFLOOR_DICTIONARY_TBUY, true);
+				int clipHeight = GameUtil.RateConvert(frame_, 5, 50, 0, 28, true);
 
 				g.SetClip(0, posY, 240, clipHeight);
 
@@ -1077,11 +1077,11 @@ namespace form
 
 				}
 
-				Draw_miniC(g, 0, TYPE_SERVICE_INTRODUCE);
-				Draw_miniC(g, 1, TYPE_AREA_RIVAL_INFO);
+				Draw_miniC(g, 0, 45);
+				Draw_miniC(g, 1, 65);
 				Draw_miniC(g, 2, 175);
 				Draw_miniC(g, 3, 195);
-				g.DrawImage(apdat_.resArea_.img[0], 94, 70, 0, 8, TYPE_CUSTOMER_REGULAR_INFO, TYPE_CLERK_SELECT_INFO);
+				g.DrawImage(apdat_.resArea_.img[0], 94, 70, 0, 8, 52, 67);
 			}
 			else if (type_ != TYPE_AREA_INVEST_INFO)
 			{

@@ -17,9 +17,9 @@ namespace form
 			if (type_ == TYPE_SKILL_EQUIP)
 			{
 				apdat_.DrawWindow(g, 222, 170, 0, "ｽｷﾙ装備");
-				apdat_.DrawBox(g, 17, TYPE_EVENT_NEWCUSTOMER, 224, 176 - 8);
+				apdat_.DrawBox(g, 17, 74, 224, 176 - 8);
 				TenantData data = tenant.tenantData;
-				int py = TYPE_AREA_INVEST_INFO;
+				int py = 59;
 				g.SetColor(SC_WINDOW_BLACK);
 				string strfloor = string.Empty;
 				// Floor index 5 is ground level. For example, floor 5 shows "1", floor 7 shows
@@ -37,7 +37,7 @@ namespace form
 				g.DrawImage(apdat_.resCom2_.img[17], 143, py - 1);
 				apdat_.DrawNumImage(g, 6, data.tenant_lv + 1 + (0), 160, py, 0, 17);
 				g.DrawString(bririlin.unity.util.StringUtil.Replace(MyFormBase.LT("<0>号店"), java.lang.JString.ValueOf(tenant.tenantData.number_shop + 1)), 215, py, 4);
-				int oy = TYPE_TWITTED;
+				int oy = 83;
 				// Slots are laid out in columns of five, 100 px apart, with i / 5 as the column
 				// and i % 5 as the row. For example, i = 7 lands at x + 100, y + 32.
 				for (int i = 0; i < data.num_serviceEquip; i++)
@@ -46,11 +46,11 @@ namespace form
 					// equipped slot uses cell 16 * (kind_ + 1).
 					if (data.service_id[i] == -1)
 					{
-						g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], TYPE_DEPART_POLICY_RANKUP + i / 5 * 100, oy + i % 5 * 16 - 2, 0, 0, 16, 16);
+						g.DrawImage(apdat_.resCom2_.img[24], 24 + i / 5 * 100, oy + i % 5 * 16 - 2, 0, 0, 16, 16);
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], TYPE_DEPART_POLICY_RANKUP + i / 5 * 100, oy + i % 5 * 16 - 2, 16 * (apdat_.service[data.service_id[i]].kind_ + 1), 0, 16, 16);
+						g.DrawImage(apdat_.resCom2_.img[24], 24 + i / 5 * 100, oy + i % 5 * 16 - 2, 16 * (apdat_.service[data.service_id[i]].kind_ + 1), 0, 16, 16);
 					}
 					if (i == select_)
 					{
@@ -60,12 +60,12 @@ namespace form
 					if (data.service_id[i] == -1)
 					{
 						g.SetColor(SC_WINDOW_GRAY);
-						g.DrawString("装備無し", TYPE_SKILL_GET + i / 5 * 100, oy + i % 5 * 16);
+						g.DrawString("装備無し", 44 + i / 5 * 100, oy + i % 5 * 16);
 					}
 					else
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(apdat_.service[data.service_id[i]].name_, TYPE_SKILL_GET + i / 5 * 100, oy + i % 5 * 16);
+						g.DrawString(apdat_.service[data.service_id[i]].name_, 44 + i / 5 * 100, oy + i % 5 * 16);
 					}
 				}
 				// The cursor uses the same column and row split as the slots, so it follows
@@ -86,7 +86,7 @@ namespace form
 					g.DrawString("話題", 85, oy);
 					g.DrawString("在庫", 156, oy);
 					g.SetColor(SC_WINDOW_BLACK);
-					Draw_equipParam(g, TYPE_EVENT_EXPAND, oy + 1, s.quality_);
+					Draw_equipParam(g, 73, oy + 1, s.quality_);
 					Draw_equipParam(g, 144, oy + 1, s.topic_);
 					Draw_equipParam(g, 227, oy + 1, s.stockMax_);
 				}
@@ -99,8 +99,8 @@ namespace form
 			else if (type_ == TYPE_SKILL_EQUIPCHANGE)
 			{
 				apdat_.DrawWindow(g, 222, 145, 0, "装備変更");
-				apdat_.DrawBox(g, 17, TYPE_CLERK_INFO, 224, 189);
-				int py = TYPE_EVENT_EXPAND;
+				apdat_.DrawBox(g, 17, 68, 224, 189);
+				int py = 73;
 				Service newService = service_change;
 				Service oldService = serviceSelect_equip;
 				// The rest of this branch reads powAry as four deltas: quality, topic, stock max,
@@ -111,7 +111,7 @@ namespace form
 				// 10-byte name gives 148, so px = 46.
 				int all_width = 19 + java.lang.StringEx.GetBytes(newService.name_).Length * 6 + 9 + 60;
 				int px = 120 - all_width / 2;
-				g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_RANKUP], (float)px, (float)py, 16 * (newService.kind_ + 1), 0, 16, 16);
+				g.DrawImage(apdat_.resCom2_.img[24], (float)px, (float)py, 16 * (newService.kind_ + 1), 0, 16, 16);
 				px += 19;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(newService.name_, px, py + 3);
@@ -122,10 +122,10 @@ namespace form
 				g.SetClip(px2, py2, 64, 32);
 				// The offset shifts the shop image left as size_yoko grows, keeping it inside the
 				// 64 x 32 clip.
-				px = TYPE_TENANT_ALL - TYPE_TENANT_ALL * tenant.size_yoko[0] / 2;
+				px = 32 - 32 * tenant.size_yoko[0] / 2;
 				g.DrawImage(apdat_.resCom_.img[tenant.chip_tenant.img_], (float)px2 + px, (float)py2);
 				g.ClearClip();
-				px = TYPE_TENANT_BONUS;
+				px = 35;
 				py = 130;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString("品質", px, py, 2);
@@ -133,8 +133,8 @@ namespace form
 				g.DrawString("在庫", px + 101, py, 2);
 				g.DrawString("維持費", px + 101, py + 18, 2);
 				py = 130;
-				int left = px + 12 + 3 + TYPE_DEPART_POLICY_RANKUP;
-				int left2 = px + 101 + 18 + 3 + TYPE_DEPART_POLICY_RANKUP;
+				int left = px + 12 + 3 + 24;
+				int left2 = px + 101 + 18 + 3 + 24;
 				// equipChange_animeTime splits the current-value column into phases. Before [2] it
 				// shows the current values, from [2] to [3] it uses ANIME_DISP_MODE_COUNTER with prog / prog_max
 				// towards the target, and afterwards it shows the target values.
@@ -164,8 +164,8 @@ namespace form
 					Draw_paramEffect(g, left2, py + 18, ANIME_DISP_MODE_NORMAL, AppData.ClampMax(tenant.tenantData.GetUpkeep(false) + powAry[3], 999), null);
 				}
 				py = 130;
-				int left3 = px + 12 + 3 + TYPE_DEPART_POLICY_RANKUP + 3 + TYPE_DEPART_POLICY_RANKUP;
-				int left4 = px + 101 + 18 + 3 + TYPE_DEPART_POLICY_RANKUP + 3 + TYPE_DEPART_POLICY_RANKUP;
+				int left3 = px + 12 + 3 + 24 + 3 + 24;
+				int left4 = px + 101 + 18 + 3 + 24 + 3 + 24;
 				// The delta column is hidden before [0], jumps between [0] and [1], and then sits
 				// still on the row.
 				if (tempAnime_cnt < equipChange_animeTime[0])
@@ -217,7 +217,7 @@ namespace form
 				{
 					if (frame_ % 40 > 20)
 					{
-						apdat_.DrawSeb(g, 395 - 184, 181, apdat_.resCom2_.seb[TYPE_DEPART_POLICY_RANKUP], apdat_.resCom2_.img[TYPE_SERVICE_ONOFF], 0);
+						apdat_.DrawSeb(g, 395 - 184, 181, apdat_.resCom2_.seb[24], apdat_.resCom2_.img[47], 0);
 					}
 				}
 			}
@@ -238,7 +238,7 @@ namespace form
 			{
 				apdat_.DrawWindow(g, 210, 151, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
 				apdat_.DrawBox(g, 20, 84, 222, 193);
-				int py = TYPE_CLERK_INFO;
+				int py = 68;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("パンプキン商会", 120, py, 2);
 				g.DrawImage(apdat_.resCom2_.img[101], 48, py - 3, 16, 0, 16, 19);
@@ -248,21 +248,21 @@ namespace form
 				for (int i = 0; i < 4; i++)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(215, 205, 227));
-					g.DrawRect(34, py + TYPE_DEPART_POLICY_RANKUP * i, 176, 22f);
+					g.DrawRect(34, py + 24 * i, 176, 22f);
 					g.SetColor(Graphics.GetColorOfRGB(239, 232, 248));
-					g.FillRect(35, py + 1 + TYPE_DEPART_POLICY_RANKUP * i, 175, 21);
+					g.FillRect(35, py + 1 + 24 * i, 175, 21);
 					if (i == select_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
-						g.FillRect(70, py + 3 + TYPE_DEPART_POLICY_RANKUP * i, 100, 17);
+						g.FillRect(70, py + 3 + 24 * i, 100, 17);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(SKILLBUYTOP_ELEMENTNAME[i], 120, py + 6 + TYPE_DEPART_POLICY_RANKUP * i, 2);
-						apdat_.resCom2_.seb[0].Draw(g, 175, py + 1 + 10 + TYPE_DEPART_POLICY_RANKUP * i, apdat_.resCom2_.img, -1);
+						g.DrawString(SKILLBUYTOP_ELEMENTNAME[i], 120, py + 6 + 24 * i, 2);
+						apdat_.resCom2_.seb[0].Draw(g, 175, py + 1 + 10 + 24 * i, apdat_.resCom2_.img, -1);
 					}
 					else
 					{
 						g.SetColor(SC_WINDOW_BLUE);
-						g.DrawString(SKILLBUYTOP_ELEMENTNAME[i], 120, py + 6 + TYPE_DEPART_POLICY_RANKUP * i, 2);
+						g.DrawString(SKILLBUYTOP_ELEMENTNAME[i], 120, py + 6 + 24 * i, 2);
 					}
 				}
 			}
@@ -272,19 +272,19 @@ namespace form
 			else if (type_ == TYPE_SKILL_BUY_TENANT)
 			{
 				apdat_.DrawWindow(g, 222, 200, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
-				apdat_.DrawBox(g, 17, TYPE_CUSTOMER_ITIGEN_INFO, 224, 201);
+				apdat_.DrawBox(g, 17, 54, 224, 201);
 				int dx = 0;
 				int dy = 0;
 				int textWidth = 0;
 				string mess = string.Empty;
-				dy = TYPE_SKILL_BUY_TENANT;
+				dy = 41;
 				g.SetColor(SC_WINDOW_BLACK);
 				// mess is empty here, so the length term adds nothing and textWidth equals
-				// TYPE_SKILL_SELL.
-				textWidth = TYPE_SKILL_SELL + (mess.Length) * 8;
+				// 43.
+				textWidth = 43 + (mess.Length) * 8;
 				dx = 120 - textWidth / 2;
 				g.DrawString(LF(",-20"), "現在", dx, dy);
-				dx += TYPE_SPFLOOR_DICTIONARY;
+				dx += 27;
 				g.DrawImage(apdat_.resCom2_.img[14], dx, dy - 2, 0, 0, 15, 15);
 				dx += 18;
 				apdat_.DrawNumImage(g, 6, p_data.num_heart, dx, dy + 1);
@@ -296,8 +296,8 @@ namespace form
 					select_ = 0;
 					value_reset = false;
 				}
-				dx = TYPE_TENANT_INFO_2;
-				dy = TYPE_AREA_ATTRACT;
+				dx = 30;
+				dy = 58;
 				data_kasa.ChipModel tempModel = null;
 				// Up to four rows are drawn from scrollValue_, stopping early at the end of
 				// model_v.
@@ -312,25 +312,25 @@ namespace form
 					if (i == select_ - scrollValue_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
-						g.FillRect(dx + TYPE_AREA_BATTLE, dy + TYPE_TENANT_BONUS * i, 83, 15);
+						g.FillRect(dx + 64, dy + 35 * i, 83, 15);
 					}
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(tempModel.name_, dx + TYPE_AREA_BATTLE + 3, dy + TYPE_TENANT_BONUS * i + 1);
+					g.DrawString(tempModel.name_, dx + 64 + 3, dy + 35 * i + 1);
 					int sizeYoko = tempModel.size_yoko_;
 					// px2 is clamped at 0, so a wide shop starts at the clip's left edge instead
 					// of outside it.
-					int px2 = TYPE_TENANT_ALL - TYPE_TENANT_ALL * sizeYoko / 2;
+					int px2 = 32 - 32 * sizeYoko / 2;
 					if (px2 < 0)
 					{
 						px2 = 0;
 					}
 					int py = 0;
-					g.ClipRect(dx, dy + TYPE_TENANT_BONUS * i, 64f, 32f, true);
-					g.DrawImage(apdat_.resCom_.img[tempModel.img_], dx + px2, dy + py + TYPE_TENANT_BONUS * i);
+					g.ClipRect(dx, dy + 35 * i, 64f, 32f, true);
+					g.DrawImage(apdat_.resCom_.img[tempModel.img_], dx + px2, dy + py + 35 * i);
 					g.PopClip();
 					// The badge source y is 11 * (size_yoko_ - 1). For example, size 1 reads y 0
 					// and size 3 reads y 22.
-					g.DrawImage(apdat_.resCom2_.img[TYPE_DEPART_POLICY_EVENT_T], dx - 4, dy + 22 + TYPE_TENANT_BONUS * i, 0, 11 * (tempModel.size_yoko_ - 1), TYPE_DEPART_POLICY_RANKUP, 11);
+					g.DrawImage(apdat_.resCom2_.img[25], dx - 4, dy + 22 + 35 * i, 0, 11 * (tempModel.size_yoko_ - 1), 24, 11);
 					bool shareOk = false;
 					// IDs listed in shareBlockTenantID show share status in place of a price.
 					for (int ii = 0; ii < AppData.shareBlockTenantID.Length; ii++)
@@ -347,42 +347,42 @@ namespace form
 						if (apdat_.sysSave_.ints[16] != 0)
 						{
 							g.SetColor(SC_WINDOW_BLUE);
-							g.DrawString2(MyFormBase.LT("[シェア済]"), dx + 184 + 3, dy + TYPE_TENANT_BONUS * i + 1, 4);
-							g.DrawString2(MyFormBase.LT("無料で購入できます。"), dx + TYPE_AREA_BATTLE + 3, dy + TYPE_TENANT_BONUS * i + 1 + 17);
+							g.DrawString2(MyFormBase.LT("[シェア済]"), dx + 184 + 3, dy + 35 * i + 1, 4);
+							g.DrawString2(MyFormBase.LT("無料で購入できます。"), dx + 64 + 3, dy + 35 * i + 1 + 17);
 						}
 						else
 						{
 							g.SetColor(Graphics.GetColorOfRGB(0xff, 0xc0, 0x80));
-							g.DrawString2(MyFormBase.LT("シェアするとGET!"), dx + TYPE_AREA_BATTLE + 3, dy + TYPE_TENANT_BONUS * i + 1 + 17);
+							g.DrawString2(MyFormBase.LT("シェアするとGET!"), dx + 64 + 3, dy + 35 * i + 1 + 17);
 						}
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom2_.img[14], dx + 148, dy + 17 + TYPE_TENANT_BONUS * i, 0, 0, 15, 15);
+						g.DrawImage(apdat_.resCom2_.img[14], dx + 148, dy + 17 + 35 * i, 0, 0, 15, 15);
 						// The price uses a different digit style when num_heart is below
 						// buy_price_.
 						if (p_data.num_heart >= tempModel.buy_price_)
 						{
-							apdat_.DrawNumImage(g, 6, tempModel.buy_price_, dx + 188, dy + 19 + 1 + TYPE_TENANT_BONUS * i, 0, 4);
+							apdat_.DrawNumImage(g, 6, tempModel.buy_price_, dx + 188, dy + 19 + 1 + 35 * i, 0, 4);
 						}
 						else
 						{
-							apdat_.DrawNumImage(g, TYPE_DEPART_POLICY_EVENT_T, tempModel.buy_price_, dx + 188, dy + 19 + 1 + TYPE_TENANT_BONUS * i, 0, 4);
+							apdat_.DrawNumImage(g, 25, tempModel.buy_price_, dx + 188, dy + 19 + 1 + 35 * i, 0, 4);
 						}
 					}
 					// Separators go only between rows, never under the fourth.
 					if (i != 3)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(185, 229, 245));
-						g.DrawLine(18, dy + TYPE_TENANT_BONUS * i + TYPE_TENANT_ALL + 1, 222, dy + TYPE_TENANT_BONUS * i + TYPE_TENANT_ALL + 1, 1);
+						g.DrawLine(18, dy + 35 * i + 32 + 1, 222, dy + 35 * i + 32 + 1, 1);
 					}
 					huwatype_ = TYPE_SKILL_BUY_TENANT;
 					// The touch value is 128 * 1024 (131072) OR the absolute list index. For
 					// example, scroll 3, row 1 gives 131072 | 4.
-					surface.GameView.AddTouch(g, 11, dx + TYPE_AREA_CONST_SELECT, dy + TYPE_TENANT_BONUS * i, 85, 16, 128 * 1024 | (scrollValue_ + i), bririlin.unity.surface.TouchOption.Create(16).Margin(dx + TYPE_SERVICE_INTRODUCE, 123 - dy - TYPE_AREA_BATTLE + TYPE_SERVICE_INTRODUCE2, 1, 19));
+					surface.GameView.AddTouch(g, 11, dx + 63, dy + 35 * i, 85, 16, 128 * 1024 | (scrollValue_ + i), bririlin.unity.surface.TouchOption.Create(16).Margin(dx + 45, 123 - dy - 64 + 46, 1, 19));
 				}
 				int srl_px = 225;
-				int srl_py = TYPE_AREA_TOP;
+				int srl_py = 56;
 				// The scroll maximum is the last index, model_v.Size() - 1.
 				apdat_.DrawVerticalScroll2(g, srl_px, srl_py, 4, 144, scrollValue_, model_v.Size() - 1, 4);
 				dy = 204;
@@ -392,13 +392,13 @@ namespace form
 				// The cursor row is relative to scrollValue_, so select_ must lie within the
 				// visible four rows.
 				int selectY = select_ - scrollValue_;
-				apdat_.resCom2_.seb[0].Draw(g, 181, TYPE_AREA_BATTLE + selectY * TYPE_TENANT_BONUS, apdat_.resCom2_.img, -1);
+				apdat_.resCom2_.seb[0].Draw(g, 181, 64 + selectY * 35, apdat_.resCom2_.img, -1);
 			}
 			else if (type_ == TYPE_SKILL_BUY_SECRET)
 			{
 				apdat_.DrawWindow(g, 222, 136, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
 				apdat_.DrawBox(g, 17, 89, 224, 184);
-				int py = TYPE_EVENT_NEWREGULAR;
+				int py = 75;
 				g.DrawImage(apdat_.resCom2_.img[102], 20, py - 5, 18, 0, 18, 19);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("名称", 56, py);
@@ -414,7 +414,7 @@ namespace form
 						break;
 					}
 					tempModel = (data_kasa.SpFloor)service_v.ElementAt(num);
-					g.DrawImage(apdat_.resCom2_.img[TYPE_AREA_INVEST_INFO], 28, dy + i * (16) - 2);
+					g.DrawImage(apdat_.resCom2_.img[59], 28, dy + i * (16) - 2);
 					if (i == select_ - scrollValue_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
@@ -425,7 +425,7 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(MyFormBase.YEN("万", tempModel.buy_price_), 207, dy + i * (16), 4);
 					int value_h = 16;
-					surface.GameView.AddTouch(g, 11, TYPE_SKILL_GET, dy + value_h * i - 2, 176, value_h, 128 * 1024 | (scrollValue_ + i), bririlin.unity.surface.TouchOption.Create(16).Margin(0, 0, 0, 0));
+					surface.GameView.AddTouch(g, 11, 44, dy + value_h * i - 2, 176, value_h, 128 * 1024 | (scrollValue_ + i), bririlin.unity.surface.TouchOption.Create(16).Margin(0, 0, 0, 0));
 					// select_ is pulled back into range when the list has shrunk. This runs only
 					// once at least one row has been drawn.
 					if (select_ >= service_v.Size())
@@ -459,7 +459,7 @@ namespace form
 			else if (type_ == TYPE_SKILL_GET)
 			{
 				apdat_.DrawWindow(g, 222, 128, 0, "ｽｷﾙ入手");
-				apdat_.DrawBox(g, 17, TYPE_EVENT_NEWREGULAR_BONUS, 224, 181);
+				apdat_.DrawBox(g, 17, 76, 224, 181);
 				int py = 86;
 				// A fixed list in which every entry is shown with a count of 1.
 				string[] names = new string[]{
@@ -471,9 +471,9 @@ namespace form
 				int[] counts = new int[]{1, 1, 1, 1};
 				for (int i = 0; i < 4; i++)
 				{
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_CUSTOMER_APART_LIST, 255, 112));
+					g.SetColor(Graphics.GetColorOfRGB(51, 255, 112));
 					g.FillRect(51, py + i * (16) - 2, 15, 15);
-					g.SetColor(Graphics.GetColorOfRGB(0, TYPE_MONTH_RANKUP, 112));
+					g.SetColor(Graphics.GetColorOfRGB(0, 82, 112));
 					g.DrawRect(51, py + i * (16) - 2, 15, 15);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(names[i], 74, py + i * (16));
@@ -486,11 +486,11 @@ namespace form
 			else if (type_ == TYPE_SERVICE_INTRODUCE || type_ == TYPE_SERVICE_INTRODUCE2)
 			{
 				apdat_.DrawWindow(g, 222, 155, 0, "ｻｰﾋﾞｽ導入");
-				apdat_.DrawBox(g, 17, TYPE_EVENT_PROJECT_BUSINESS, 224, 177);
+				apdat_.DrawBox(g, 17, 81, 224, 177);
 				apdat_.DrawBox2(g, 21, 85, 218, 137, 0);
 				data_kasa.TenantData data = tenant.tenantData;
 				apdat_.resCom2_.seb[16].DrawFrame(g, 176, 134, apdat_.resCom2_.img, 4, -1);
-				int oy = TYPE_CLERK_INFO;
+				int oy = 68;
 				g.SetColor(SC_WINDOW_BLACK);
 				string strfloor = string.Empty;
 				if (MyFormBase.Jp())
@@ -540,7 +540,7 @@ namespace form
 				int px2 = 146;
 				int py = 139;
 				g.SetClip(px2, py, 64, 32);
-				int px = TYPE_TENANT_ALL - TYPE_TENANT_ALL * tenant.size_yoko[0] / 2;
+				int px = 32 - 32 * tenant.size_yoko[0] / 2;
 				if (px < 0)
 				{
 					px = 0;
@@ -548,13 +548,13 @@ namespace form
 				g.DrawImage(apdat_.resCom_.img[tenant.chip_tenant.img_], px2 + px, py);
 				g.ClearClip();
 				g.SetColor(Graphics.GetColorOfRGB(201, 204, 208));
-				g.FillRect(px2 + TYPE_TENANT_INFO_BUILD, py, 1, 1);
+				g.FillRect(px2 + 31, py, 1, 1);
 				g.SetColor(Graphics.GetColorOfRGB(245, 242, 225));
-				g.FillRect(px2 + TYPE_TENANT_INFO_BUILD + 1, py, 1, 1);
+				g.FillRect(px2 + 31 + 1, py, 1, 1);
 				g.SetColor(Graphics.GetColorOfRGB(201, 204, 208));
-				g.FillRect(px2 + TYPE_TENANT_INFO_BUILD + 2, py, 1, 1);
+				g.FillRect(px2 + 31 + 2, py, 1, 1);
 				g.SetColor(Graphics.GetColorOfRGB(201, 204, 208));
-				g.FillRect(px2 + TYPE_TENANT_INFO_BUILD + 1, py + 1, 1, 1);
+				g.FillRect(px2 + 31 + 1, py + 1, 1, 1);
 				int slotIndex = 0;
 				// TYPE_SERVICE_INTRODUCE uses the shop's current slot index, while
 				// TYPE_SERVICE_INTRODUCE2 takes the slot from value1_.
@@ -622,7 +622,7 @@ namespace form
 				}
 				int[] pArray;
 				string dText = "導入する";
-				pArray = DrawCommand(g, dText, TYPE_EVENT_NEWREGULAR, py, 2, false, 1, true);
+				pArray = DrawCommand(g, dText, 75, py, 2, false, 1, true);
 				// Touch value 131072 is "introduce" and 131072 | 1 is "pass", matching select_ 0
 				// and 1 above.
 				surface.GameView.AddTouch(g, 2, pArray[0], pArray[1], pArray[2], pArray[3], 128 * 1024, bririlin.unity.surface.TouchOption.Create(2));

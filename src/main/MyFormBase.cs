@@ -128,7 +128,7 @@ public class MyFormBase : FormBase{
 
 	/// <summary>
 	/// Formats an amount given in the unit ("万" or "万円"); with the dollar setting
-	/// (sysSave_.ints[14] == 1) at \100 = $1.
+	/// (SysPropies.UsdConvertRate == 1) at \100 = $1.
 	/// </summary>
 	public static string YEN(string unit, long amount){
 		if(AppData.GetInstance().sysSave_.ints[(int)SysPropies.UsdConvertRate] == 1){

@@ -209,7 +209,7 @@ public class WindowJobTests
     public void TheEventWindowShowsEachEntryInTurnThenCloses()
     {
         GameRunner.Start();
-        Apdat.ExecEvent(SubForm.TYPE_TENANT_INFO, "ﾃﾞﾊﾟｰﾄ");  // national rank 1: two entries
+        Apdat.ExecEvent(29, "ﾃﾞﾊﾟｰﾄ");  // national rank 1: two entries
         foreach (string text in new[] { "ﾃﾞﾊﾟｰﾄが全国ランク1位", "お祝いに｢日本一記念館｣" })
         {
             for (int i = 0; i < 61; i++)

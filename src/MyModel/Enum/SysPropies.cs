@@ -3,7 +3,7 @@ namespace MyModel.Enum{
 /// Named slots of AppData.sysSave_.ints.
 /// </summary>
 public enum SysPropies{
-	// Currency: 0 yen, 1 dollar. SubForm also reads it as sysSave_.ints[14].
+	// Currency: 0 yen, 1 dollar. Read as sysSave_.ints[(int)SysPropies.UsdConvertRate].
 	UsdConvertRate = 14,
 }
 }
