@@ -422,7 +422,7 @@ namespace form
                 int az = 0x4c;
                 this.apdat_.DrawVerticalScrollPage2(g, ay, az, 4, 0x6b, this.page_, 2, 1);
             }
-            else if (this.type_ == TYPE_DEPART_POLICY)
+            else if (this.type_ == TYPE_DEPART_POLICY_EVENT_T)
             {
                 this.apdat_.DrawWindow(g, 0xcc, 0xb0, 0, "イベント");
                 this.apdat_.DrawBox(g, 0x1a, 0x34, 0xd7, 0xca);

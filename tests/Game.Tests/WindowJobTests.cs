@@ -84,8 +84,11 @@ public class WindowJobTests
         ChipModel shop = Apdat.chipModels_K_[12];       // 紳士服店, first in the list
         ActionMenu(1);
         Assert.Equal(SubForm.TYPE_SKILL_BUY_TENANT, TopType());
-        Keys(SELECT, SELECT, SELECT, 0);                // buy, then the event window 25
+        Keys(SELECT, SELECT, 0);                        // buy; the event window 25 skips to its end
         Assert.Equal(1000 - shop.buy_price_, P.num_heart);
+        Assert.Contains(shop.name_, GameRunner.Texts());
+        Assert.Contains("建設可能になりました。", GameRunner.Texts());
+        Keys(SELECT, 0);
         Assert.DoesNotContain(shop.name_, GameRunner.Texts());
 
         for (int i = 0; i < 7; i++)
